@@ -130,7 +130,7 @@ public class ItkUtility
                             "<glossary enabled='False' log='False' loglevel='' />" +
                             "<ml enabled='True' log='False' loglevel='' />" +
                             "<customurl enabled='False' log='False' loglevel='' />" +
-                            "<componentlevel enabled='False' />" +
+                            "<componentlevel enabled='False' log='False' loglevel='' />" +
                             "<log mode='Default' /> " +
                             "<_itk_ path='" + Environment.CurrentDirectory + "' />"
                             );
