@@ -6,8 +6,8 @@ using System.Xml;
 using System.Xml.XPath;
 using System.Collections;
 using System.Diagnostics;
-using Norvano.VW.RT.Web.Core;
-using Norvano.VW.RT.Web.Controls;
+using Ramco.VW.RT.Web.Core;
+using Ramco.VW.RT.Web.Controls;
 namespace Jallanix.Ui.Norvano.Utility
 {
 	public class MLLaunchState

@@ -5,8 +5,8 @@ using System.IO;
 using System.Xml;
 using System.Xml.XPath;
 
-using Norvano.VW.RT.Web.Core;
-using Norvano.VW.RT.Web.Controls;
+using Ramco.VW.RT.Web.Core;
+using Ramco.VW.RT.Web.Controls;
 
 
 namespace Jallanix.Ui.Norvano.Utility

@@ -5,8 +5,8 @@ using System.Collections;
 using System.Data;
 using System.Diagnostics;
 using System.Web;
-using Norvano.VW.RT.Web.Controls;
-using Norvano.VW.RT.Web.Core;
+using Ramco.VW.RT.Web.Controls;
+using Ramco.VW.RT.Web.Core;
 
 namespace Jallanix.Ui.Norvano.Utility
 {

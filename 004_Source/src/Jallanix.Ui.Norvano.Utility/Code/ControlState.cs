@@ -6,7 +6,7 @@ using System.Xml.XPath;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Collections;
-using Norvano.VW.RT.Web.Core;
+using Ramco.VW.RT.Web.Core;
 
 #endregion
 

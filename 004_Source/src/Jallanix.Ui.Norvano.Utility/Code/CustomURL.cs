@@ -4,7 +4,7 @@ using System.Web;
 using System.Xml;
 using System.Xml.XPath;
 using System.Diagnostics;
-using Norvano.VW.RT.Web.Core;
+using Ramco.VW.RT.Web.Core;
 
 
 #endregion

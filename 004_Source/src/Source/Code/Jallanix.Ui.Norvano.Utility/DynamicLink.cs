@@ -4,8 +4,8 @@ using System.Collections;
 using System.Resources;
 using System.Xml;
 using System.Xml.XPath;
-using Norvano.VW.RT.Web.Core;
-using Norvano.VW.RT.Web.Controls;
+using Ramco.VW.RT.Web.Core;
+using Ramco.VW.RT.Web.Controls;
 using Jallanix.Itk.Norvano.ComponentLevel;
 using System.Web;
 

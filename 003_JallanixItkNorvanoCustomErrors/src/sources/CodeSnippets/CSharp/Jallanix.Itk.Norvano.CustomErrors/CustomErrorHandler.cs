@@ -59,7 +59,7 @@ namespace Jallanix.Itk.Norvano.CustomErrors
             if (bCompLevelEnabled && enabled)
             {
                 ComponentLevel.ComponentLevel compLevel = new ComponentLevel.ComponentLevel(componentName);
-                string status = compLevel.GetComponentStatus(Convert.ToString(enabled), componentName, "/ItkConfiguration/customurl", "enabled", logEnabled, logLevel);
+                string status = compLevel.GetComponentStatus(Convert.ToString(enabled), componentName, "/ItkConfiguration/error", "enabled", logEnabled, logLevel);
                 if (string.Compare("True", status, true) == 0)
                     enabled = true;
                 else
