@@ -1,6 +1,6 @@
 // Stand-in for the VW runtime (not rebuilt): the screen controls of Ramco.VW.RT.Web.Controls.
 // A control holds views (AddView) x instances of string values, combo list items per view and CCT_* context values.
-// RenderAsXML writes <c n="id" t="type" zt="zoomtask"><r i="1" s="1"><v n="view">value</v></r><l n="view"><o i="1">item</o></l></c>
+// RenderAsXML writes <c n="id" zt="zoomtask"><r i="1" s="1"><v n="view">value</v></r><l n="view"><o i="1">item</o></l></c>
 // and UpdateControlData reads the same shape back.
 using System;
 using System.Collections;
@@ -118,6 +118,12 @@ namespace Ramco.VW.RT.Web.Controls
             items[(int)nIndex - 1] = sValue;
         }
 
+        internal void ClearRows()
+        {
+            rows.Clear();
+            selectedRows.Clear();
+        }
+
         internal void ClearListItems(string sViewName)
         {
             listItems.Remove(sViewName);
@@ -179,7 +185,6 @@ namespace Ramco.VW.RT.Web.Controls
             XmlDocument doc = parent.OwnerDocument;
             XmlElement control = doc.CreateElement("c");
             control.SetAttribute("n", id);
-            control.SetAttribute("t", type.ToString());
             if (zoomTask != null) control.SetAttribute("zt", zoomTask);
             for (int i = 0; i < rows.Count; i++)
             {

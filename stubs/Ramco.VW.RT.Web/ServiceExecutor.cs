@@ -22,7 +22,7 @@ namespace Ramco.VW.RT.Web.Core
         private class Segment
         {
             public string Name;
-            public bool MultiInstance;
+            public bool MultiInstance, FillList;
             public readonly List<DataSource> Sources = new List<DataSource>();
         }
 
@@ -45,7 +45,7 @@ namespace Ramco.VW.RT.Web.Core
 
         public void SetSegmentContext(string sSegment, string sSegmentType, bool bMultiInstance, FlowAttribute flow, bool bFillList)
         {
-            segments.Add(new Segment { Name = sSegment, MultiInstance = bMultiInstance });
+            segments.Add(new Segment { Name = sSegment, MultiInstance = bMultiInstance, FillList = bFillList });
         }
 
         public void SetServiceDataSource(string sDataItem, FlowAttribute flow, string sILBO, string sControlID, string sViewName, string sPrecision)
@@ -82,28 +82,41 @@ namespace Ramco.VW.RT.Web.Core
 
             XmlDocument reply = ApplicationServer.Execute(service, request);
 
+            // A list segment fills the list items of its views; a multi-instance segment the rows of its grids.
+            List<ControlBase> filledGrids = new List<ControlBase>();
             foreach (Segment segment in segments)
             {
                 XmlNode segmentNode = reply.DocumentElement.SelectSingleNode(segment.Name);
                 if (segmentNode == null) continue;
                 XmlNodeList rows = segmentNode.SelectNodes("I|I2");
-                if (segment.MultiInstance)
-                    foreach (DataSource source in segment.Sources)
-                        if (Control(source) is Multiline) Control(source).Clear();
-                        else if (Control(source) is Combo) Control(source).ClearListItems(source.ViewName);
-                for (int row = 0; row < rows.Count; row++)
-                    foreach (XmlAttribute value in rows[row].Attributes)
-                        foreach (DataSource source in segment.Sources)
-                        {
-                            if (string.Compare(source.DataItem, value.Name, true) != 0) continue;
-                            ControlBase control = Control(source);
-                            if (control is Multiline && segment.MultiInstance) control.SetControlValue(source.ViewName, value.Value, row + 1);
-                            else if (control is Combo && segment.MultiInstance) control.AddListItem(source.ViewName, row + 1, value.Value);
-                            else control.SetControlValue(source.ViewName, value.Value);
-                        }
+                foreach (DataSource source in segment.Sources)
+                {
+                    ControlBase control = Control(source);
+                    if (segment.FillList) control.ClearListItems(source.ViewName);
+                    else if (segment.MultiInstance && control is Multiline && !filledGrids.Contains(control))
+                    {
+                        control.ClearRows();
+                        filledGrids.Add(control);
+                    }
+                    for (int row = 0; row < rows.Count; row++)
+                    {
+                        XmlAttribute value = FindAttribute(rows[row], source.DataItem);
+                        if (value == null) continue;
+                        if (segment.FillList) control.AddListItem(source.ViewName, row + 1, value.Value);
+                        else if (segment.MultiInstance && control is Multiline) control.SetControlValue(source.ViewName, value.Value, row + 1);
+                        else control.SetControlValue(source.ViewName, value.Value);
+                    }
+                }
             }
             lastOutMTD = reply.OuterXml;
             return true;
+        }
+
+        private static XmlAttribute FindAttribute(XmlNode row, string sDataItem)
+        {
+            foreach (XmlAttribute attribute in row.Attributes)
+                if (string.Compare(attribute.Name, sDataItem, true) == 0) return attribute;
+            return null;
         }
 
         private ControlBase Control(DataSource source)

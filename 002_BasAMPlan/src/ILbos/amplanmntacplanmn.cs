@@ -1,7 +1,7 @@
 using System;
 
-using Norvano.VW.RT.Web.Core;
-using Norvano.VW.RT.Web.Controls;
+using Ramco.VW.RT.Web.Core;
+using Ramco.VW.RT.Web.Controls;
 
 namespace amplanmntacplan
 {

@@ -6,7 +6,6 @@ using System.Web;
 
 namespace amplanmntacplan
 {
-	[Serializable]
 	internal partial class amplanmntacplanent : IILBO,IContext
 	{
 		#region IILBO Members

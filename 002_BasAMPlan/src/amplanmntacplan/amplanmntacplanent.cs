@@ -1,15 +1,8 @@
 using System;
 using System.Web;
 
-using Ramco.VW.RT.Web.Commons.Controls;
 using Ramco.VW.RT.Web.Core;
-using Ramco.VW.RT.Web.Resources;
-using Ramco.VW.RT.Web.Commons.MessageResolver;
 using Ramco.VW.RT.Web.Controls;
-using Ramco.VW.RT.Core;
-using Ramco.VW.Common;
-using Ramco.VW.VWEvent;
-using Ramco.VW.DataDefinition;
 namespace amplanmntacplan
 {
     partial class amplanmntacplanent : IILBO, IContext
@@ -148,6 +141,182 @@ namespace amplanmntacplan
                 throw (new Exception(ex.Message, ex));
             }
         }
+
+        #region AddViewInfo
+        private void AddViewInfo()
+        {
+            try
+            {
+                ISessionManager oSessionManager = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
+                IContext oContext = oSessionManager.GetContextObject();
+
+                m_conchkallall.AddView("chkallall", true, "char", string.Empty, string.Empty);
+                m_conchkdefmaintitem.AddView("chkdefmaintitem", true, "char", string.Empty, string.Empty);
+                m_conchkflgtschedule.AddView("chkflgtschedule", true, "char", string.Empty, string.Empty);
+                m_conchkmel.AddView("chkmel", true, "char", string.Empty, string.Empty);
+                m_concmbaddsrchon2.AddView("cmbaddsrchon2", true, "char", string.Empty, string.Empty);
+                m_concmbaddsrchon2.AddView("hdesignparamcode10", false, "char", string.Empty, string.Empty);
+                hiddenWorkCenterCombo.AddView("cmbcmbhdnwccode", true, "char", string.Empty, string.Empty);
+                m_concmbcmbhidepackagetype.AddView("cmbcmbhidepackagetype", true, "char", string.Empty, string.Empty);
+                m_concmbdispopt1.AddView("cmbdispopt1", true, "char", string.Empty, string.Empty);
+                m_concmbdispopt1.AddView("hdesignparamcode06", false, "char", string.Empty, string.Empty);
+                m_concmbmaintitem.AddView("cmbmaintitem", true, "char", string.Empty, string.Empty);
+                m_concmbmaintitem.AddView("hdesignparamcode05", false, "char", string.Empty, string.Empty);
+                m_concmbplnele.AddView("cmbplnele", true, "char", string.Empty, string.Empty);
+                m_concmbplnele.AddView("hdesignparamcode04", false, "char", string.Empty, string.Empty);
+                m_concmbplnstatus.AddView("cmbplnstatus", true, "char", string.Empty, string.Empty);
+                m_concmbplnstatus.AddView("hdesignparamcode07", false, "char", string.Empty, string.Empty);
+                m_concmbprt.AddView("cmbprt", true, "char", string.Empty, string.Empty);
+                m_concmbprt.AddView("hdesignparamcode08", false, "char", string.Empty, string.Empty);
+                m_concmbremday.AddView("cmbremday", true, "char", string.Empty, string.Empty);
+                m_concmbremday.AddView("hdesignparamcode09", false, "char", string.Empty, string.Empty);
+                m_concmbwccode1.AddView("cmbwccode1", true, "char", string.Empty, string.Empty);
+                m_concmbwccode3.AddView("cmbwccode3", true, "char", string.Empty, string.Empty);
+                m_condspaddsrchon2vl.AddView("dspaddsrchon2vl", true, "char", string.Empty, string.Empty);
+                m_conhdncsouinstance.AddView("hdncsouinstance", true, "char", string.Empty, string.Empty);
+                m_conhdndtformathide.AddView("hdndtformathide", true, "char", string.Empty, string.Empty);
+                m_conhdngantt1tsfromdt.AddView("hdngantt1tsfromdt", true, "char", string.Empty, string.Empty);
+                m_conhdngantt1tstodt.AddView("hdngantt1tstodt", true, "char", string.Empty, string.Empty);
+                m_conhdngantt2tsfromdt.AddView("hdngantt2tsfromdt", true, "char", string.Empty, string.Empty);
+                m_conhdngantt2tstodt.AddView("hdngantt2tstodt", true, "char", string.Empty, string.Empty);
+                m_conhdngplineno1.AddView("hdngplineno1", true, "char", string.Empty, string.Empty);
+                m_conhdngplineno2.AddView("hdngplineno2", true, "char", string.Empty, string.Empty);
+                m_conhdngplineno3.AddView("hdngplineno3", true, "char", string.Empty, string.Empty);
+                m_conhdngplineno4.AddView("hdngplineno4", true, "char", string.Empty, string.Empty);
+                m_conhdngpnumber.AddView("hdngpnumber", true, "char", string.Empty, string.Empty);
+                m_conhdnguid2.AddView("hdnguid2", true, "char", string.Empty, string.Empty);
+                m_conhdnhdnrt_stcontrol.AddView("hdnhdnrt_stcontrol", true, "char", string.Empty, string.Empty);
+                m_conhdnlaunrelpckg.AddView("hdnlaunrelpckg", true, "char", string.Empty, string.Empty);
+                m_conhdnlinenumber.AddView("hdnlinenumber", true, "char", string.Empty, string.Empty);
+                m_conhdnpackagenumber.AddView("hdnpackagenumber", true, "char", string.Empty, string.Empty);
+                m_conhdnpackgno.AddView("hdnpackgno", true, "char", string.Empty, string.Empty);
+                m_conhdnpackgtype.AddView("hdnpackgtype", true, "char", string.Empty, string.Empty);
+                m_conhdnpassword.AddView("hdnpassword", true, "char", string.Empty, string.Empty);
+                m_conhdnpkgsltganttrefon.AddView("hdnpkgsltganttrefon", true, "char", string.Empty, string.Empty);
+                m_conhdnprojectid.AddView("hdnprojectid", true, "char", string.Empty, string.Empty);
+                m_conhdnslotnumber.AddView("hdnslotnumber", true, "char", string.Empty, string.Empty);
+                m_conhdntaskno1.AddView("hdntaskno1", true, "char", string.Empty, string.Empty);
+                m_conhdntransact.AddView("hdntransact", true, "char", string.Empty, string.Empty);
+                m_conhdntxthideallpackagetype.AddView("hdntxthideallpackagetype", true, "char", string.Empty, string.Empty);
+                m_conhdntxthidepackagetype.AddView("hdntxthidepackagetype", true, "char", string.Empty, string.Empty);
+                m_conhdnusername.AddView("hdnusername", true, "char", string.Empty, string.Empty);
+                m_conhdnwc_slot_sp_flag.AddView("hdnwc_slot_sp_flag", true, "char", string.Empty, string.Empty);
+                m_conhdnworkcenterno.AddView("hdnworkcenterno", true, "char", string.Empty, string.Empty);
+                m_conitk_date_01.AddView("itk_date_01", true, "date", string.Empty, string.Empty);
+                m_conitk_date_02.AddView("itk_date_02", true, "date", string.Empty, string.Empty);
+                m_conitk_datetime_01.AddView("itk_datetime_01", true, "date", string.Empty, string.Empty);
+                m_conitk_datetime_02.AddView("itk_datetime_02", true, "date", string.Empty, string.Empty);
+                m_conitk_longtext_01.AddView("itk_longtext_01", true, "char", string.Empty, string.Empty);
+                m_conitk_numeric_01.AddView("itk_numeric_01", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_1_PRECISION"));
+                m_conitk_numeric_02.AddView("itk_numeric_02", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_2_PRECISION"));
+                m_conitk_numeric_03.AddView("itk_numeric_03", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_3_PRECISION"));
+                m_conitk_numeric_04.AddView("itk_numeric_04", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_4_PRECISION"));
+                m_conitk_select_link.AddView("itk_select_link", true, "char", string.Empty, string.Empty);
+                m_conitk_select_link.AddView("itk_select_link_hv", false, "char", string.Empty, string.Empty);
+                m_conitk_text_01.AddView("itk_text_01", true, "char", string.Empty, string.Empty);
+                m_conitk_text_02.AddView("itk_text_02", true, "char", string.Empty, string.Empty);
+                m_conitk_text_03.AddView("itk_text_03", true, "char", string.Empty, string.Empty);
+                m_conitk_text_04.AddView("itk_text_04", true, "char", string.Empty, string.Empty);
+                m_conitk_text_05.AddView("itk_text_05", true, "char", string.Empty, string.Empty);
+                m_conmlmltacdet.AddView("1", true, "char", string.Empty, string.Empty);
+                m_conmlmltacdet.AddView("2", true, "char", string.Empty, string.Empty);
+                m_conmlmltacdet.AddView("16", true, "char", string.Empty, string.Empty);
+                m_conmlmltacdet.AddView("19", true, "char", string.Empty, string.Empty);
+                m_conmlmltacdet.AddView("20", true, "char", string.Empty, string.Empty);
+                m_conmlmltacdet.AddView("21", true, "char", string.Empty, string.Empty);
+                m_conmlmltacdet.AddView("22", true, "char", string.Empty, string.Empty);
+                m_conmlmltacdet.AddView("23", true, "char", string.Empty, string.Empty);
+                m_conmlmltacdet.AddView("24", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("1", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("2", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("3", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("4", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("5", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("6", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("7", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("8", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("9", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("10", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("11", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("12", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("14", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("15", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("16", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("17", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("18", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("19", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("20", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("21", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("22", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("23", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("24", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("25", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("26", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("28", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("29", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("31", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("38", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("39", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("40", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("45", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("51", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("52", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("53", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("54", true, "char", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("55", true, "date", string.Empty, string.Empty);
+                m_conmlslotmlt.AddView("56", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_G1_PRECISION"));
+                m_conmlslotmlt.AddView("57", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_G2_PRECISION"));
+                workUnitDetailsMultiline.AddView("89", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("90", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("91", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("92", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("93", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("94", true, "char", string.Empty, string.Empty);
+                workUnitMultiline.AddView("1", true, "char", string.Empty, string.Empty);
+                workUnitMultiline.AddView("2", true, "date", string.Empty, string.Empty);
+                workUnitMultiline.AddView("3", true, "char", string.Empty, string.Empty);
+                workUnitMultiline.AddView("4", true, "date", string.Empty, string.Empty);
+                workUnitMultiline.AddView("5", true, "char", string.Empty, string.Empty);
+                workUnitMultiline.AddView("6", true, "char", string.Empty, string.Empty);
+                workUnitMultiline.AddView("7", true, "char", string.Empty, string.Empty);
+                workUnitMultiline.AddView("8", true, "char", string.Empty, string.Empty);
+                workUnitMultiline.AddView("9", true, "char", string.Empty, string.Empty);
+                workUnitMultiline.AddView("10", true, "char", string.Empty, string.Empty);
+                workUnitMultiline.AddView("11", true, "char", string.Empty, string.Empty);
+                workUnitMultiline.AddView("12", true, "date", string.Empty, string.Empty);
+                workUnitMultiline.AddView("13", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_G1_PRECISION"));
+                workUnitMultiline.AddView("14", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_G2_PRECISION"));
+                workUnitMultiline.AddView("modeflag", false, "char", string.Empty, string.Empty);
+                m_conrvwrt_cctxt_component.AddView("rvwrt_cctxt_component", false, "char", string.Empty, string.Empty);
+                m_conrvwrt_cctxt_ou.AddView("rvwrt_cctxt_ou", false, "char", string.Empty, string.Empty);
+                m_conrvwrt_lctxt_ou.AddView("rvwrt_lctxt_ou", false, "char", string.Empty, string.Empty);
+                m_contxtaddsrchval.AddView("txtaddsrchval", true, "char", string.Empty, string.Empty);
+                m_contxtctxt_component.AddView("txtctxt_component", true, "char", string.Empty, string.Empty);
+                m_contxtdeftype1.AddView("txtdeftype1", true, "char", string.Empty, string.Empty);
+                m_contxtdtformat.AddView("txtdtformat", true, "char", string.Empty, string.Empty);
+                m_contxtdtformatint.AddView("txtdtformatint", true, "char", string.Empty, string.Empty);
+                m_contxtdtvalue.AddView("txtdtvalue", true, "char", string.Empty, string.Empty);
+                m_contxtfrmdate.AddView("txtfrmdate", true, "date", string.Empty, string.Empty);
+                m_contxtfromtodt.AddView("txtfromtodt", true, "char", string.Empty, string.Empty);
+                m_contxtguidhide.AddView("txtguidhide", true, "char", string.Empty, string.Empty);
+                m_contxthidenrcrds.AddView("txthidenrcrds", true, "char", string.Empty, string.Empty);
+                m_contxtmaintitem.AddView("txtmaintitem", true, "char", string.Empty, string.Empty);
+                m_contxtoucodehide.AddView("txtoucodehide", true, "char", string.Empty, string.Empty);
+                m_contxtplandetails.AddView("txtplandetails", true, "char", string.Empty, string.Empty);
+                m_contxtprt.AddView("txtprt", true, "char", string.Empty, string.Empty);
+                m_contxtremday.AddView("txtremday", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_NUMERICPAR_PRECISION"));
+                m_contxttimeformat.AddView("txttimeformat", true, "char", string.Empty, string.Empty);
+                m_contxttimeformatint.AddView("txttimeformatint", true, "char", string.Empty, string.Empty);
+                m_contxttodate.AddView("txttodate", true, "date", string.Empty, string.Empty);
+            }
+            catch (Exception ex)
+            {
+                FillMessageObject("amplanmntacplanent : AddViewInfo()", "ILBO0003", ex.Message);
+                throw new Exception(ex.Message, ex);
+            }
+        }
+        #endregion
+
         public void ResetControls()
         {
             if (bActEx)

@@ -236,6 +236,61 @@ namespace amplanmntacplan
         }
 
         #endregion 'InitializeControls()'
+        #region AddViewInfo
+        private void AddViewInfo()
+        {
+            try
+            {
+                ISessionManager oSessionManager = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
+                IContext oContext = oSessionManager.GetContextObject();
+
+                m_conhdnguid.AddView("hdnguid", true, "char", string.Empty, string.Empty);
+                m_conhdnhdnrt_stcontrol.AddView("hdnhdnrt_stcontrol", true, "char", string.Empty, string.Empty);
+                m_conitk_date_01.AddView("itk_date_01", true, "date", string.Empty, string.Empty);
+                m_conitk_date_02.AddView("itk_date_02", true, "date", string.Empty, string.Empty);
+                m_conitk_datetime_01.AddView("itk_datetime_01", true, "date", string.Empty, string.Empty);
+                m_conitk_datetime_02.AddView("itk_datetime_02", true, "date", string.Empty, string.Empty);
+                m_conitk_longtext_01.AddView("itk_longtext_01", true, "char", string.Empty, string.Empty);
+                m_conitk_numeric_01.AddView("itk_numeric_01", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_1_PRECISION"));
+                m_conitk_numeric_02.AddView("itk_numeric_02", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_2_PRECISION"));
+                m_conitk_numeric_03.AddView("itk_numeric_03", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_3_PRECISION"));
+                m_conitk_numeric_04.AddView("itk_numeric_04", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_4_PRECISION"));
+                m_conitk_select_link.AddView("itk_select_link", true, "char", string.Empty, string.Empty);
+                m_conitk_select_link.AddView("itk_select_link_hv", false, "char", string.Empty, string.Empty);
+                m_conitk_text_01.AddView("itk_text_01", true, "char", string.Empty, string.Empty);
+                m_conitk_text_02.AddView("itk_text_02", true, "char", string.Empty, string.Empty);
+                m_conitk_text_03.AddView("itk_text_03", true, "char", string.Empty, string.Empty);
+                m_conitk_text_04.AddView("itk_text_04", true, "char", string.Empty, string.Empty);
+                m_conitk_text_05.AddView("itk_text_05", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("1", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("2", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("3", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("4", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("5", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("6", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("7", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("8", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("9", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("10", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("11", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("12", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("13", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("14", true, "char", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("15", true, "date", string.Empty, string.Empty);
+                m_conmlmltpckgdet.AddView("16", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_G1_PRECISION"));
+                m_conmlmltpckgdet.AddView("17", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_G2_PRECISION"));
+                m_conrvwrt_cctxt_component.AddView("rvwrt_cctxt_component", false, "char", string.Empty, string.Empty);
+                m_conrvwrt_cctxt_ou.AddView("rvwrt_cctxt_ou", false, "char", string.Empty, string.Empty);
+                m_conrvwrt_lctxt_ou.AddView("rvwrt_lctxt_ou", false, "char", string.Empty, string.Empty);
+            }
+            catch (Exception ex)
+            {
+                FillMessageObject("amplanmntacplnrelpck : AddViewInfo()", "ILBO0003", ex.Message);
+                throw new Exception(ex.Message, ex);
+            }
+        }
+        #endregion
+
 
         #region 'ResetControls'
 
@@ -1293,7 +1348,7 @@ namespace amplanmntacplan
         #endregion 'GetDisplayURL()'
         #region 'ExecuteService()'
 
-        private bool ExecuteService(string sServiceName)
+        public bool ExecuteService(string sServiceName)
         {
             string strLastOutput = null;
             Boolean blnSet = true;

@@ -3,7 +3,6 @@ using System.Web;
 using Ramco.VW.RT.Web.Core;
 using Jallanix.Itk.Norvano.Callout;
 using Jallanix.Ui.Norvano.Utility;
-using Jallanix.Ramco.WebCallout.Interface.Impl;
 using Jallanix.Ramco.WebCallout.Interface;
 namespace amplanmntacplan
 {

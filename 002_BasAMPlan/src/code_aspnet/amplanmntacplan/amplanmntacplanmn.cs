@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using Ramco.VW.RT.Web;
 using Ramco.VW.RT.Web.Core;
-using Ramco.VW.RT.Web.Data.Client;
 using Ramco.VW.RT.Web.Controls;
-using System.Windows.Forms;
 using Jallanix.Ui.Norvano.Utility;
 /// <summary>
 /// ILBO amplanmntacplanmn
@@ -783,5 +781,170 @@ namespace amplanmntacplan
         }
 
         #endregion InitializeControls 
+
+        #region AddViewInfo
+        private void AddViewInfo()
+        {
+            try
+            {
+                ISessionManager oSessionManager = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
+                IContext oContext = oSessionManager.GetContextObject();
+
+                m_concball.AddView("cball", true, "char", string.Empty, string.Empty);
+                m_concbcomprem.AddView("cbcomprem", true, "char", string.Empty, string.Empty);
+                m_concbdefmaintitems.AddView("cbdefmaintitems", true, "char", string.Empty, string.Empty);
+                m_concbjl.AddView("cbjl", true, "char", string.Empty, string.Empty);
+                m_concbmel.AddView("cbmel", true, "char", string.Empty, string.Empty);
+                m_concbmodification.AddView("cbmodification", true, "char", string.Empty, string.Empty);
+                m_concbroutine.AddView("cbroutine", true, "char", string.Empty, string.Empty);
+                m_concmbaction.AddView("cmbaction", true, "char", string.Empty, string.Empty);
+                m_concmbcategory.AddView("cmbcategory", true, "char", string.Empty, string.Empty);
+                m_concmbdtbasis.AddView("cmbdtbasis", true, "date", string.Empty, string.Empty);
+                m_concmbmaintitem.AddView("cmbmaintitem", true, "char", string.Empty, string.Empty);
+                m_concmbplnstatus.AddView("cmbplnstatus", true, "char", string.Empty, string.Empty);
+                priorityWorkCenterCombo.AddView("cmbpriwc", true, "char", string.Empty, string.Empty);
+                m_concmbprt.AddView("cmbprt", true, "char", string.Empty, string.Empty);
+                m_concmbremday.AddView("cmbremday", true, "char", string.Empty, string.Empty);
+                m_concmbvisitgrp.AddView("cmbvisitgrp", true, "char", string.Empty, string.Empty);
+                workCenterCombo.AddView("cmbwcno", true, "char", string.Empty, string.Empty);
+                m_conhdndiscrepancynofilter.AddView("hdndiscrepancynofilter", true, "char", string.Empty, string.Empty);
+                m_conhdnhdnrt_stcontrol.AddView("hdnhdnrt_stcontrol", true, "char", string.Empty, string.Empty);
+                m_conhdningtype.AddView("hdningtype", true, "char", string.Empty, string.Empty);
+                m_conhiddatebasis.AddView("hiddatebasis", true, "date", string.Empty, string.Empty);
+                m_conhidfromdate.AddView("hidfromdate", true, "date", string.Empty, string.Empty);
+                m_conhidhbchngdet.AddView("hidhbchngdet", true, "char", string.Empty, string.Empty);
+                m_conhidmaintitem.AddView("hidmaintitem", true, "char", string.Empty, string.Empty);
+                m_conhidmaintitemvalue.AddView("hidmaintitemvalue", true, "char", string.Empty, string.Empty);
+                m_conhidpart.AddView("hidpart", true, "char", string.Empty, string.Empty);
+                m_conhidpartvalue.AddView("hidpartvalue", true, "char", string.Empty, string.Empty);
+                m_conhidplanningstatus.AddView("hidplanningstatus", true, "char", string.Empty, string.Empty);
+                m_conhidremuom.AddView("hidremuom", true, "char", string.Empty, string.Empty);
+                m_conhidremvalue.AddView("hidremvalue", true, "char", string.Empty, string.Empty);
+                m_conhidtodate.AddView("hidtodate", true, "date", string.Empty, string.Empty);
+                m_conitk_date_01.AddView("itk_date_01", true, "date", string.Empty, string.Empty);
+                m_conitk_date_02.AddView("itk_date_02", true, "date", string.Empty, string.Empty);
+                m_conitk_datetime_01.AddView("itk_datetime_01", true, "date", string.Empty, string.Empty);
+                m_conitk_datetime_02.AddView("itk_datetime_02", true, "date", string.Empty, string.Empty);
+                m_conitk_longtext_01.AddView("itk_longtext_01", true, "char", string.Empty, string.Empty);
+                m_conitk_numeric_01.AddView("itk_numeric_01", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_1_PRECISION"));
+                m_conitk_numeric_02.AddView("itk_numeric_02", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_2_PRECISION"));
+                m_conitk_numeric_03.AddView("itk_numeric_03", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_3_PRECISION"));
+                m_conitk_numeric_04.AddView("itk_numeric_04", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_4_PRECISION"));
+                m_conitk_select_link.AddView("itk_select_link", true, "char", string.Empty, string.Empty);
+                m_conitk_select_link.AddView("itk_select_link_hv", false, "char", string.Empty, string.Empty);
+                m_conitk_text_01.AddView("itk_text_01", true, "char", string.Empty, string.Empty);
+                m_conitk_text_02.AddView("itk_text_02", true, "char", string.Empty, string.Empty);
+                m_conitk_text_03.AddView("itk_text_03", true, "char", string.Empty, string.Empty);
+                m_conitk_text_04.AddView("itk_text_04", true, "char", string.Empty, string.Empty);
+                m_conitk_text_05.AddView("itk_text_05", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("1", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("2", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("3", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("4", true, "date", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("5", true, "date", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("6", true, "date", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("7", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("8", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("9", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("10", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("11", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("12", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("13", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("14", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("15", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("16", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("17", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("18", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("21", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("22", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("23", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("24", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("25", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("26", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("27", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("28", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("29", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("30", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("31", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("32", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("33", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("34", true, "date", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("35", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("36", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("37", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("38", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("39", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("40", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("41", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("42", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("43", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("44", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("45", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("46", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("47", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("48", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("49", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("50", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("51", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("52", true, "date", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("53", true, "date", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("54", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("55", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("56", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("57", true, "date", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("58", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("59", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("60", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("61", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("62", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("63", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("64", true, "char", string.Empty, string.Empty);
+                workUnitDetailsMultiline.AddView("modeflag", false, "char", string.Empty, string.Empty);
+                m_conrvwrt_cctxt_component.AddView("rvwrt_cctxt_component", false, "char", string.Empty, string.Empty);
+                m_conrvwrt_cctxt_ou.AddView("rvwrt_cctxt_ou", false, "char", string.Empty, string.Empty);
+                m_conrvwrt_lctxt_ou.AddView("rvwrt_lctxt_ou", false, "char", string.Empty, string.Empty);
+                m_contxtacmodel.AddView("txtacmodel", true, "char", string.Empty, string.Empty);
+                m_contxtacregno.AddView("txtacregno", true, "char", string.Empty, string.Empty);
+                m_contxtacregno3.AddView("txtacregno3", true, "char", string.Empty, string.Empty);
+                m_contxtcsou.AddView("txtcsou", true, "char", string.Empty, string.Empty);
+                m_contxtctxt_component.AddView("txtctxt_component", true, "char", string.Empty, string.Empty);
+                m_contxtcustorder.AddView("txtcustorder", true, "char", string.Empty, string.Empty);
+                m_contxtdtformat.AddView("txtdtformat", true, "char", string.Empty, string.Empty);
+                m_contxtdtformatint.AddView("txtdtformatint", true, "char", string.Empty, string.Empty);
+                m_contxtexecdt.AddView("txtexecdt", true, "date", string.Empty, string.Empty);
+                m_contxtexectime.AddView("txtexectime", true, "date", string.Empty, string.Empty);
+                m_contxtfrmdate.AddView("txtfrmdate", true, "date", string.Empty, string.Empty);
+                m_contxtguidhide.AddView("txtguidhide", true, "char", string.Empty, string.Empty);
+                m_contxtguidhidelnk.AddView("txtguidhidelnk", true, "char", string.Empty, string.Empty);
+                m_contxthideacseqno.AddView("txthideacseqno", true, "char", string.Empty, string.Empty);
+                m_contxthidecaptionplansummarydtls.AddView("txthidecaptionplansummarydtls", true, "char", string.Empty, string.Empty);
+                m_contxthidecaptionplngdtls.AddView("txthidecaptionplngdtls", true, "char", string.Empty, string.Empty);
+                m_contxthidecaptionsrchcriteria.AddView("txthidecaptionsrchcriteria", true, "char", string.Empty, string.Empty);
+                m_contxthidecaptionwudtls.AddView("txthidecaptionwudtls", true, "char", string.Empty, string.Empty);
+                m_contxthidemodeflag.AddView("txthidemodeflag", true, "char", string.Empty, string.Empty);
+                m_contxthidemodeflag1.AddView("txthidemodeflag1", true, "char", string.Empty, string.Empty);
+                m_contxthidesumguid.AddView("txthidesumguid", true, "char", string.Empty, string.Empty);
+                m_contxthidworkunitno.AddView("txthidworkunitno", true, "char", string.Empty, string.Empty);
+                m_contxtmaintitem.AddView("txtmaintitem", true, "char", string.Empty, string.Empty);
+                m_contxtoucodehide.AddView("txtoucodehide", true, "char", string.Empty, string.Empty);
+                m_contxtprt.AddView("txtprt", true, "char", string.Empty, string.Empty);
+                m_contxtreftimezone.AddView("txtreftimezone", true, "char", string.Empty, string.Empty);
+                m_contxtremday.AddView("txtremday", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_NUMERICPAR_PRECISION"));
+                m_contxttimeformat.AddView("txttimeformat", true, "char", string.Empty, string.Empty);
+                m_contxttimeformatint.AddView("txttimeformatint", true, "char", string.Empty, string.Empty);
+                m_contxttimestamp.AddView("txttimestamp", true, "char", string.Empty, string.Empty);
+                m_contxttlno.AddView("txttlno", true, "char", string.Empty, string.Empty);
+                m_contxttodate.AddView("txttodate", true, "date", string.Empty, string.Empty);
+                m_contxtvpno.AddView("txtvpno", true, "char", string.Empty, string.Empty);
+                m_contxtworktitle.AddView("txtworktitle", true, "char", string.Empty, string.Empty);
+            }
+            catch (Exception ex)
+            {
+                FillMessageObject("amplanmntacplanmn : AddViewInfo()", "ILBO0003", ex.Message);
+                throw new Exception(ex.Message, ex);
+            }
+        }
+        #endregion
+
 	}
 }

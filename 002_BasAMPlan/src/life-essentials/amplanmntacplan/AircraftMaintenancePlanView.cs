@@ -2260,7 +2260,7 @@ namespace amplanmntacplan
 			}
 		}
 
-        private bool ExecuteService(string sServiceName)
+        public bool ExecuteService(string sServiceName)
         {
             string sInputXML = null;
             bool bRsltFlag = true;

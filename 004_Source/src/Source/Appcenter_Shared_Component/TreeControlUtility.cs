@@ -723,10 +723,10 @@ namespace Jallanix.Ui.Norvano.Utility
                         oOldChildNode = oScreenInfoNodeOwnerDocument.CreateElement("_treecontent_");
                         oNci.AppendChild(oOldChildNode);
 
-                        for (i = 0; i <= sTreeControl.GetUpperBound(0); i++)
+                        for (int j = 0; j <= sTreeControl.GetUpperBound(0); j++)
                         {
 
-                            sTreeID = sTreeControl[i];
+                            sTreeID = sTreeControl[j];
                             sContext = "ICT_ILBO_TREE_" + sILBO.ToUpper() + "_" + sTreeID.ToUpper();
                             if (cContextItemsTree.ContainsKey(sContext).ToString() == "True")
                             {

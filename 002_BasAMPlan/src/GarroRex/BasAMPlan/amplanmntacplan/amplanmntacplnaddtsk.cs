@@ -232,6 +232,97 @@ namespace amplanmntacplan
 		}
 		#endregion
 
+		#region AddViewInfo
+		private void AddViewInfo()
+		{
+			try
+			{
+				ISessionManager oSessionManager = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
+				IContext oContext = oSessionManager.GetContextObject();
+
+				m_concmbdoccategory.AddView("cmbdoccategory", true, "char", string.Empty, string.Empty);
+				m_concmbexeccategory1.AddView("cmbexeccategory1", true, "char", string.Empty, string.Empty);
+				m_concmbexecwc.AddView("cmbexecwc", true, "char", string.Empty, string.Empty);
+				m_concmbprimwccode1.AddView("cmbprimwccode1", true, "char", string.Empty, string.Empty);
+				m_concmbpriority1.AddView("cmbpriority1", true, "char", string.Empty, string.Empty);
+				m_concmbpriority1.AddView("hcwopriorityhide", false, "char", string.Empty, string.Empty);
+				m_concmbuserstatus.AddView("cmbuserstatus", true, "char", string.Empty, string.Empty);
+				m_concmbusersts.AddView("cmbusersts", true, "char", string.Empty, string.Empty);
+				m_condspacregno.AddView("dspacregno", true, "char", string.Empty, string.Empty);
+				m_condsppckgno.AddView("dsppckgno", true, "char", string.Empty, string.Empty);
+				m_condsppckgtype.AddView("dsppckgtype", true, "char", string.Empty, string.Empty);
+				m_condspschenddt.AddView("dspschenddt", true, "date", string.Empty, string.Empty);
+				m_condspschstdt.AddView("dspschstdt", true, "date", string.Empty, string.Empty);
+				m_condspstatus1.AddView("dspstatus1", true, "char", string.Empty, string.Empty);
+				m_conhdnguid.AddView("hdnguid", true, "char", string.Empty, string.Empty);
+				m_conhdnhdnexecdoctype.AddView("hdnhdnexecdoctype", true, "char", string.Empty, string.Empty);
+				m_conhdnhdnrt_stcontrol.AddView("hdnhdnrt_stcontrol", true, "char", string.Empty, string.Empty);
+				m_conitk_date_01.AddView("itk_date_01", true, "date", string.Empty, string.Empty);
+				m_conitk_date_02.AddView("itk_date_02", true, "date", string.Empty, string.Empty);
+				m_conitk_datetime_01.AddView("itk_datetime_01", true, "date", string.Empty, string.Empty);
+				m_conitk_datetime_02.AddView("itk_datetime_02", true, "date", string.Empty, string.Empty);
+				m_conitk_longtext_01.AddView("itk_longtext_01", true, "char", string.Empty, string.Empty);
+				m_conitk_numeric_01.AddView("itk_numeric_01", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_1_PRECISION"));
+				m_conitk_numeric_02.AddView("itk_numeric_02", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_2_PRECISION"));
+				m_conitk_numeric_03.AddView("itk_numeric_03", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_3_PRECISION"));
+				m_conitk_numeric_04.AddView("itk_numeric_04", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_4_PRECISION"));
+				m_conitk_select_link.AddView("itk_select_link", true, "char", string.Empty, string.Empty);
+				m_conitk_select_link.AddView("itk_select_link_hv", false, "char", string.Empty, string.Empty);
+				m_conitk_text_01.AddView("itk_text_01", true, "char", string.Empty, string.Empty);
+				m_conitk_text_02.AddView("itk_text_02", true, "char", string.Empty, string.Empty);
+				m_conitk_text_03.AddView("itk_text_03", true, "char", string.Empty, string.Empty);
+				m_conitk_text_04.AddView("itk_text_04", true, "char", string.Empty, string.Empty);
+				m_conitk_text_05.AddView("itk_text_05", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("1", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("2", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("3", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("4", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("6", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("7", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("8", true, "date", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("9", true, "date", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("10", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("11", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("12", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("13", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("14", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("15", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("16", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("17", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("18", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("19", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("20", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("21", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("22", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("24", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("25", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("26", true, "date", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("27", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("28", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("29", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("30", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("31", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("32", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("33", true, "char", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("34", true, "date", string.Empty, string.Empty);
+				m_conmlmlttskdet.AddView("35", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_G1_PRECISION"));
+				m_conmlmlttskdet.AddView("36", true, "numeric", string.Empty, (string)oContext.GetContextValue("SCT_ITKPR_G2_PRECISION"));
+				m_conmlmlttskdet.AddView("modeflag", false, "char", string.Empty, string.Empty);
+				m_conrvwrt_cctxt_component.AddView("rvwrt_cctxt_component", false, "char", string.Empty, string.Empty);
+				m_conrvwrt_cctxt_ou.AddView("rvwrt_cctxt_ou", false, "char", string.Empty, string.Empty);
+				m_conrvwrt_lctxt_ou.AddView("rvwrt_lctxt_ou", false, "char", string.Empty, string.Empty);
+				m_contxtcapexprono.AddView("txtcapexprono", true, "char", string.Empty, string.Empty);
+				m_contxtcustomerno.AddView("txtcustomerno", true, "char", string.Empty, string.Empty);
+				m_contxtflightno.AddView("txtflightno", true, "char", string.Empty, string.Empty);
+			}
+			catch (Exception ex)
+			{
+				FillMessageObject("amplanmntacplnaddtsk : AddViewInfo()", "ILBO0003", ex.Message);
+				throw new Exception(ex.Message, ex);
+			}
+		}
+		#endregion
+
 		#region ResetControl
 		public void ResetControls()
 		{
@@ -1009,7 +1100,7 @@ namespace amplanmntacplan
 		#region Helper Methods
 
 		#region ExecuteService
-		private bool ExecuteService(string sServiceName)
+		public bool ExecuteService(string sServiceName)
 		{
 			string sMTD=null;
 			bool bResults=true;

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Xsl;
 using System.Xml.XPath;
-using Norvano.VW.RT.Web.Core;
+using Ramco.VW.RT.Web.Core;
 namespace amplanmntacplan
 {
 	[Serializable]

@@ -2,7 +2,6 @@ namespace amplanmntacplan
 {
 	using System;
 	using System.Data.SqlClient;
-	using System.Data.OracleClient;
 	using System.Data.OleDb;
 	using System.Xml;
 	using System.Xml.Xsl;
@@ -11,11 +10,6 @@ namespace amplanmntacplan
 	using System.Xml.Serialization;
 	using System.Web;
 	using Ramco.VW.RT.Web.Core;
-	using Jallanix.Itk.CommonServices;
-   using Ramco.UI.Web.SOA.CommonServices;
-	using Ramco.VW.DBA;
-	using Ramco.VW.Utility;
-	using Jallanix.Ramco.EM.ReferenceValues;
 	internal partial class amplanmntacplanmn :IILBO, IContext
 	{
 		public void GetTaskData(String sTabName, String sTaskName, XmlNode nodeScreenInfo)

@@ -2,14 +2,14 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.SessionState;
-using Norvano.VW.RT.Web.Core;
-using Norvano.VW.RT.Web;
+using Ramco.VW.RT.Web.Core;
+using Ramco.VW.RT.Web;
 
 namespace amplanmntacplan
 {
 	internal partial class amplanmntacplanent : IILBO, IContext
 	{
-		private bool ExecuteService(string sServiceName)
+		public bool ExecuteService(string sServiceName)
 		{
 			IServiceExecutor objServiceExecutor;
 			ISessionManager objSessionManager;

@@ -3,7 +3,6 @@ using System.Web;
 using Ramco.VW.RT.Web.Controls;
 using System.Web.UI.WebControls;
 using Ramco.VW.RT.Web.Core;
-using Ramco.VW.RT.Web.Core.ClientInterface;
 namespace amplanmntacplan
 {
 internal partial class amplanmntacplanmn : Ramco.VW.RT.Web.Core.IILBO, Ramco.VW.RT.Web.Core.IContext

@@ -1,0 +1,246 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Xml;
+using Jallanix.Itk.Norvano.CustomErrors;
+using Jallanix.Ui.Norvano.Utility;
+using Ramco.VW.RT.Web.Core;
+using Xunit;
+
+/**
+ * Tests of the ITK features of the library (jobs 10-18): each reads the ITK files under a temporary _ITKPATH_,
+ * with the switches written by the ItkStatus tool.
+ */
+[Collection("cwd")]
+public class ItkConfigurationTests : IDisposable
+{
+    private const string Component = "BasAMPlan";
+    private const string Activity = "amplanmntacplan";
+    private const string Screen = "amplanmntacplanmn";
+
+    private readonly string previousItkPath;
+    private readonly string itkPath;
+
+    public ItkConfigurationTests()
+    {
+        previousItkPath = Environment.GetEnvironmentVariable("_ITKPATH_");
+        itkPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(Path.Combine(itkPath, "_ITK_"));
+        Environment.SetEnvironmentVariable("_ITKPATH_", itkPath);
+    }
+
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("_ITKPATH_", previousItkPath);
+        Directory.Delete(itkPath, true);
+    }
+
+    // Runs the ItkStatus tool as its user does, in {_ITKPATH_}/_ITK_.
+    private void Tool(string commandLine)
+    {
+        string previousDirectory = Environment.CurrentDirectory;
+        TextWriter previousOut = Console.Out;
+        StringWriter output = new StringWriter();
+        Environment.CurrentDirectory = Path.Combine(itkPath, "_ITK_");
+        Console.SetOut(output);
+        try
+        {
+            ItkUtility.Main(commandLine.Split(' '));
+        }
+        finally
+        {
+            Console.SetOut(previousOut);
+            Environment.CurrentDirectory = previousDirectory;
+        }
+        Assert.Contains("Request has been compeleted successfully", output.ToString());
+    }
+
+    // Writes an ITK file at a path relative to _ITKPATH_.
+    private void Write(string relativePath, string content)
+    {
+        string file = Path.Combine(itkPath, relativePath);
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
+        File.WriteAllText(file, content);
+    }
+
+    private static XmlNode ScreenNode()
+    {
+        XmlDocument document = new XmlDocument();
+        document.LoadXml("<ilbo/>");
+        return document.DocumentElement;
+    }
+
+    [Fact]
+    public void ComponentFileOfToolSwitchesFeatureOffForItsComponentOnly()
+    {
+        string glossary = "<config><activities><activity><ilbos><ilbo name='{0}'/></ilbos></activity></activities></config>";
+        Write("_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_glossary.xml", string.Format(glossary, Screen));
+        Write("_ITK_/Other/Glossary/amplanmntacplan_amplanmntacplanmn_glossary.xml", string.Format(glossary, "other"));
+        Tool("-Glossary -On");
+        Tool("-State -On -componentname:BasAMPlan");
+
+        Assert.Equal("<ilbo name=\"amplanmntacplanmn\" />", new Glossary().GetGlossaryContent(Component, Activity, Screen, "", "1", null));
+
+        Tool("-Componentlevel -On");
+
+        Assert.Equal("", new Glossary().GetGlossaryContent(Component, Activity, Screen, "", "1", null));
+        Assert.Equal("<ilbo name=\"other\" />", new Glossary().GetGlossaryContent("Other", Activity, Screen, "", "1", null));
+    }
+
+    [Fact]
+    public void TaskStateOfOfflineFileGoesIntoScreenNodeByTab()
+    {
+        Write("_ITK_/BasAMPlan/State/amplanmntacplan_amplanmntacplanmn_state_offline.xml",
+            "<offline_state><tasks><task name='tskstdscreeninit' state_id='St1'/></tasks><states>" +
+            "<state id='st1' systemstate='new' focuscontrol='txtplanno'>" +
+            "<sections><section name='header' pagename=''/><section name='tabsection' pagename='tab2'/></sections>" +
+            "<pages><page name='tab2' focus='n'/></pages>" +
+            "<controls><control id='txtplanno' pagename='[mainscreen]'><views><vw n='1'/></views></control>" +
+            "<control id='cmbtab' pagename='tab2'><views><vw n='1'/></views></control></controls>" +
+            "</state></states></offline_state>");
+        Tool("-State -On");
+        ControlState state = new ControlState();
+
+        Assert.True(state.ProcessState(Component, Activity, "AMPlanMntAcPlanMn", "", "AMPlanFetSrv", "TskStdScreenInit", ""));
+        XmlNode main = ScreenNode();
+        Assert.True(state.UpdateTaskDataState(Screen, "", "", "USER", ref main));
+        XmlNode tab = ScreenNode();
+        Assert.True(state.UpdateTaskDataState(Screen, "Tab2", "", "TRANS", ref tab));
+
+        Assert.Equal("<ilbo><nci><_statecontent_><state id=\"st1\" systemstate=\"new\" rtstate=\"\" focuscontrol=\"txtplanno\" default=\"\">" +
+            "<pages><page name=\"tab2\" focus=\"n\" /></pages><sections><section name=\"header\" pagename=\"\" /></sections>" +
+            "<controls><control id=\"txtplanno\" pagename=\"[mainscreen]\"><views><vw n=\"1\" /></views></control></controls>" +
+            "</state></_statecontent_></nci></ilbo>", main.OuterXml);
+        Assert.Equal("tabsection", tab.SelectSingleNode("nci/_statecontent_/state/sections/section/@name").Value);
+        Assert.Equal("cmbtab", tab.SelectSingleNode("nci/_statecontent_/state/controls/control/@id").Value);
+        Assert.Null(tab.SelectSingleNode("nci/_statecontent_/state/pages/page"));
+    }
+
+    [Fact]
+    public void ServiceStateIsTakenWhenScreenHasNoTaskStateFile()
+    {
+        Write("BasAMPlan/amplanmntacplan_amplanmntacplanmn_state.xml",
+            "<states><services><service name='amplanfetsrv'>" +
+            "<state id='s1' default='y' rtstate='view'/><state id='s2' rtstate='edit'/>" +
+            "</service></services></states>");
+        Tool("-State -On");
+        ControlState state = new ControlState();
+
+        Assert.True(state.ProcessState(Component, Activity, Screen, "", "AMPlanFetSrv", "tskstdscreeninit", ""));
+        XmlNode byDefault = ScreenNode();
+        state.UpdateTaskDataState(Screen, "", "", "USER", ref byDefault);
+        Assert.True(state.ProcessState(Component, Activity, Screen, "", "AMPlanFetSrv", "tskstdscreeninit", "S2"));
+        XmlNode byId = ScreenNode();
+        state.UpdateTaskDataState(Screen, "", "", "USER", ref byId);
+
+        Assert.Equal("view", byDefault.SelectSingleNode("nci/_statecontent_/state/@rtstate").Value);
+        Assert.Equal("edit", byId.SelectSingleNode("nci/_statecontent_/state/@rtstate").Value);
+    }
+
+    [Fact]
+    public void QuickLinksOfScreenComeFromOfflineAndOnlineLinkFiles()
+    {
+        Write("_ITK_/BasAMPlan/DLink/amplanmntacplan_linkdata.xml",
+            "<activity><ilbos><ilbo name='amplanmntacplanmn'><subscribers/><publishers/></ilbo></ilbos></activity>");
+        Write("_ITK_/BasAMPlan/DLink/amplanmntacplan_amplanmntacplanmn_link_offline.xml", "<_links><li n='lnkplan' dsc='Plan details'/></_links>");
+        Write("_ITK_/BasAMPlan/DLink/amplanmntacplan_amplanmntacplanmn_link.xml", "<_links><li n='lnkpkg' dsc='Work packages'/><li n='lnkplan' dsc='Again'/></_links>");
+        Tool("-Link -On");
+        DynamicLink link = new DynamicLink();
+
+        Assert.True(link.InitializeLinkData(Component, Activity, Screen));
+        Hashtable tasks = link.GetIlboTasks(Component, Activity, Screen, "1", string.Empty);
+        XmlNode taskData = link.GetIlboTaskData(Component, Activity, Screen, "1", string.Empty);
+
+        Assert.Equal(2, tasks.Count);
+        Assert.Equal("Plan details", tasks["lnkplan"]);
+        Assert.Equal("Work packages", tasks["lnkpkg"]);
+        Assert.Equal("<_links><li n=\"lnkplan\" dsc=\"Plan details\" /></_links>", taskData.OuterXml);
+    }
+
+    [Fact]
+    public void GlossaryIsReadForScreenTabAndLanguage()
+    {
+        string glossary = "<config><activities><activity><ilbos><ilbo name='amplanmntacplanmn'><g t='{0}'/></ilbo></ilbos></activity></activities></config>";
+        Write("_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_glossary.xml", string.Format(glossary, "Plan"));
+        Write("_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_glossary_2.xml", string.Format(glossary, "Plan FR"));
+        Write("_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_tab1_glossary_2.xml", string.Format(glossary, "Onglet FR"));
+        Tool("-Glossary -On");
+
+        Assert.Contains("t=\"Plan\"", new Glossary().GetGlossaryContent(Component, Activity, Screen, "", null, null));
+        Assert.Contains("t=\"Plan FR\"", new Glossary().GetGlossaryContent(Component, Activity, Screen, "", "2", null));
+        Assert.Contains("t=\"Onglet FR\"", new Glossary().GetGlossaryContent(Component, Activity, Screen, "tab1", "2", null));
+    }
+
+    [Fact]
+    public void LaunchStateOfScreenAndTabIsOnWithoutSwitchesFile()
+    {
+        Write("_ITK_/BasAMPlan/State/amplanmntacplan_amplanmntacplanmn_ml.xml", "<ml><st><mlgrid><views><vw n='2' visible='n'/></views></mlgrid></st></ml>");
+        Write("_ITK_/BasAMPlan/State/amplanmntacplan_amplanmntacplanmn_tab1_ml.xml", "<ml><st><mltab/></st></ml>");
+        MLLaunchState launchState = new MLLaunchState();
+
+        Assert.Equal("<mlgrid><views><vw n=\"2\" visible=\"n\" /></views></mlgrid>", launchState.GetLaunchContent(Component, Activity, Screen, "", null));
+        Assert.Equal("<mltab />", launchState.GetLaunchContent(Component, Activity, Screen, "tab1", null));
+    }
+
+    [Fact]
+    public void CustomUrlFillsSessionContextWithPagesOfScreen()
+    {
+        Write("_ITK_/basamplan/UILayout/basamplan_CustomUI.xml",
+            "<component name='basamplan'><activity name='amplanmntacplan'><ilbo name='amplanmntacplanmn' customized='y'>" +
+            "<tab name='tab1' customized='n'/></ilbo></activity></component>");
+        Tool("-CU -On");
+        IContext sessionContext = new SessionContext();
+
+        Assert.True(new CustomURL().IsCustomised(ref sessionContext, Component, "AMPlanMntAcPlan", "AMPlanMntAcPlanMn"));
+        Assert.Equal("y", sessionContext.GetContextValue("amplanmntacplan_amplanmntacplanmn.htm"));
+        Assert.Equal("n", sessionContext.GetContextValue("amplanmntacplan_amplanmntacplanmn_tab1.htm"));
+    }
+
+    [Fact]
+    public void CustomErrorOfComponentAndLanguageFollowsComponentErrorSwitch()
+    {
+        Write("_ITK_/BasAMPlan/Errors/BasAMPlan_ErrorMsg.xml", "<messages><message id='100'>Other</message><message id='101'>Plan number is mandatory</message></messages>");
+        Write("_ITK_/BasAMPlan/Errors/BasAMPlan_ErrorMsg_2.xml", "<messages><message id='101'>Numero obligatoire</message></messages>");
+        Tool("-All -On");
+        Tool("-Error -On -componentname:BasAMPlan");
+
+        Assert.Equal("<message id=\"101\">Plan number is mandatory</message>", new CustomErrorHandler().GetCustomError(Component, "AMPlanFetSrv", "101", "1", null));
+        Assert.Equal("<message id=\"101\">Numero obligatoire</message>", new CustomErrorHandler().GetCustomError(Component, "AMPlanFetSrv", "101", "2", null));
+    }
+
+    [Fact]
+    public void EnumValuesOfControlViewWithDefault()
+    {
+        Write("_ITK_/BasAMPlan/DLink/amplanmntacplan_amplanmntacplanmn_enum.xml",
+            "<config><controls><cmbstatus><view vname='cmbstatus'><e code='A' caption='Active' default='y'/><e code='I' caption='Inactive'/></view>" +
+            "<view vname='other'><e code='X' caption='Other'/></view></cmbstatus></controls></config>");
+
+        Hashtable values = new ItkControls().GetEnumValues(Component, Activity, Screen, "", "1", "CmbStatus", "", "", "");
+
+        Assert.Equal(3, values.Count);
+        Assert.Equal("Active", values["A"]);
+        Assert.Equal("Inactive", values["I"]);
+        Assert.Equal("Active", values["ITK_DEFAULT_SYSTEM_USE"]);
+    }
+
+    [Fact]
+    public void CvsContentOfScreen()
+    {
+        Write("BasAMPlan/amplanmntacplan_amplanmntacplanmn_Cvs.xml", "<cvs><c id='txtplanno' v='1'/></cvs>");
+
+        Assert.Equal("<c id=\"txtplanno\" v=\"1\" />", new Cvs().GetCvsContent(Component, Activity, Screen, "", null));
+    }
+
+    [Fact]
+    public void HarmlessMistakesGiveNoContent()
+    {
+        Write("_ITK_/BasAMPlan/State/amplanmntacplan_amplanmntacplanmn_ml.xml", "<ml><st><mlgrid/></st></ml>");
+        Write("_ITK_/BasAMPlan/Errors/BasAMPlan_ErrorMsg.xml", "<messages><message id='101'>Plan number is mandatory</message></messages>");
+        Tool("-ML -Off");
+        Tool("-Error -On");
+
+        Assert.Equal("", new MLLaunchState().GetLaunchContent(Component, Activity, Screen, "", null));
+        Assert.Null(new ItkControls().GetEnumValues(Component, Activity, Screen, "", "1", "cmbstatus", "", "", ""));
+        Assert.Equal("", new CustomErrorHandler().GetCustomError(Component, "AMPlanFetSrv", "999", "1", null));
+    }
+}
