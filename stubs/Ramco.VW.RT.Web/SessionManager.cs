@@ -91,6 +91,9 @@ namespace Ramco.VW.RT.Web.Core
             return screen ?? GetActivity(sActivity).GetILBO(sILBO);
         }
 
+        // The screen that the launcher made current last: the one the runtime opens next.
+        public string LaunchedILBO { get; private set; }
+
         public string LaunchScreenObject(string sActivity, string sILBO, string sParentActivity, string sParentILBO, string sParentControl)
         {
             IILBO screen = GetActivity(sActivity).GetILBO(sILBO);
@@ -99,6 +102,7 @@ namespace Ramco.VW.RT.Web.Core
             screenContext.SetContextValue("ICT_PARENTILBO", sParentILBO);
             screenContext.SetContextValue("ICT_PARENTCONTROL", sParentControl);
             SetCurrentScreen(sActivity, sILBO, screen);
+            LaunchedILBO = sILBO;
             return screen.GetDisplayURL(string.Empty);
         }
     }
