@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Xml;
 using Jallanix.Itk.Norvano.Callout;
@@ -9,44 +8,15 @@ using Xunit;
  * modes that the ItkStatus tool writes and the component's per screen file, under a temporary _ITKPATH_.
  */
 [Collection("cwd")]
-public class ApplicationCallOutTests : IDisposable
+public class ApplicationCallOutTests : TestFolder
 {
     private const string Component = "BasAMPlan";
     private const string Activity = "amplanmntacplan";
 
-    private readonly string previousItkPath = Environment.GetEnvironmentVariable("_ITKPATH_");
-    private readonly string itkPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-
     public ApplicationCallOutTests()
     {
-        Directory.CreateDirectory(Path.Combine(itkPath, "_ITK_", Component, "Callout"));
-        Environment.SetEnvironmentVariable("_ITKPATH_", itkPath);
-        File.WriteAllText(Path.Combine(itkPath, "_ITK_", Component, "Callout", "amplanmntacplan_callout.xml"),
+        Write("itk/_ITK_/BasAMPlan/Callout/amplanmntacplan_callout.xml",
             "<callout><ilbo name='amplanmntacplnaddtsk' action='y' client='n'/><ilbo name='amplanmntacplanent' action='n' client='Y'/></callout>");
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("_ITKPATH_", previousItkPath);
-        Directory.Delete(itkPath, true);
-    }
-
-    // Runs the ItkStatus tool as its user does, in {_ITKPATH_}/_ITK_.
-    private void Tool(string commandLine)
-    {
-        string previousDirectory = Environment.CurrentDirectory;
-        TextWriter previousOut = Console.Out;
-        Environment.CurrentDirectory = Path.Combine(itkPath, "_ITK_");
-        Console.SetOut(new StringWriter());
-        try
-        {
-            ItkUtility.Main(commandLine.Split(' '));
-        }
-        finally
-        {
-            Console.SetOut(previousOut);
-            Environment.CurrentDirectory = previousDirectory;
-        }
     }
 
     // The flags as a screen asks for them (amplanmntacplnaddtsk.cs:86), and disposes of the object.

@@ -1,6 +1,3 @@
-using System;
-using System.Collections;
-using System.IO;
 using System.Xml;
 using Jallanix.Ui.Norvano.Utility;
 using Ramco.VW.RT.Web.Controls;
@@ -12,46 +9,20 @@ using Xunit;
  * under a temporary _ITKPATH_, with the link switch written by the ItkStatus tool.
  */
 [Collection("cwd")]
-public class ControlExtensionsTests : IDisposable
+public class ControlExtensionsTests : TestFolder
 {
     private const string Component = "BasAMPlan";
     private const string Activity = "amplanmntacplan";
     private const string Screen = "amplanmntacplnaddtsk";
-    private const string Table = "_ITK_/BasAMPlan/ControlExtensions/amplanmntacplan_amplanmntacplnaddtsk_ce";
+    private const string Table = "itk/_ITK_/BasAMPlan/ControlExtensions/amplanmntacplan_amplanmntacplnaddtsk_ce";
 
-    private readonly string previousItkPath = Environment.GetEnvironmentVariable("_ITKPATH_");
-    private readonly string itkPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
     private readonly TestScreen screen = new TestScreen();
     private readonly Edit customerRef = new Edit();
     private readonly Edit customerNo = new Edit();
     private readonly Multiline tasks = new Multiline();
 
-    // The screen the runtime hands to the library: its controls by id.
-    private class TestScreen : IILBO
-    {
-        public readonly Hashtable Controls = new Hashtable();
-
-        public IControl GetControl(string sControlID) { return (IControl)Controls[sControlID]; }
-        public void Clear() { }
-        public void ResetControls() { }
-        public string GetDataItem(string sLinkID, string sDataItemName, long nInstance) { return null; }
-        public long GetDataItemInstances(string sLinkID, string sDataItemName) { return 0; }
-        public void SetDataItem(string sLinkID, string sDataItemName, long nInstance, string sValue) { }
-        public IGlobalVariable GetVariable(string sVariable) { return null; }
-        public void UpdateScreenData(string sTabName, XmlNode nodeScreenInfo) { }
-        public bool PreProcess1() { return true; }
-        public bool PreProcess2() { return true; }
-        public bool PreProcess3() { return true; }
-        public void GetScreenData(string sTabName, XmlNode nodeScreenInfo) { }
-        public void GetTaskData(string sTabName, string sTaskName, XmlNode nodeScreenInfo) { }
-        public string GetDisplayURL(string sTabName) { return null; }
-        public bool ExecuteService(string sServiceName) { return true; }
-    }
-
     public ControlExtensionsTests()
     {
-        Directory.CreateDirectory(Path.Combine(itkPath, "_ITK_"));
-        Environment.SetEnvironmentVariable("_ITKPATH_", itkPath);
         Write(Table + ".xml",
             "<controlextensions>" +
             "<control id='itk_text_01' view='itk_text_01' dataitem='customerref'>" +
@@ -68,37 +39,6 @@ public class ControlExtensionsTests : IDisposable
         screen.Controls["itk_text_01"] = customerRef;
         screen.Controls["txtcustomerno"] = customerNo;
         screen.Controls["mlmlttskdet"] = tasks;
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("_ITKPATH_", previousItkPath);
-        Directory.Delete(itkPath, true);
-    }
-
-    // Runs the ItkStatus tool as its user does, in {_ITKPATH_}/_ITK_.
-    private void Tool(string commandLine)
-    {
-        string previousDirectory = Environment.CurrentDirectory;
-        TextWriter previousOut = Console.Out;
-        Environment.CurrentDirectory = Path.Combine(itkPath, "_ITK_");
-        Console.SetOut(new StringWriter());
-        try
-        {
-            ItkUtility.Main(commandLine.Split(' '));
-        }
-        finally
-        {
-            Console.SetOut(previousOut);
-            Environment.CurrentDirectory = previousDirectory;
-        }
-    }
-
-    private void Write(string relativePath, string content)
-    {
-        string file = Path.Combine(itkPath, relativePath);
-        Directory.CreateDirectory(Path.GetDirectoryName(file));
-        File.WriteAllText(file, content);
     }
 
     private ControlExtensions Initialized()
@@ -141,7 +81,7 @@ public class ControlExtensionsTests : IDisposable
     [Fact]
     public void DataItemNotExtendedIsAnsweredAsDynamicLinkAnswersIt()
     {
-        Write("_ITK_/BasAMPlan/DLink/amplanmntacplan_linkdata.xml",
+        Write("itk/_ITK_/BasAMPlan/DLink/amplanmntacplan_linkdata.xml",
             "<activity><ilbos><ilbo name='amplanmntacplnaddtsk'><subscribers/><publishers><link id='lnk1'>" +
             "<o><di name='customerno' control='txtcustomerno' view='txtcustomerno' rtrmultiple='false'/></o>" +
             "</link></publishers></ilbo></ilbos></activity>");

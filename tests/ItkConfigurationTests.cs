@@ -1,6 +1,4 @@
-using System;
 using System.Collections;
-using System.IO;
 using System.Xml;
 using Jallanix.Itk.Norvano.CustomErrors;
 using Jallanix.Ui.Norvano.Utility;
@@ -12,55 +10,16 @@ using Xunit;
  * with the switches written by the ItkStatus tool.
  */
 [Collection("cwd")]
-public class ItkConfigurationTests : IDisposable
+public class ItkConfigurationTests : TestFolder
 {
     private const string Component = "BasAMPlan";
     private const string Activity = "amplanmntacplan";
     private const string Screen = "amplanmntacplanmn";
 
-    private readonly string previousItkPath;
-    private readonly string itkPath;
-
-    public ItkConfigurationTests()
+    // The tool, which must report success here.
+    private new void Tool(string commandLine)
     {
-        previousItkPath = Environment.GetEnvironmentVariable("_ITKPATH_");
-        itkPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        Directory.CreateDirectory(Path.Combine(itkPath, "_ITK_"));
-        Environment.SetEnvironmentVariable("_ITKPATH_", itkPath);
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("_ITKPATH_", previousItkPath);
-        Directory.Delete(itkPath, true);
-    }
-
-    // Runs the ItkStatus tool as its user does, in {_ITKPATH_}/_ITK_.
-    private void Tool(string commandLine)
-    {
-        string previousDirectory = Environment.CurrentDirectory;
-        TextWriter previousOut = Console.Out;
-        StringWriter output = new StringWriter();
-        Environment.CurrentDirectory = Path.Combine(itkPath, "_ITK_");
-        Console.SetOut(output);
-        try
-        {
-            ItkUtility.Main(commandLine.Split(' '));
-        }
-        finally
-        {
-            Console.SetOut(previousOut);
-            Environment.CurrentDirectory = previousDirectory;
-        }
-        Assert.Contains("Request has been compeleted successfully", output.ToString());
-    }
-
-    // Writes an ITK file at a path relative to _ITKPATH_.
-    private void Write(string relativePath, string content)
-    {
-        string file = Path.Combine(itkPath, relativePath);
-        Directory.CreateDirectory(Path.GetDirectoryName(file));
-        File.WriteAllText(file, content);
+        Assert.Contains("Request has been compeleted successfully", base.Tool(commandLine));
     }
 
     private static XmlNode ScreenNode()
@@ -74,8 +33,8 @@ public class ItkConfigurationTests : IDisposable
     public void ComponentFileOfToolSwitchesFeatureOffForItsComponentOnly()
     {
         string glossary = "<config><activities><activity><ilbos><ilbo name='{0}'/></ilbos></activity></activities></config>";
-        Write("_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_glossary.xml", string.Format(glossary, Screen));
-        Write("_ITK_/Other/Glossary/amplanmntacplan_amplanmntacplanmn_glossary.xml", string.Format(glossary, "other"));
+        Write("itk/_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_glossary.xml", string.Format(glossary, Screen));
+        Write("itk/_ITK_/Other/Glossary/amplanmntacplan_amplanmntacplanmn_glossary.xml", string.Format(glossary, "other"));
         Tool("-Glossary -On");
         Tool("-State -On -componentname:BasAMPlan");
 
@@ -90,7 +49,7 @@ public class ItkConfigurationTests : IDisposable
     [Fact]
     public void TaskStateOfOfflineFileGoesIntoScreenNodeByTab()
     {
-        Write("_ITK_/BasAMPlan/State/amplanmntacplan_amplanmntacplanmn_state_offline.xml",
+        Write("itk/_ITK_/BasAMPlan/State/amplanmntacplan_amplanmntacplanmn_state_offline.xml",
             "<offline_state><tasks><task name='tskstdscreeninit' state_id='St1'/></tasks><states>" +
             "<state id='st1' systemstate='new' focuscontrol='txtplanno'>" +
             "<sections><section name='header' pagename=''/><section name='tabsection' pagename='tab2'/></sections>" +
@@ -119,7 +78,7 @@ public class ItkConfigurationTests : IDisposable
     [Fact]
     public void ServiceStateIsTakenWhenScreenHasNoTaskStateFile()
     {
-        Write("BasAMPlan/amplanmntacplan_amplanmntacplanmn_state.xml",
+        Write("itk/BasAMPlan/amplanmntacplan_amplanmntacplanmn_state.xml",
             "<states><services><service name='amplanfetsrv'>" +
             "<state id='s1' default='y' rtstate='view'/><state id='s2' rtstate='edit'/>" +
             "</service></services></states>");
@@ -140,10 +99,10 @@ public class ItkConfigurationTests : IDisposable
     [Fact]
     public void QuickLinksOfScreenComeFromOfflineAndOnlineLinkFiles()
     {
-        Write("_ITK_/BasAMPlan/DLink/amplanmntacplan_linkdata.xml",
+        Write("itk/_ITK_/BasAMPlan/DLink/amplanmntacplan_linkdata.xml",
             "<activity><ilbos><ilbo name='amplanmntacplanmn'><subscribers/><publishers/></ilbo></ilbos></activity>");
-        Write("_ITK_/BasAMPlan/DLink/amplanmntacplan_amplanmntacplanmn_link_offline.xml", "<_links><li n='lnkplan' dsc='Plan details'/></_links>");
-        Write("_ITK_/BasAMPlan/DLink/amplanmntacplan_amplanmntacplanmn_link.xml", "<_links><li n='lnkpkg' dsc='Work packages'/><li n='lnkplan' dsc='Again'/></_links>");
+        Write("itk/_ITK_/BasAMPlan/DLink/amplanmntacplan_amplanmntacplanmn_link_offline.xml", "<_links><li n='lnkplan' dsc='Plan details'/></_links>");
+        Write("itk/_ITK_/BasAMPlan/DLink/amplanmntacplan_amplanmntacplanmn_link.xml", "<_links><li n='lnkpkg' dsc='Work packages'/><li n='lnkplan' dsc='Again'/></_links>");
         Tool("-Link -On");
         DynamicLink link = new DynamicLink();
 
@@ -161,9 +120,9 @@ public class ItkConfigurationTests : IDisposable
     public void GlossaryIsReadForScreenTabAndLanguage()
     {
         string glossary = "<config><activities><activity><ilbos><ilbo name='amplanmntacplanmn'><g t='{0}'/></ilbo></ilbos></activity></activities></config>";
-        Write("_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_glossary.xml", string.Format(glossary, "Plan"));
-        Write("_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_glossary_2.xml", string.Format(glossary, "Plan FR"));
-        Write("_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_tab1_glossary_2.xml", string.Format(glossary, "Onglet FR"));
+        Write("itk/_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_glossary.xml", string.Format(glossary, "Plan"));
+        Write("itk/_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_glossary_2.xml", string.Format(glossary, "Plan FR"));
+        Write("itk/_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_tab1_glossary_2.xml", string.Format(glossary, "Onglet FR"));
         Tool("-Glossary -On");
 
         Assert.Contains("t=\"Plan\"", new Glossary().GetGlossaryContent(Component, Activity, Screen, "", null, null));
@@ -174,8 +133,8 @@ public class ItkConfigurationTests : IDisposable
     [Fact]
     public void LaunchStateOfScreenAndTabIsOnWithoutSwitchesFile()
     {
-        Write("_ITK_/BasAMPlan/State/amplanmntacplan_amplanmntacplanmn_ml.xml", "<ml><st><mlgrid><views><vw n='2' visible='n'/></views></mlgrid></st></ml>");
-        Write("_ITK_/BasAMPlan/State/amplanmntacplan_amplanmntacplanmn_tab1_ml.xml", "<ml><st><mltab/></st></ml>");
+        Write("itk/_ITK_/BasAMPlan/State/amplanmntacplan_amplanmntacplanmn_ml.xml", "<ml><st><mlgrid><views><vw n='2' visible='n'/></views></mlgrid></st></ml>");
+        Write("itk/_ITK_/BasAMPlan/State/amplanmntacplan_amplanmntacplanmn_tab1_ml.xml", "<ml><st><mltab/></st></ml>");
         MLLaunchState launchState = new MLLaunchState();
 
         Assert.Equal("<mlgrid><views><vw n=\"2\" visible=\"n\" /></views></mlgrid>", launchState.GetLaunchContent(Component, Activity, Screen, "", null));
@@ -185,7 +144,7 @@ public class ItkConfigurationTests : IDisposable
     [Fact]
     public void CustomUrlFillsSessionContextWithPagesOfScreen()
     {
-        Write("_ITK_/basamplan/UILayout/basamplan_CustomUI.xml",
+        Write("itk/_ITK_/basamplan/UILayout/basamplan_CustomUI.xml",
             "<component name='basamplan'><activity name='amplanmntacplan'><ilbo name='amplanmntacplanmn' customized='y'>" +
             "<tab name='tab1' customized='n'/></ilbo></activity></component>");
         Tool("-CU -On");
@@ -199,8 +158,8 @@ public class ItkConfigurationTests : IDisposable
     [Fact]
     public void CustomErrorOfComponentAndLanguageFollowsComponentErrorSwitch()
     {
-        Write("_ITK_/BasAMPlan/Errors/BasAMPlan_ErrorMsg.xml", "<messages><message id='100'>Other</message><message id='101'>Plan number is mandatory</message></messages>");
-        Write("_ITK_/BasAMPlan/Errors/BasAMPlan_ErrorMsg_2.xml", "<messages><message id='101'>Numero obligatoire</message></messages>");
+        Write("itk/_ITK_/BasAMPlan/Errors/BasAMPlan_ErrorMsg.xml", "<messages><message id='100'>Other</message><message id='101'>Plan number is mandatory</message></messages>");
+        Write("itk/_ITK_/BasAMPlan/Errors/BasAMPlan_ErrorMsg_2.xml", "<messages><message id='101'>Numero obligatoire</message></messages>");
         Tool("-All -On");
         Tool("-Error -On -componentname:BasAMPlan");
 
@@ -211,7 +170,7 @@ public class ItkConfigurationTests : IDisposable
     [Fact]
     public void EnumValuesOfControlViewWithDefault()
     {
-        Write("_ITK_/BasAMPlan/DLink/amplanmntacplan_amplanmntacplanmn_enum.xml",
+        Write("itk/_ITK_/BasAMPlan/DLink/amplanmntacplan_amplanmntacplanmn_enum.xml",
             "<config><controls><cmbstatus><view vname='cmbstatus'><e code='A' caption='Active' default='y'/><e code='I' caption='Inactive'/></view>" +
             "<view vname='other'><e code='X' caption='Other'/></view></cmbstatus></controls></config>");
 
@@ -226,7 +185,7 @@ public class ItkConfigurationTests : IDisposable
     [Fact]
     public void CvsContentOfScreen()
     {
-        Write("BasAMPlan/amplanmntacplan_amplanmntacplanmn_Cvs.xml", "<cvs><c id='txtplanno' v='1'/></cvs>");
+        Write("itk/BasAMPlan/amplanmntacplan_amplanmntacplanmn_Cvs.xml", "<cvs><c id='txtplanno' v='1'/></cvs>");
 
         Assert.Equal("<c id=\"txtplanno\" v=\"1\" />", new Cvs().GetCvsContent(Component, Activity, Screen, "", null));
     }
@@ -234,8 +193,8 @@ public class ItkConfigurationTests : IDisposable
     [Fact]
     public void HarmlessMistakesGiveNoContent()
     {
-        Write("_ITK_/BasAMPlan/State/amplanmntacplan_amplanmntacplanmn_ml.xml", "<ml><st><mlgrid/></st></ml>");
-        Write("_ITK_/BasAMPlan/Errors/BasAMPlan_ErrorMsg.xml", "<messages><message id='101'>Plan number is mandatory</message></messages>");
+        Write("itk/_ITK_/BasAMPlan/State/amplanmntacplan_amplanmntacplanmn_ml.xml", "<ml><st><mlgrid/></st></ml>");
+        Write("itk/_ITK_/BasAMPlan/Errors/BasAMPlan_ErrorMsg.xml", "<messages><message id='101'>Plan number is mandatory</message></messages>");
         Tool("-ML -Off");
         Tool("-Error -On");
 

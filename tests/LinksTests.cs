@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Web;
 using System.Xml;
 using BasAMPlanExample;
 using Ramco.VW.RT.Web.Controls;
@@ -14,22 +13,16 @@ using Xunit;
  * temporary _ITKPATH_.
  */
 [Collection("cwd")]
-public class LinksTests : IDisposable
+public class LinksTests : TestFolder
 {
     private const string Activity = "amplanmntacplan";
     private const string Main = "amplanmntacplanmn";
     private const string AddTask = "amplanmntacplnaddtsk";
 
-    private readonly string previousItkPath = Environment.GetEnvironmentVariable("_ITKPATH_");
-    private readonly string previousServiceData = Environment.GetEnvironmentVariable(ApplicationServer.DataFolderVariable);
-    private readonly HttpContext previousContext = HttpContext.Current;
-    private readonly string rootFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
     private readonly SessionManager session;
 
     public LinksTests()
     {
-        Environment.SetEnvironmentVariable("_ITKPATH_", Path.Combine(rootFolder, "itk"));
-        Environment.SetEnvironmentVariable(ApplicationServer.DataFolderVariable, Path.Combine(rootFolder, "services"));
         Write("itk/_ITK_/itkstatus.config", "<ItkConfiguration><link enabled='True'/></ItkConfiguration>");
         // Link task amplanmntacplanlnk5 of the main screen: its aircraft and work units into the add task screen, the customer order back.
         Write("itk/_ITK_/BasAMPlan/DLink/amplanmntacplan_linkdata.xml", "<activity><ilbos>" +
@@ -46,30 +39,14 @@ public class LinksTests : IDisposable
         Write("services/ampl_planmain_fet_ser.xml", "<VW-TD><sseg><I aircraftregno='VT-ABC'/></sseg><mseg>" +
             "<I2 workunitcodemlt='WU-1' workunitdescmlt='Wheel check' wccodemlt='WC1'/><I2 workunitcodemlt='WU-2' workunitdescmlt='Engine wash' wccodemlt='WC2'/></mseg></VW-TD>");
         Write("services/ampl_sumplan_addtsk_ser_fet.xml", "<VW-TD><sseg><I customerorder='CO-77'/></sseg></VW-TD>");
-        Directory.CreateDirectory(Path.Combine(rootFolder, "app"));
-        session = SessionManager.Open(Path.Combine(rootFolder, "app"), "amplanmntacplan_amplanmntacplanmn.htm", string.Empty, new StringWriter());
+        session = SessionManager.Open(applicationFolder, "amplanmntacplan_amplanmntacplanmn.htm", string.Empty, new StringWriter());
         session.GetContextObject().SetContextValue("SCT_LOGINLANGID", "1");
         session.AddActivity(Activity, new amplanmntacplan.activity());
-    }
-
-    public void Dispose()
-    {
-        HttpContext.Current = previousContext;
-        Environment.SetEnvironmentVariable("_ITKPATH_", previousItkPath);
-        Environment.SetEnvironmentVariable(ApplicationServer.DataFolderVariable, previousServiceData);
-        Directory.Delete(rootFolder, true);
     }
 
     private static string Map(string dataItem, string multiple, string control, string view, string flow)
     {
         return "<dimap tgtdataitem='" + dataItem + "' rtrmultiple='" + multiple + "' ilbo='amplanmntacplanmn' control='" + control + "' view='" + view + "' flow='" + flow + "'/>";
-    }
-
-    private void Write(string relativePath, string content)
-    {
-        string file = Path.Combine(rootFolder, relativePath);
-        Directory.CreateDirectory(Path.GetDirectoryName(file));
-        File.WriteAllText(file, content);
     }
 
     private static string Value(IILBO screen, string control, string view, long instance)

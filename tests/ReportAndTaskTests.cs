@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Web;
-using System.Xml;
 using Jallanix.Ui.Norvano.Utility;
 using Microsoft.Reporting.WebForms;
 using Ramco.VW.RT.Web.Controls;
@@ -14,46 +13,15 @@ using Xunit;
  * with the ITK files under _ITKPATH_.
  */
 [Collection("cwd")]
-public class ReportAndTaskTests : IDisposable
+public class ReportAndTaskTests : TestFolder
 {
-    private readonly string rootFolder;
-    private readonly string itkPath;
-    private readonly string previousItkPath = Environment.GetEnvironmentVariable("_ITKPATH_");
-    private readonly HttpContext previousContext = HttpContext.Current;
     private readonly StringWriter response = new StringWriter();
-    private readonly Screen screen = new Screen();
+    private readonly TestScreen screen = new TestScreen();
     private readonly Multiline workUnits = new Multiline();
-
-    // The screen the runtime hands to the library: its controls by id.
-    private class Screen : IILBO
-    {
-        public readonly Hashtable Controls = new Hashtable();
-
-        public IControl GetControl(string sControlID) { return (IControl)Controls[sControlID]; }
-        public void Clear() { }
-        public void ResetControls() { }
-        public string GetDataItem(string sLinkID, string sDataItemName, long nInstance) { return null; }
-        public long GetDataItemInstances(string sLinkID, string sDataItemName) { return 0; }
-        public void SetDataItem(string sLinkID, string sDataItemName, long nInstance, string sValue) { }
-        public IGlobalVariable GetVariable(string sVariable) { return null; }
-        public void UpdateScreenData(string sTabName, XmlNode nodeScreenInfo) { }
-        public bool PreProcess1() { return true; }
-        public bool PreProcess2() { return true; }
-        public bool PreProcess3() { return true; }
-        public void GetScreenData(string sTabName, XmlNode nodeScreenInfo) { }
-        public void GetTaskData(string sTabName, string sTaskName, XmlNode nodeScreenInfo) { }
-        public string GetDisplayURL(string sTabName) { return null; }
-        public bool ExecuteService(string sServiceName) { return true; }
-    }
 
     public ReportAndTaskTests()
     {
-        rootFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        itkPath = Path.Combine(rootFolder, "itk");
-        Directory.CreateDirectory(Path.Combine(itkPath, "_ITK_"));
         Directory.CreateDirectory(Path.Combine(itkPath, "BasAMPlan"));
-        Directory.CreateDirectory(Path.Combine(rootFolder, "app"));
-        Environment.SetEnvironmentVariable("_ITKPATH_", itkPath);
 
         workUnits.SetIdentity("mlwu", ControlType.Multiline);
         workUnits.SetControlValue("wuno", "101", 1);
@@ -71,30 +39,16 @@ public class ReportAndTaskTests : IDisposable
         screen.Controls["txtac"] = aircraft;
     }
 
-    public void Dispose()
-    {
-        HttpContext.Current = previousContext;
-        Environment.SetEnvironmentVariable("_ITKPATH_", previousItkPath);
-        Directory.Delete(rootFolder, true);
-    }
-
     private SessionManager OpenRequest()
     {
-        return SessionManager.Open(Path.Combine(rootFolder, "app"), "BasAMPlan/amplanmntacplanmn.aspx", "", response);
-    }
-
-    private void WriteItkFile(string relativePath, string text)
-    {
-        string file = Path.Combine(itkPath, relativePath);
-        Directory.CreateDirectory(Path.GetDirectoryName(file));
-        File.WriteAllText(file, text);
+        return SessionManager.Open(applicationFolder, "BasAMPlan/amplanmntacplanmn.aspx", "", response);
     }
 
     [Fact]
     public void DataDrivenTaskPicksTheTaskByTheControlValue()
     {
-        WriteItkFile("_ITK_/itkstatus.config", "<ItkConfiguration><ddt enabled='True'/></ItkConfiguration>");
-        WriteItkFile("_ITK_/BasAMPlan/datadriven/amplanmntacplan_amplanmntacplanmn_datadriventask.xml",
+        Write("itk/_ITK_/itkstatus.config", "<ItkConfiguration><ddt enabled='True'/></ItkConfiguration>");
+        Write("itk/_ITK_/BasAMPlan/datadriven/amplanmntacplan_amplanmntacplanmn_datadriventask.xml",
             "<ddt><ts><t n='tskprint' cid='mlwu' vn='wutype'/><t n='tsksave' cid='cmbmode' vn='mode'/></ts>"
             + "<us><u n='routine' tn='tskprintroutine'/><u n='defect' tn='tskprintdefect'/><u n='draft' tn='tsksavedraft'/></us></ddt>");
         SessionManager session = OpenRequest();
@@ -135,7 +89,7 @@ public class ReportAndTaskTests : IDisposable
     [Fact]
     public void EzReportParametersComeFromTheScreenControls()
     {
-        WriteItkFile("BasAMPlan/rptwu_config.xml", "<reports><report id='rptwu'><mapping>"
+        Write("itk/BasAMPlan/rptwu_config.xml", "<reports><report id='rptwu'><mapping>"
             + "<map componentname='BasAMPlan' activityname='amplanmntacplan' uiname='amplanmntacplanmn' triggering_ctrl='btnprint'>"
             + "<param inparaname='ac' datatype='char' length='30' controlid='txtac' viewname='ac'/>"
             + "<param inparaname='wu' datatype='int' length='10' controlid='mlwu' viewname='wuno'/></map>"
@@ -154,7 +108,7 @@ public class ReportAndTaskTests : IDisposable
     [Fact]
     public void EzReportsRuntimeRendersTheBoundDataSetsToTheResponse()
     {
-        WriteItkFile("BasAMPlan/rptwu.rdlc", "<Report xmlns='http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition'>"
+        Write("itk/BasAMPlan/rptwu.rdlc", "<Report xmlns='http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition'>"
             + "<PageWidth>11in</PageWidth><DataSets><DataSet Name='wuseg'/><DataSet Name='acseg'/></DataSets></Report>");
         OpenRequest();
         ReportViewer viewer = new ReportViewer();

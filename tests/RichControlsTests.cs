@@ -1,8 +1,6 @@
-using System;
 using System.Collections;
 using System.Data;
 using System.IO;
-using System.Web;
 using System.Xml;
 using Jallanix.Ui.Norvano.Utility;
 using Ramco.VW.RT.Web.Controls;
@@ -14,10 +12,8 @@ using Xunit;
  * called as the runtime calls them inside a request on an application folder that holds their config files.
  */
 [Collection("cwd")]
-public class RichControlsTests : IDisposable
+public class RichControlsTests : TestFolder
 {
-    private readonly string applicationFolder;
-    private readonly HttpContext previousContext = HttpContext.Current;
     private readonly Hashtable screenContext = new Hashtable
     {
         { "ICT_COMPONENTNAME", "BasAMPlan" }, { "ICT_ACTIVITYNAME", "amplanmntacplan" }, { "ICT_ILBOCODE", "amplanmntacplanmn" }
@@ -25,14 +21,7 @@ public class RichControlsTests : IDisposable
 
     public RichControlsTests()
     {
-        applicationFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         Directory.CreateDirectory(Path.Combine(applicationFolder, "BasAMPlan"));
-    }
-
-    public void Dispose()
-    {
-        HttpContext.Current = previousContext;
-        Directory.Delete(applicationFolder, true);
     }
 
     private void OpenRequest(string configFile, string configText)

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Web;
 using System.Xml;
 using BasAMPlanExample;
 using Ramco.VW.RT.Web.Core;
@@ -13,58 +12,33 @@ using Xunit;
  * an edited screen posted back, a transaction service run and its task's data read.
  */
 [Collection("cwd")]
-public class ScreensTests : IDisposable
+public class ScreensTests : TestFolder
 {
     private const string Activity = "amplanmntacplan";
 
-    private readonly string previousItkPath = Environment.GetEnvironmentVariable("_ITKPATH_");
-    private readonly string previousServiceData = Environment.GetEnvironmentVariable(ApplicationServer.DataFolderVariable);
-    private readonly HttpContext previousContext = HttpContext.Current;
-    private readonly string rootFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-    private readonly string serviceFolder;
     private SessionManager session;
 
     public ScreensTests()
     {
-        serviceFolder = Path.Combine(rootFolder, "services");
-        Directory.CreateDirectory(serviceFolder);
-        Directory.CreateDirectory(Path.Combine(rootFolder, "app"));
-        Environment.SetEnvironmentVariable("_ITKPATH_", Path.Combine(rootFolder, "itk"));
-        Environment.SetEnvironmentVariable(ApplicationServer.DataFolderVariable, serviceFolder);
-        Itk("itkstatus.config", "<ItkConfiguration><callout><web mode='0'/></callout><state enabled='True'/><link enabled='True'/>" +
+        Write("itk/_ITK_/itkstatus.config", "<ItkConfiguration><callout><web mode='0'/></callout><state enabled='True'/><link enabled='True'/>" +
             "<glossary enabled='True'/><ml enabled='True'/></ItkConfiguration>");
-        Itk("BasAMPlan/DLink/amplanmntacplan_linkdata.xml", "<activity><ilbos><ilbo name='amplanmntacplanmn'/><ilbo name='amplanmntacplanent'/>" +
+        Write("itk/_ITK_/BasAMPlan/DLink/amplanmntacplan_linkdata.xml", "<activity><ilbos><ilbo name='amplanmntacplanmn'/><ilbo name='amplanmntacplanent'/>" +
             "<ilbo name='amplanmntacplnaddtsk'/><ilbo name='amplanmntacplnrelpck'/></ilbos></activity>");
         // Every screen asks for the action extension amplanmntacplan_, which is not there, and for the client extension.
-        Itk("BasAMPlan/Callout/amplanmntacplan_callout.xml", "<callout><ilbo name='amplanmntacplanmn' action='y' client='y'/>" +
+        Write("itk/_ITK_/BasAMPlan/Callout/amplanmntacplan_callout.xml", "<callout><ilbo name='amplanmntacplanmn' action='y' client='y'/>" +
             "<ilbo name='amplanmntacplanent' action='y' client='y'/><ilbo name='amplanmntacplnaddtsk' action='y' client='y'/>" +
             "<ilbo name='amplanmntacplnrelpck' action='y' client='y'/></callout>");
         foreach (string ilbo in new string[] { "amplanmntacplanmn", "amplanmntacplanent", "amplanmntacplnaddtsk", "amplanmntacplnrelpck" })
         {
-            string prefix = "BasAMPlan/{0}/amplanmntacplan_" + ilbo;
-            Itk(string.Format(prefix, "DLink") + "_link_offline.xml", "<_links><li n='lnkplan' dsc='Links of " + ilbo + "'/></_links>");
-            Itk(string.Format(prefix, "State") + "_state_offline.xml", "<offline_state><tasks><task name='tskstdscreeninit' state_id='s1'/></tasks>" +
+            string prefix = "itk/_ITK_/BasAMPlan/{0}/amplanmntacplan_" + ilbo;
+            Write(string.Format(prefix, "DLink") + "_link_offline.xml", "<_links><li n='lnkplan' dsc='Links of " + ilbo + "'/></_links>");
+            Write(string.Format(prefix, "State") + "_state_offline.xml", "<offline_state><tasks><task name='tskstdscreeninit' state_id='s1'/></tasks>" +
                 "<states><state id='s1' systemstate='new' focuscontrol='" + ilbo + "'/></states></offline_state>");
-            Itk(string.Format(prefix, "State") + "_ml.xml", "<ml><st><" + ilbo + "/></st></ml>");
-            Itk(string.Format(prefix, "Glossary") + "_glossary.xml", "<config><activities><activity><ilbos><ilbo name='" + ilbo + "'><g t='Plan'/></ilbo></ilbos></activity></activities></config>");
-            Itk(string.Format(prefix, "ControlExtensions") + "_ce.xml", "<controlextensions><control id='itk_text_01' view='itk_text_01' dataitem='customerref'>" +
+            Write(string.Format(prefix, "State") + "_ml.xml", "<ml><st><" + ilbo + "/></st></ml>");
+            Write(string.Format(prefix, "Glossary") + "_glossary.xml", "<config><activities><activity><ilbos><ilbo name='" + ilbo + "'><g t='Plan'/></ilbo></ilbos></activity></activities></config>");
+            Write(string.Format(prefix, "ControlExtensions") + "_ce.xml", "<controlextensions><control id='itk_text_01' view='itk_text_01' dataitem='customerref'>" +
                 "<icon src='" + ilbo + ".gif'/><task name='amplanmntacplanui1'/></control></controlextensions>");
         }
-    }
-
-    public void Dispose()
-    {
-        HttpContext.Current = previousContext;
-        Environment.SetEnvironmentVariable("_ITKPATH_", previousItkPath);
-        Environment.SetEnvironmentVariable(ApplicationServer.DataFolderVariable, previousServiceData);
-        Directory.Delete(rootFolder, true);
-    }
-
-    private void Itk(string relativePath, string content)
-    {
-        string file = Path.Combine(rootFolder, "itk", "_ITK_", relativePath);
-        Directory.CreateDirectory(Path.GetDirectoryName(file));
-        File.WriteAllText(file, content);
     }
 
     // The stand-in application server's reply to a service: the segments inside VW-TD.
@@ -84,7 +58,7 @@ public class ScreensTests : IDisposable
     // Opens a session and the screen as Program.Main does.
     private IILBO Open(string ilbo)
     {
-        session = SessionManager.Open(Path.Combine(rootFolder, "app"), Activity + "_" + ilbo + ".htm", string.Empty, new StringWriter());
+        session = SessionManager.Open(applicationFolder, Activity + "_" + ilbo + ".htm", string.Empty, new StringWriter());
         session.GetContextObject().SetContextValue("SCT_LOGINLANGID", "1");
         session.AddActivity(Activity, new amplanmntacplan.activity());
         return Program.Open(session, ilbo);

@@ -67,7 +67,7 @@ namespace Ramco.VW.RT.Web.Core
             {
                 XmlElement segmentNode = request.CreateElement(segment.Name);
                 root.AppendChild(segmentNode);
-                long count = 1;
+                long count = segment.MultiInstance ? 0 : 1;
                 if (segment.MultiInstance)
                     foreach (DataSource source in segment.Sources)
                         count = Math.Max(count, Control(source).GetNumInstances());
