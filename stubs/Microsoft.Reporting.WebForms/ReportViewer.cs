@@ -8,7 +8,7 @@ using System.Text;
 
 namespace Microsoft.Reporting.WebForms
 {
-    public enum ProcessingMode { Local, Remote }
+    public enum ProcessingMode { Local }
 
     public class ReportViewer
     {

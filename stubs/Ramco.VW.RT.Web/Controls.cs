@@ -53,8 +53,6 @@ namespace Ramco.VW.RT.Web.Controls
         private readonly List<long> selectedRows = new List<long>();
         private string zoomTask;
 
-        public string ID { get { return id; } }
-
         public void SetIdentity(string sControlID, ControlType controlType)
         {
             id = sControlID;
