@@ -17,6 +17,7 @@ namespace Ramco.VW.RT.Web.Core
         private class DataSource
         {
             public string DataItem, ILBO, ControlID, ViewName;
+            public ControlBase Control;
         }
 
         private class Segment
@@ -119,12 +120,14 @@ namespace Ramco.VW.RT.Web.Core
             return null;
         }
 
+        // The mapped control, looked up once per service.
         private ControlBase Control(DataSource source)
         {
+            if (source.Control != null) return source.Control;
             IILBO screen = (IILBO)session.GetScreenObject(activity, source.ILBO);
             ControlBase control = (ControlBase)screen.GetControl(source.ControlID);
             if (control == null) throw new Exception("Invalid control " + source.ControlID + " for data item " + source.DataItem);
-            return control;
+            return source.Control = control;
         }
     }
 

@@ -124,13 +124,14 @@ namespace Jallanix.Ui.Norvano.Utility
             if (!enabled) return sIconDetails;
             try
             {
-                string sFilePath = string.Format(@"{0}\_ITK_\{1}\ControlExtensions\{2}_{3}_ce", progFilesPath, sComponentName, sActivityName, sIlboName);
-                if (string.IsNullOrEmpty(sLangId) || string.Compare(sLangId, "1") == 0)
-                    sFilePath = sFilePath + ".xml";
-                else
-                    sFilePath = sFilePath + "_" + sLangId + ".xml";
-                XmlDocument objIcons = new XmlDocument();
-                objIcons.Load(sFilePath);
+                // Language 1 is the CE table InitializeCETable loaded; another language has its own file.
+                XmlDocument objIcons = ceTable;
+                if (!(string.IsNullOrEmpty(sLangId) || string.Compare(sLangId, "1") == 0))
+                {
+                    objIcons = new XmlDocument();
+                    objIcons.Load(string.Format(@"{0}\_ITK_\{1}\ControlExtensions\{2}_{3}_ce_{4}.xml", progFilesPath, sComponentName, sActivityName, sIlboName, sLangId));
+                }
+                if (objIcons == null) return sIconDetails;
                 foreach (XmlElement xmlControl in objIcons.SelectNodes("/controlextensions/control"))
                 {
                     XmlNode xmlIcon = xmlControl.SelectSingleNode("icon");
