@@ -32,7 +32,8 @@ namespace BasAMPlanExample
   --lang ID         login language (default 1)
   --open SCREEN     open another screen of the activity and print it; the options after it act on that screen
   --link TASK       run the screen's link task TASK (link file _ITK_/BasAMPlan/DLink/amplanmntacplan_linkdata.xml):
-                    open and print its target screen, then print the screen again; the options after it act on the target
+                    open and print its target screen, then print the screen again with the output items that came
+                    back once the target had opened; the options after it act on the target
   --zoom GRID[:ROW] open the zoom screen of the grid's row ROW (default: the grid's current row, 1), print it and run
                     its task; the options after it act on the zoom screen
   --instance N      open instance N of the screen (GetILBOEx) and print it; the options after it act on that instance
@@ -158,7 +159,8 @@ application folder is the current directory.";
         }
 
         // Runs a link task of a screen as the runtime's event manager does: a DynamicLink of the screen subscribes the
-        // link and its data items and launches the target screen, which is then opened (its PreProcess1 transfers the link).
+        // link and its data items and launches the target screen, which is then opened (its PreProcess1 transfers the link's
+        // input items in); returning to the source then brings the link's output items back.
         public static IILBO Link(SessionManager session, string ilbo, string task)
         {
             DynamicLink link = new DynamicLink();
@@ -166,7 +168,9 @@ application folder is the current directory.";
             string url = string.Empty;
             if (!link.ExecuteDynamicLinkTask(Activity, ilbo, string.Empty, task, string.Empty, ref url))
                 throw new Exception("Links are switched off: " + task);
-            return PreProcess((IILBO)session.GetScreenObject(Activity, session.LaunchedILBO));
+            IILBO target = PreProcess((IILBO)session.GetScreenObject(Activity, session.LaunchedILBO));
+            session.GetDataBroker().Transfer(TransferDirection.Out, Activity, session.LaunchedILBO);
+            return target;
         }
 
         // Runs the zoom task of a grid as the runtime does: the zoom link from the grid's current row (ROW, when given,

@@ -57,7 +57,6 @@ public class LinksTests : TestFolder
     [Fact]
     public void LinkTaskCarriesHeaderAndTwoRowsIntoTargetAndCustomerOrderBack()
     {
-        Program.Open(session, AddTask);
         IILBO source = Program.Open(session, Main);
 
         IILBO target = Program.Link(session, Main, "AMPlanMntAcPlanLnk5");

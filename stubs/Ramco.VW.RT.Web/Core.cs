@@ -102,7 +102,7 @@ namespace Ramco.VW.RT.Web.Core
 
     public enum TransferDirection
     {
-        In, DOWN = In, FORWARD = In
+        In, DOWN = In, FORWARD = In, Out
     }
 
     public enum FlowAttribute

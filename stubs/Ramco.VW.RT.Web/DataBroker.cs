@@ -43,7 +43,8 @@ namespace Ramco.VW.RT.Web.Core
             links[(int)lLinkInstance - 1].Items.Add(new LinkItem { DataItem = sDataItem, Flow = flow, Multiple = bMultiple, ILBO = sILBO, ControlID = sControlID, ViewName = sViewName });
         }
 
-        // Moves the input items of the links to this screen in (SetDataItem) and its output items back (GetDataItem).
+        // In: moves the input items of the links to this screen in (SetDataItem), as the screen opens;
+        // Out: moves its output items back to the source (GetDataItem), as the runtime returns from it.
         public void Transfer(TransferDirection direction, string sActivity, string sILBO)
         {
             IILBO target = (IILBO)session.GetScreenObject(sActivity, sILBO);
@@ -51,7 +52,7 @@ namespace Ramco.VW.RT.Web.Core
             {
                 foreach (LinkItem item in link.Items)
                 {
-                    if (item.Flow == FlowAttribute.FlowOutput) continue;
+                    if (direction != TransferDirection.In || item.Flow == FlowAttribute.FlowOutput) continue;
                     ControlBase control = SourceControl(link, item);
                     List<long> rows = Rows(control, item);
                     for (int i = 0; i < rows.Count; i++)
@@ -59,7 +60,7 @@ namespace Ramco.VW.RT.Web.Core
                 }
                 foreach (LinkItem item in link.Items)
                 {
-                    if (item.Flow != FlowAttribute.FlowOutput && item.Flow != FlowAttribute.FlowInputOutput) continue;
+                    if (direction != TransferDirection.Out || item.Flow != FlowAttribute.FlowOutput && item.Flow != FlowAttribute.FlowInputOutput) continue;
                     ControlBase control = SourceControl(link, item);
                     if (item.Multiple && control is IGridControl)
                     {
