@@ -96,7 +96,7 @@ public class ReportAndTaskTests : TestFolder
             + "<map componentname='BasAMPlan' activityname='amplanmntacplan' uiname='amplanmntacplanmn' triggering_ctrl='btnother'>"
             + "<param inparaname='mode' datatype='char' length='10' controlid='cmbmode' viewname='mode'/></map></mapping></report></reports>");
         OpenRequest();
-        workUnits.SetContextValue("CCT_CURRENTROW", 2L);
+        workUnits.SetContextValue("CCT_CURRENTROW", "2");
         string reportId = null, parameters = null, configFile = null;
 
         new EzReport().PopulateReportParameter(screen, "BasAMPlan", "amplanmntacplan", "amplanmntacplanmn", "rptwu~btnprint", ref reportId, ref parameters, ref configFile);

@@ -42,17 +42,18 @@ public class RichControlsTests : TestFolder
     }
 
     [Fact]
-    public void ReportListSummarisesColumnsWithTheirAggregates()
+    public void ReportListSummarisesItsOwnColumnsWithTheirAggregates()
     {
-        OpenRequest("richctlconfig.xml", "<controls><control id='mlwu'><i name='task' fun='count' cap='Tasks'/><i name='hrs' fun='sum' cap='Total'/>"
-            + "<i name='crew' fun='average'/><i name='lo' fun='min'/><i name='hi' fun='max'/></control></controls>");
+        OpenRequest("richctlconfig.xml", "<controls><control id='mlother'><i name='job' fun='count' cap='Jobs'/></control>"
+            + "<control id='mlwu'><i name='task' fun='count' cap='Tasks'/><i name='hrs' fun='sum' cap='Total'/>"
+            + "<i name='crew' fun='average'/><i name='lo' fun='min'/><i name='hi' fun='max'/><i name='rem' cap='Remarks'/></control></controls>");
         Multiline grid = Grid(new Hashtable { { "a", "task" }, { "b", "hrs" }, { "c", "crew" }, { "d", "lo" }, { "e", "hi" } },
             new[] { "task", "hrs", "crew", "lo", "hi" },
             new[] { "T1", "2.5", "2", "5", "5" }, new[] { "T2", "4", "3", "1", "9" }, new[] { "T3", "1.5", "7", "3", "2" });
 
         new JallanixRichControls().PopulateRichControls(screenContext, grid, "MLWU", "report list");
 
-        Assert.Equal("[{vtask:\"Tasks 3\",vhrs:\"Total 8\",vcrew:\"4\",vlo:\"1\",vhi:\"9\"}]", grid.GetContextValue("summary"));
+        Assert.Equal("[{vtask:\"Tasks 3\",vhrs:\"Total 8\",vcrew:\"4\",vlo:\"1\",vhi:\"9\",vrem:\"Remarks\"}]", grid.GetContextValue("summary"));
         XmlDocument data = (XmlDocument)grid.GetContextValue("data");
         Assert.Equal("T2", data.SelectSingleNode("data/i[@_rn='2']/@vtask").Value);
     }
@@ -77,7 +78,9 @@ public class RichControlsTests : TestFolder
         }
     }
 
-    private const string PivotConfig = "<controls><control id='mlpivot'><fields><i name='fleet' filter='true'/></fields><rows><i name='ac'/></rows><cols><i name='yr'/></cols>"
+    // The pivot's own control follows another control of the screen.
+    private const string PivotConfig = "<controls><control id='mlother'><fields><i name='job'/></fields><rows><i name='job'/></rows><cols><i name='fleet'/></cols>"
+        + "<data><i name='job' aggr='count'/></data></control><control id='mlpivot'><fields><i name='fleet' filter='true'/></fields><rows><i name='ac'/></rows><cols><i name='yr'/></cols>"
         + "<data><i name='hrs' aggr='sum' desc='Hours'/><i name='job' aggr='count' cap='Jobs'/></data></control></controls>";
 
     private static Multiline PivotGrid(params string[][] rows)
@@ -185,6 +188,8 @@ public class RichControlsTests : TestFolder
         Assert.Equal("1", TreeContextValue("TRPLAN_INCR", "tns/tn[@id='ac1']/@st"));
         Assert.NotNull(response.SelectSingleNode("/scrinfo/nci/_treecontent_/tc[@id='trplan']/tns/tn[@id='wp1']"));
         Assert.NotNull(response.SelectSingleNode("/scrinfo/nci/_treecontent_/tc[@id='trparts']/tns/tn[@id='p1']"));
+        Assert.Equal("1 2 3", string.Join(" ", response.SelectNodes("/scrinfo/nci/_treecontent_").Count,
+            response.SelectNodes("/scrinfo/nci/_treecontent_/tc").Count, response.SelectSingleNode("/scrinfo/nci/_treecontent_/tc[@id='trparts']/@st").Value));
     }
 
     [Fact]

@@ -125,11 +125,11 @@ namespace Jallanix.Ui.Norvano.Utility
             {
                 Hashtable htDistValue = (Hashtable)m_objControl.GetContextValue("distvalue");
                 XmlElement xnConfig = (XmlElement)m_objControl.GetContextValue("config");
-                fields = (XmlElement)xnConfig.SelectSingleNode("//fields");
+                fields = (XmlElement)xnConfig.SelectSingleNode(".//fields");
 
-                rows = (XmlElement)xnConfig.SelectSingleNode("//rows");
-                cols = (XmlElement)xnConfig.SelectSingleNode("//cols");
-                dtchild = xnConfig.SelectNodes("//data/i");
+                rows = (XmlElement)xnConfig.SelectSingleNode(".//rows");
+                cols = (XmlElement)xnConfig.SelectSingleNode(".//cols");
+                dtchild = xnConfig.SelectNodes(".//data/i");
 
                 StringBuilder sbFilter = new StringBuilder("");
                 XmlNodeList cnds;

@@ -141,7 +141,7 @@ namespace Jallanix.Ui.Norvano.Utility
                 sCtrlType = (string)((IContext)oControl).GetContextValue("CCT_CTROLTYPE");
                 if (sCtrlType == "rsgrid")
                 {
-                    lCurrentRow = (long)((IContext)oControl).GetContextValue("CCT_CURRENTROW");
+                    lCurrentRow = Convert.ToInt64(((IContext)oControl).GetContextValue("CCT_CURRENTROW"));
                     IGridControl oGridControl = (IGridControl)oILBO.GetControl(sControlID);
                     sUsageID = oGridControl.GetControlValue(sViewname, lCurrentRow);
                 }

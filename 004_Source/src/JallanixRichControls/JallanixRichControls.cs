@@ -163,7 +163,7 @@ namespace Jallanix.Ui.Norvano.Utility
 					}
 				}//for i
 				
-				XmlNodeList columns = config.SelectNodes("//i");
+				XmlNodeList columns = config.SelectNodes(".//i");
 				pRow prow = new pRow();
 				XmlNodeList prList;
 				prList = xDoc.SelectNodes("data/i");
@@ -187,7 +187,7 @@ namespace Jallanix.Ui.Norvano.Utility
 					else
 						strVal = "";
 					
-					if (cap!="")
+					if (cap!="" && fun!="")
 						strVal = cap + " " + strVal ;
 					
 					summary = summary + fld + ":\"" + strVal + "\",";

@@ -714,41 +714,42 @@ namespace Jallanix.Ui.Norvano.Utility
                             cContextItemsTree[sContextIncr] = oIncrXML.OuterXml;
                         }
 
-                        oNci = pScreenInfoNode.SelectSingleNode("//nci");
-                        if (oNci == null)
-                        {
-                            oNci = oScreenInfoNodeOwnerDocument.CreateElement("nci");
-                            pScreenInfoNode.AppendChild(oNci);
-                        }
-                        oOldChildNode = oScreenInfoNodeOwnerDocument.CreateElement("_treecontent_");
-                        oNci.AppendChild(oOldChildNode);
-
-                        for (int j = 0; j <= sTreeControl.GetUpperBound(0); j++)
-                        {
-
-                            sTreeID = sTreeControl[j];
-                            sContext = "ICT_ILBO_TREE_" + sILBO.ToUpper() + "_" + sTreeID.ToUpper();
-                            if (cContextItemsTree.ContainsKey(sContext).ToString() == "True")
-                            {
-                                if (cContextItemsTree["ICT_ILBO_TREE_TASK"] == (object)"")
-                                {
-                                    sContextValue = cContextItemsTree[sContext].ToString();
-                                }
-                                else
-                                {
-                                    sContextValue = cContextItemsTree[sContext + "_INCR"].ToString();
-                                    cContextItemsTree["ICT_ILBO_TREE_TASK"] = "";
-
-                                }
-
-                                oOldChildNode.InnerXml = oOldChildNode.InnerXml + sContextValue;
-                            }
-                    
-                        }
                     }
                     
                     LogMessage (sFUNC, "UpdateTreeContext For ILBO Code : " + sILBO + " Completed @ " + System.DateTime.Now.ToString());
                     
+                }
+
+                oNci = pScreenInfoNode.SelectSingleNode("//nci");
+                if (oNci == null)
+                {
+                    oNci = oScreenInfoNodeOwnerDocument.CreateElement("nci");
+                    pScreenInfoNode.AppendChild(oNci);
+                }
+                oOldChildNode = oScreenInfoNodeOwnerDocument.CreateElement("_treecontent_");
+                oNci.AppendChild(oOldChildNode);
+
+                for (int j = 0; j <= sTreeControl.GetUpperBound(0); j++)
+                {
+
+                    sTreeID = sTreeControl[j];
+                    sContext = "ICT_ILBO_TREE_" + sILBO.ToUpper() + "_" + sTreeID.ToUpper();
+                    if (cContextItemsTree.ContainsKey(sContext).ToString() == "True")
+                    {
+                        if (cContextItemsTree["ICT_ILBO_TREE_TASK"] == (object)"")
+                        {
+                            sContextValue = cContextItemsTree[sContext].ToString();
+                        }
+                        else
+                        {
+                            sContextValue = cContextItemsTree[sContext + "_INCR"].ToString();
+                            cContextItemsTree["ICT_ILBO_TREE_TASK"] = "";
+
+                        }
+
+                        oOldChildNode.InnerXml = oOldChildNode.InnerXml + sContextValue;
+                    }
+            
                 }
 				return true;
 
