@@ -1,4 +1,6 @@
 using System.Collections;
+using System.Diagnostics;
+using System.IO;
 using System.Xml;
 using Jallanix.Itk.Norvano.CustomErrors;
 using Jallanix.Ui.Norvano.Utility;
@@ -16,6 +18,13 @@ public class ItkConfigurationTests : TestFolder
     private const string Activity = "amplanmntacplan";
     private const string Screen = "amplanmntacplanmn";
 
+    // The component's folder under _ITK_ as README lays it out: the tool's lower-case folder is a link to the content's.
+    public ItkConfigurationTests()
+    {
+        Directory.CreateDirectory(Path.Combine(itkPath, "_ITK_", Component));
+        Process.Start(new ProcessStartInfo("ln", "-s " + Component + " basamplan") { WorkingDirectory = Path.Combine(itkPath, "_ITK_"), UseShellExecute = false }).WaitForExit();
+    }
+
     // The tool, which must report success here.
     private new void Tool(string commandLine)
     {
@@ -30,7 +39,7 @@ public class ItkConfigurationTests : TestFolder
     }
 
     [Fact]
-    public void ComponentFileOfToolSwitchesFeatureOffForItsComponentOnly()
+    public void ComponentFileOfToolSwitchesFeaturesForItsComponentOnly()
     {
         string glossary = "<config><activities><activity><ilbos><ilbo name='{0}'/></ilbos></activity></activities></config>";
         Write("itk/_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_glossary.xml", string.Format(glossary, Screen));
@@ -44,6 +53,11 @@ public class ItkConfigurationTests : TestFolder
 
         Assert.Equal("", new Glossary().GetGlossaryContent(Component, Activity, Screen, "", "1", null));
         Assert.Equal("<ilbo name=\"other\" />", new Glossary().GetGlossaryContent("Other", Activity, Screen, "", "1", null));
+
+        Tool("-Glossary -On -componentname:BasAMPlan");
+        Tool("-Link -On -componentname:BasAMPlan");
+
+        Assert.Equal("<ilbo name=\"amplanmntacplanmn\" />", new Glossary().GetGlossaryContent(Component, Activity, Screen, "", "1", null));
     }
 
     [Fact]
