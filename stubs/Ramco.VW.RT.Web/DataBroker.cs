@@ -52,24 +52,25 @@ namespace Ramco.VW.RT.Web.Core
             {
                 foreach (LinkItem item in link.Items)
                 {
-                    if (direction != TransferDirection.In || item.Flow == FlowAttribute.FlowOutput) continue;
-                    ControlBase control = SourceControl(link, item);
-                    List<long> rows = Rows(control, item);
-                    for (int i = 0; i < rows.Count; i++)
-                        target.SetDataItem(link.LinkID, item.DataItem, i + 1, rows[i] == 0 ? control.GetControlValue(item.ViewName) : control.GetControlValue(item.ViewName, rows[i]));
-                }
-                foreach (LinkItem item in link.Items)
-                {
-                    if (direction != TransferDirection.Out || item.Flow != FlowAttribute.FlowOutput && item.Flow != FlowAttribute.FlowInputOutput) continue;
-                    ControlBase control = SourceControl(link, item);
-                    if (item.Multiple && control is IGridControl)
+                    if (direction == TransferDirection.In && item.Flow != FlowAttribute.FlowOutput)
                     {
-                        long count = target.GetDataItemInstances(link.LinkID, item.DataItem);
-                        for (long i = 1; i <= count; i++)
-                            control.SetControlValue(item.ViewName, target.GetDataItem(link.LinkID, item.DataItem, i), i);
+                        ControlBase control = SourceControl(link, item);
+                        List<long> rows = Rows(control, item);
+                        for (int i = 0; i < rows.Count; i++)
+                            target.SetDataItem(link.LinkID, item.DataItem, i + 1, rows[i] == 0 ? control.GetControlValue(item.ViewName) : control.GetControlValue(item.ViewName, rows[i]));
                     }
-                    else
-                        control.SetControlValue(item.ViewName, target.GetDataItem(link.LinkID, item.DataItem, 1));
+                    else if (direction == TransferDirection.Out && (item.Flow == FlowAttribute.FlowOutput || item.Flow == FlowAttribute.FlowInputOutput))
+                    {
+                        ControlBase control = SourceControl(link, item);
+                        if (item.Multiple && control is IGridControl)
+                        {
+                            long count = target.GetDataItemInstances(link.LinkID, item.DataItem);
+                            for (long i = 1; i <= count; i++)
+                                control.SetControlValue(item.ViewName, target.GetDataItem(link.LinkID, item.DataItem, i), i);
+                        }
+                        else
+                            control.SetControlValue(item.ViewName, target.GetDataItem(link.LinkID, item.DataItem, 1));
+                    }
                 }
             }
         }
