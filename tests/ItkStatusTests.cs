@@ -171,6 +171,10 @@ public class ItkStatusTests : IDisposable
         Assert.Equal("True", Value(Path.Combine("basamplan", "basamplan_itkstatus.config"), "/ItkConfiguration/state/@enabled"));
         Assert.Null(Value(Path.Combine("basamplan", "basamplan_itkstatus.config"), "/ItkConfiguration/componentlevel/@enabled"));
         Assert.False(File.Exists(Path.Combine(itkFolder, "itkstatus.config")));
+
+        Assert.Contains("Request has been compeleted successfully", Run("-All", "-On", "-componentname:BasAMPlan"));
+        Assert.Equal("True", Value(Path.Combine("basamplan", "basamplan_itkstatus.config"), "/ItkConfiguration/glossary/@enabled"));
+        Assert.Equal("1", Value(Path.Combine("basamplan", "basamplan_itkstatus.config"), "/ItkConfiguration/inst/web/@mode"));
     }
 
     [Fact]

@@ -62,6 +62,7 @@ public class ItkUtility
             domConfigFile = null;
         } catch(Exception ) {
             Console.WriteLine("ItkUtility: Unable to update configuration file");
+            throw;
         }
     }
 
@@ -144,7 +145,7 @@ public class ItkUtility
             domConfigFile = new XmlDocument();
             domConfigFile.Load(configFilePath);
         }
-        catch(Exception) {}
+        catch(Exception e) { Console.WriteLine("ItkUtility: " + e.Message); }
     }
 
     private void DisplayStatus(int option, string xpath, string nodeName, string attributeName )
@@ -186,7 +187,7 @@ public class ItkUtility
                         Console.WriteLine("\tQueue: Application Queue: {0}, System Queue: {1}, Grc Queue: {2}", sApp, sSys, sGrc);
                     }
 
-                    Console.WriteLine("\tDebug Enabled:{0}, Debug Level:{1}", eleConfig.Attributes["log"].Value, eleConfig.Attributes["loglevel"].Value);
+                    Console.WriteLine("\tDebug Enabled:{0}, Debug Level:{1}", eleConfig.GetAttribute("log"), eleConfig.GetAttribute("loglevel"));
                 }
             }
             else
@@ -196,7 +197,7 @@ public class ItkUtility
                     if (option == 2)
                     {
                         Console.WriteLine("\tEnabled:{0}", eleConfig.Attributes["enabled"].Value);
-                        Console.WriteLine("\tDebug Enabled:{0}, Debug Level:{1}", eleConfig.Attributes["log"].Value, eleConfig.Attributes["loglevel"].Value);
+                        Console.WriteLine("\tDebug Enabled:{0}, Debug Level:{1}", eleConfig.GetAttribute("log"), eleConfig.GetAttribute("loglevel"));
                     }
                     else if (option == 3)
                     {
@@ -248,9 +249,9 @@ public class ItkUtility
                 else
                 {
                     //inst, logicext, error, state, link, ml
-                    for (int i = 2; i < ele.ChildNodes.Count - 2; i++) //just to ignore log and _itk_
+                    for (int i = 0; i < ele.ChildNodes.Count - 2; i++) //just to ignore log and _itk_
                     {
-                        if (ele.ChildNodes[i].Name != "log" && ele.ChildNodes[i].Name != "_itk_")
+                        if (ele.ChildNodes[i].NodeType == XmlNodeType.Element && ele.ChildNodes[i].Name != "log" && ele.ChildNodes[i].Name != "_itk_")
                         {
                             if (option == 0)
                             {
@@ -267,6 +268,7 @@ public class ItkUtility
                                 {
                                     ele.ChildNodes[i].Attributes[attributeName].Value = attributeValue;
 
+                                    if (ele.ChildNodes[i].Attributes["log"] == null) continue; //component file: no log attributes
                                     if (attributeValue == "True")
                                     {
                                         ele.ChildNodes[i].Attributes["loglevel"].Value = "0,1,2,3";
@@ -283,7 +285,8 @@ public class ItkUtility
                             {
                                 if (ele.ChildNodes[i].ChildNodes.Count > 0) //Inst, callout, logext
                                 {
-                                    if (attributeValue == "1")
+                                    if (ele.ChildNodes[i].Attributes["log"] == null) { } //component file: no log attributes
+                                    else if (attributeValue == "1")
                                     {
                                         ele.ChildNodes[i].Attributes["loglevel"].Value = "0,1,2,3";
                                         ele.ChildNodes[i].Attributes["log"].Value = "True";
