@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml;
 using Jallanix.Itk.Norvano.CustomErrors;
 using Jallanix.Ui.Norvano.Utility;
+using Ramco.VW.RT.Web.Controls;
 using Ramco.VW.RT.Web.Core;
 using Xunit;
 
@@ -51,8 +52,9 @@ public class ItkConfigurationTests : TestFolder
 
         Tool("-Componentlevel -On");
 
-        Assert.Equal("", new Glossary().GetGlossaryContent(Component, Activity, Screen, "", "1", null));
-        Assert.Equal("<ilbo name=\"other\" />", new Glossary().GetGlossaryContent("Other", Activity, Screen, "", "1", null));
+        Glossary glossaryOfBoth = new Glossary();
+        Assert.Equal("", glossaryOfBoth.GetGlossaryContent(Component, Activity, Screen, "", "1", null));
+        Assert.Equal("<ilbo name=\"other\" />", glossaryOfBoth.GetGlossaryContent("Other", Activity, Screen, "", "1", null));
 
         Tool("-Glossary -On -componentname:BasAMPlan");
         Tool("-Link -On -componentname:BasAMPlan");
@@ -114,12 +116,17 @@ public class ItkConfigurationTests : TestFolder
     public void QuickLinksOfScreenComeFromOfflineAndOnlineLinkFiles()
     {
         Write("itk/_ITK_/BasAMPlan/DLink/amplanmntacplan_linkdata.xml",
-            "<activity><ilbos><ilbo name='amplanmntacplanmn'><subscribers/><publishers/></ilbo></ilbos></activity>");
+            "<activity><ilbos><ilbo name='amplanmntacplanmn'><subscribers/><publishers/></ilbo><ilbo name='amplanmntacplnaddtsk'><subscribers/><publishers>"
+            + "<link id='90001'><o><di name='acregno' control='txtacregno' view='txtacregno' rtrmultiple='true'/></o></link></publishers></ilbo></ilbos></activity>");
+        Write("itk/_ITK_/BasAMPlan/DLink/amplanmntacplan_amplanmntacplnaddtsk_link.xml", "<_links><li n='lnktask' dsc='Task'/></_links>");
         Write("itk/_ITK_/BasAMPlan/DLink/amplanmntacplan_amplanmntacplanmn_link_offline.xml", "<_links><li n='lnkplan' dsc='Plan details'/></_links>");
         Write("itk/_ITK_/BasAMPlan/DLink/amplanmntacplan_amplanmntacplanmn_link.xml", "<_links><li n='lnkpkg' dsc='Work packages'/><li n='lnkplan' dsc='Again'/></_links>");
         Tool("-Link -On");
+        Tool("-Componentlevel -On");
+        Tool("-Link -Off -componentname:Other");
         DynamicLink link = new DynamicLink();
 
+        Assert.False(link.InitializeLinkData("Other", Activity, Screen));
         Assert.True(link.InitializeLinkData(Component, Activity, Screen));
         Hashtable tasks = link.GetIlboTasks(Component, Activity, Screen, "1", string.Empty);
         XmlNode taskData = link.GetIlboTaskData(Component, Activity, Screen, "1", string.Empty);
@@ -128,6 +135,17 @@ public class ItkConfigurationTests : TestFolder
         Assert.Equal("Plan details", tasks["lnkplan"]);
         Assert.Equal("Work packages", tasks["lnkpkg"]);
         Assert.Equal("<_links><li n=\"lnkplan\" dsc=\"Plan details\" /></_links>", taskData.OuterXml);
+
+        Hashtable addTaskTasks = link.GetIlboTasks(Component, Activity, "amplanmntacplnaddtsk", "1", string.Empty);
+        Assert.Equal("1 Task", addTaskTasks.Count + " " + addTaskTasks["lnktask"]);
+        Assert.Null(link.GetIlboTaskData(Component, Activity, "amplanmntacplnaddtsk", "1", string.Empty));
+        TestScreen addTask = new TestScreen();
+        Edit aircraft = new Edit();
+        aircraft.SetControlValue("txtacregno", "VT-ABC");
+        addTask.Controls["txtacregno"] = aircraft;
+        Assert.True(link.InitializeLinkData(Component, Activity, "amplanmntacplnaddtsk"));
+        Assert.Equal("VT-ABC", link.GetDynamicLinkDataItem(addTask, Activity, "amplanmntacplnaddtsk", "90001", "acregno", 1));
+        Assert.Equal(1, link.GetDynamicLinkDataItemIntstances(addTask, Activity, "amplanmntacplnaddtsk", "90001", "acregno"));
     }
 
     [Fact]
@@ -138,10 +156,11 @@ public class ItkConfigurationTests : TestFolder
         Write("itk/_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_glossary_2.xml", string.Format(glossary, "Plan FR"));
         Write("itk/_ITK_/BasAMPlan/Glossary/amplanmntacplan_amplanmntacplanmn_tab1_glossary_2.xml", string.Format(glossary, "Onglet FR"));
         Tool("-Glossary -On");
+        Glossary glossaryOfScreen = new Glossary();
 
-        Assert.Contains("t=\"Plan\"", new Glossary().GetGlossaryContent(Component, Activity, Screen, "", null, null));
-        Assert.Contains("t=\"Plan FR\"", new Glossary().GetGlossaryContent(Component, Activity, Screen, "", "2", null));
-        Assert.Contains("t=\"Onglet FR\"", new Glossary().GetGlossaryContent(Component, Activity, Screen, "tab1", "2", null));
+        Assert.Contains("t=\"Plan\"", glossaryOfScreen.GetGlossaryContent(Component, Activity, Screen, "", null, null));
+        Assert.Contains("t=\"Plan FR\"", glossaryOfScreen.GetGlossaryContent(Component, Activity, Screen, "", "2", null));
+        Assert.Contains("t=\"Onglet FR\"", glossaryOfScreen.GetGlossaryContent(Component, Activity, Screen, "tab1", "2", null));
     }
 
     [Fact]
@@ -160,11 +179,15 @@ public class ItkConfigurationTests : TestFolder
     {
         Write("itk/_ITK_/basamplan/UILayout/basamplan_CustomUI.xml",
             "<component name='basamplan'><activity name='amplanmntacplan'><ilbo name='amplanmntacplanmn' customized='y'>" +
-            "<tab name='tab1' customized='n'/></ilbo></activity></component>");
+            "<!-- pages --><tab name='tab1' customized='n'/><tab customized='y'/></ilbo></activity></component>");
         Tool("-CU -On");
+        Tool("-Componentlevel -On");
+        Tool("-CU -Off -componentname:Other");
         IContext sessionContext = new SessionContext();
+        CustomURL customUrl = new CustomURL();
 
-        Assert.True(new CustomURL().IsCustomised(ref sessionContext, Component, "AMPlanMntAcPlan", "AMPlanMntAcPlanMn"));
+        Assert.False(customUrl.IsCustomised(ref sessionContext, "Other", "AMPlanMntAcPlan", "AMPlanMntAcPlanMn"));
+        Assert.True(customUrl.IsCustomised(ref sessionContext, Component, "AMPlanMntAcPlan", "AMPlanMntAcPlanMn"));
         Assert.Equal("y", sessionContext.GetContextValue("amplanmntacplan_amplanmntacplanmn.htm"));
         Assert.Equal("n", sessionContext.GetContextValue("amplanmntacplan_amplanmntacplanmn_tab1.htm"));
     }
@@ -176,8 +199,11 @@ public class ItkConfigurationTests : TestFolder
         Write("itk/_ITK_/BasAMPlan/Errors/BasAMPlan_ErrorMsg_2.xml", "<messages><message id='101'>Numero obligatoire</message></messages>");
         Tool("-All -On");
         Tool("-Error -On -componentname:BasAMPlan");
+        Tool("-Error -Off -componentname:Other");
+        CustomErrorHandler handler = new CustomErrorHandler();
 
-        Assert.Equal("<message id=\"101\">Plan number is mandatory</message>", new CustomErrorHandler().GetCustomError(Component, "AMPlanFetSrv", "101", "1", null));
+        Assert.Equal("", handler.GetCustomError("Other", "AMPlanFetSrv", "101", "1", null));
+        Assert.Equal("<message id=\"101\">Plan number is mandatory</message>", handler.GetCustomError(Component, "AMPlanFetSrv", "101", "1", null));
         Assert.Equal("<message id=\"101\">Numero obligatoire</message>", new CustomErrorHandler().GetCustomError(Component, "AMPlanFetSrv", "101", "2", null));
     }
 
@@ -188,20 +214,29 @@ public class ItkConfigurationTests : TestFolder
             "<config><controls><cmbstatus><view vname='cmbstatus'><e code='A' caption='Active' default='y'/><e code='I' caption='Inactive'/></view>" +
             "<view vname='other'><e code='X' caption='Other'/></view></cmbstatus></controls></config>");
 
-        Hashtable values = new ItkControls().GetEnumValues(Component, Activity, Screen, "", "1", "CmbStatus", "", "", "");
+        Write("itk/_ITK_/BasAMPlan/DLink/amplanmntacplan_amplanmntacplanmn_enum_2.xml",
+            "<config><controls><cmbstatus><view vname='cmbstatus'><e code='A' caption='Actif'/></view></cmbstatus></controls></config>");
+        ItkControls controls = new ItkControls();
+
+        Hashtable values = controls.GetEnumValues(Component, Activity, Screen, "", "1", "CmbStatus", "", "", "");
+        Hashtable values2 = controls.GetEnumValues(Component, Activity, Screen, "", "2", "CmbStatus", "", "", "");
 
         Assert.Equal(3, values.Count);
         Assert.Equal("Active", values["A"]);
         Assert.Equal("Inactive", values["I"]);
         Assert.Equal("Active", values["ITK_DEFAULT_SYSTEM_USE"]);
+        Assert.Equal("Actif", values2["A"]);
+        Assert.Single(values2);
     }
 
     [Fact]
     public void CvsContentOfScreen()
     {
         Write("itk/BasAMPlan/amplanmntacplan_amplanmntacplanmn_Cvs.xml", "<cvs><c id='txtplanno' v='1'/></cvs>");
+        Write("itk/BasAMPlan/amplanmntacplan_amplanmntacplanmn_tab1_Cvs.xml", "<cvs><c id='txttask' v='2'/></cvs>");
 
         Assert.Equal("<c id=\"txtplanno\" v=\"1\" />", new Cvs().GetCvsContent(Component, Activity, Screen, "", null));
+        Assert.Equal("<c id=\"txttask\" v=\"2\" />", new Cvs().GetCvsContent(Component, Activity, Screen, "tab1", null));
     }
 
     [Fact]

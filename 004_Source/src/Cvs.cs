@@ -43,6 +43,9 @@ namespace Jallanix.Ui.Norvano.Utility
                     if (string.IsNullOrEmpty(tabName))
                         actualFilePath = string.Format("{0}\\{1}\\{2}_{3}_Cvs.xml", progFilesPath, componentName,
                                                        activityName, ilboName);
+                    else
+                        actualFilePath = string.Format("{0}\\{1}\\{2}_{3}_{4}_Cvs.xml", progFilesPath, componentName,
+                                                       activityName, ilboName, tabName);
                     
                     //Log message
                     WriteToLog("Web:Cvs", 0, "Information", "GetCvsContent::Reading Cvs data from the xml file - " + actualFilePath, 0);

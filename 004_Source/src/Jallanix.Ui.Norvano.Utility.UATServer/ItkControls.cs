@@ -34,7 +34,7 @@ namespace Jallanix.Ui.Norvano.Utility
                 if (string.IsNullOrEmpty(viewName))
                     viewName = controlName;
                 viewName = viewName.ToLower();
-                string insName = controlName + viewName;
+                string insName = string.Format("{0}_{1}_{2}_{3}_{4}{5}", componentName, activityName, ilboName, langId, controlName, viewName);
                 if (this.ListHashTable.ContainsKey(insName))
                 {
                     return (Hashtable)this.ListHashTable[insName];
@@ -70,7 +70,7 @@ namespace Jallanix.Ui.Norvano.Utility
                         {
                             for (int i = 0; i < node.ChildNodes.Count; i++)
                             {
-                                if (node.ChildNodes[i].Attributes["code"] != null && node.ChildNodes[i].Attributes["caption"] != null)
+                                if (node.ChildNodes[i].Attributes?["code"] != null && node.ChildNodes[i].Attributes["caption"] != null)
                                 {
                                     controlValueListHashTable.Add(node.ChildNodes[i].Attributes["code"].Value, node.ChildNodes[i].Attributes["caption"].Value);
                                     if (node.ChildNodes[i].Attributes["default"] != null)
@@ -88,8 +88,9 @@ namespace Jallanix.Ui.Norvano.Utility
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                WriteToLog("Web:ItkEnumControls", 0L, "Failed", "GetEnumValues::Error - " + ex.Message, 3);
             }
 
             return null;

@@ -67,6 +67,7 @@ namespace Jallanix.Ui.Norvano.Utility
         {
             WriteToLog("Web:Glossary", 0, "Information", "GetGlossaryContent::Processing...", 0);
 
+            bool bEnabled = enabled;
             if (bCompLevelEnabled == true && enabled == true)
             {
                 Jallanix.Itk.Norvano.ComponentLevel.ComponentLevel objcompLevel = new Jallanix.Itk.Norvano.ComponentLevel.ComponentLevel(componentName);
@@ -75,17 +76,17 @@ namespace Jallanix.Ui.Norvano.Utility
                 string sCompStatusLocal = objcompLevel.GetComponentStatus(Convert.ToString(enabled), componentName, "/ItkConfiguration/glossary", "enabled", logEnabled, logLevel);
 
                 if (string.Compare(sCompStatusLocal, "True", true) == 0)
-                    enabled = true;
+                    bEnabled = true;
                 else
-                    enabled = false;
+                    bEnabled = false;
 
                 objcompLevel = null;
             }
 
 
-            if (enabled)
+            if (bEnabled)
             {
-                string glossaryKey = string.Format("{0}_{1}", ilboName.ToLower(), (tabName ?? string.Empty).ToLower());
+                string glossaryKey = string.Format("{0}_{1}_{2}_{3}_{4}", componentName, activityName, ilboName.ToLower(), (tabName ?? string.Empty).ToLower(), langId);
                 WriteToLog("Web:Glossary", 0, "Information", "GetGlossaryContent::Enabled", 0);
                 if (glossaryContent.ContainsKey(glossaryKey))
                 {
@@ -199,7 +200,7 @@ namespace Jallanix.Ui.Norvano.Utility
         {
             try
             {
-                logLevel = null;
+                logLevel = string.Empty;
                 glossaryContent.Clear();
             }
             catch (Exception exp) { }

@@ -31,6 +31,7 @@ namespace Jallanix.Ui.Norvano.Utility
     public class ControlExtensions
     {
         private bool enabled = false;
+        private bool linkEnabled = false;
         private bool logEnabled = false;
         private bool bCompLevelEnabled = false;
         private string logLevel = string.Empty;
@@ -63,7 +64,7 @@ namespace Jallanix.Ui.Norvano.Utility
                         if (ILBOStatus != null)
                         {
                             if (string.Compare(ILBOStatus.GetAttribute("enabled", string.Empty), "True", true) == 0)
-                                enabled = true;
+                                enabled = linkEnabled = true;
                             if (string.Compare(ILBOStatus.GetAttribute("log", string.Empty), "True", true) == 0)
                                 logEnabled = true;
                             logLevel = ILBOStatus.GetAttribute("loglevel", string.Empty);
@@ -85,10 +86,10 @@ namespace Jallanix.Ui.Norvano.Utility
         //Loads the CE table of the screen; true only when it extends controls
         public bool InitializeCETable(string sComponentName, string sActivityName, string sIlboName, string sReserved)
         {
-            if (bCompLevelEnabled && enabled)
+            if (bCompLevelEnabled && linkEnabled)
             {
                 ComponentLevel objCompLevel = new ComponentLevel(sComponentName);
-                string configstatus = objCompLevel.GetComponentStatus(Convert.ToString(enabled), sComponentName, "/ItkConfiguration/link", "enabled", logEnabled, logLevel);
+                string configstatus = objCompLevel.GetComponentStatus(Convert.ToString(linkEnabled), sComponentName, "/ItkConfiguration/link", "enabled", logEnabled, logLevel);
                 enabled = string.Compare(configstatus, "True", true) == 0;
                 objCompLevel = null;
             }

@@ -20,6 +20,7 @@ namespace Jallanix.Ui.Norvano.Utility
 	    System.Diagnostics.DefaultTraceListener output = new System.Diagnostics.DefaultTraceListener();
 	    string stateXml = string.Empty;
 	    bool enabled = false;
+	    bool stateEnabled = false;
 	    bool bCompLevelEnabled = false;
 	    bool stateLogEnabled = false;
 	    string stateLogLevel = string.Empty;
@@ -47,7 +48,7 @@ namespace Jallanix.Ui.Norvano.Utility
                     if (XPathNavigator1 != null)
                     {
                         if (string.Compare(XPathNavigator1.GetAttribute("enabled", String.Empty), "True", true) == 0)
-                            enabled = true;
+                            enabled = stateEnabled = true;
 
                         if (string.Compare(XPathNavigator1.GetAttribute("log", String.Empty), "True", true) == 0)
                             stateLogEnabled = true;
@@ -82,12 +83,12 @@ namespace Jallanix.Ui.Norvano.Utility
             if (output == null)
                 output = new System.Diagnostics.DefaultTraceListener();
 
-            if (bCompLevelEnabled && enabled)
+            if (bCompLevelEnabled && stateEnabled)
             {
                 Jallanix.Itk.Norvano.ComponentLevel.ComponentLevel objcomplevel = new Jallanix.Itk.Norvano.ComponentLevel.ComponentLevel(componentName);
                 string sortedProp = string.Empty;
 
-                string strSortRes = objcomplevel.GetComponentStatus(Convert.ToString(enabled), componentName, "/ItkConfiguration/state", "enabled", stateLogEnabled, stateLogLevel);
+                string strSortRes = objcomplevel.GetComponentStatus(Convert.ToString(stateEnabled), componentName, "/ItkConfiguration/state", "enabled", stateLogEnabled, stateLogLevel);
                 if (string.Compare(strSortRes, "True", true) == 0)
                     enabled = true;
                 else
@@ -188,7 +189,7 @@ namespace Jallanix.Ui.Norvano.Utility
 					{
     					stateId = stateId.ToLower();
     					xmlKey = string.Format("{0}_{1}",serviceName, stateId);
-    					if (stateHashTable.ContainsKey(xmlKey))
+    					if (stateHashTable.ContainsKey(xmlKey) && stateHashTable.ContainsKey(key))
     					{
 							return true;
 						}
@@ -463,6 +464,7 @@ namespace Jallanix.Ui.Norvano.Utility
 						if(existingTab == false)
 						{
 							XmlElement  pagesNode =(XmlElement)xmlDocument.SelectSingleNode("/state/pages");
+							if (pagesNode == null) pagesNode = (XmlElement)xmlDocument.DocumentElement.AppendChild(xmlDocument.CreateElement("pages"));
 							sNode = xmlDocument.CreateElement("page");
 							sNode.SetAttribute("name", tabName);
 							sNode.SetAttribute("focus", "y");
@@ -688,7 +690,7 @@ namespace Jallanix.Ui.Norvano.Utility
                 output = null;
             }
 
-            stateLogLevel = null;
+            stateLogLevel = string.Empty;
             _ProgFiles = null;
 
         }

@@ -72,6 +72,7 @@ namespace Jallanix.Ui.Norvano.Utility
         #region Members
         public bool IsCustomised(ref IContext sessionContext, string componentName, string activityName, string ilboName)
         {
+            bool bEnabled = enabled;
             if (bCompLevelEnabled && enabled)
             {
                 Jallanix.Itk.Norvano.ComponentLevel.ComponentLevel objcomplevel = new Jallanix.Itk.Norvano.ComponentLevel.ComponentLevel(componentName);
@@ -79,13 +80,13 @@ namespace Jallanix.Ui.Norvano.Utility
 
                 string strSortRes = objcomplevel.GetComponentStatus(Convert.ToString(enabled), componentName, "/ItkConfiguration/customurl", "enabled", logEnabled, logLevel);
                 if (string.Compare(strSortRes, "True", true) == 0)
-                    enabled = true;
+                    bEnabled = true;
                 else
-                    enabled = false;
+                    bEnabled = false;
                 objcomplevel = null;
             }
 
-            if (!enabled) return (false);
+            if (!bEnabled) return (false);
 
             if (sessionContext == null || string.IsNullOrEmpty(componentName) || string.IsNullOrEmpty(activityName) || string.IsNullOrEmpty(ilboName))
                 return false;
@@ -115,7 +116,7 @@ namespace Jallanix.Ui.Norvano.Utility
                                 {
                                     if (xNode.ChildNodes[xidx] != null)
                                     {
-                                        if (xNode.ChildNodes[xidx].Attributes["customized"] != null)
+                                        if (xNode.ChildNodes[xidx].Attributes?["customized"] != null && xNode.ChildNodes[xidx].Attributes["name"] != null)
                                             sessionContext.SetContextValue((activityName + "_" + ilboName + "_" +
                                                 xNode.ChildNodes[xidx].Attributes["name"].Value) + ".htm",
                                                xNode.ChildNodes[xidx].Attributes["customized"].Value); ;

@@ -17,10 +17,12 @@ namespace Jallanix.Ui.Norvano.Utility
 		DefaultTraceListener output = null;
 		Hashtable linkHashTable	= null;
 		bool   linkIsRequired  = false;
+		bool   linkEnabled = false;
 		bool   bCompLevelEnabled = false;
 		string key = string.Empty;
 
 		Hashtable linkTaskHash = new Hashtable();
+		string taskKey = string.Empty;
 		bool   tasksIsRequired = false;		
 		
 		bool   linkLogEnabled = false; 
@@ -53,6 +55,7 @@ namespace Jallanix.Ui.Norvano.Utility
 						{
 							linkIsRequired = true;	
 							tasksIsRequired = true;
+							linkEnabled = true;
 						}						
 						if(string.Compare(taskNode.GetAttribute("log",string.Empty),"True",true) == 0)							
 							linkLogEnabled = true;	
@@ -76,10 +79,10 @@ namespace Jallanix.Ui.Norvano.Utility
 		public bool InitializeLinkData(string componentName, string activityName, string ilboName)
 		{
 			string configFile = string.Empty;
-			if(bCompLevelEnabled && linkIsRequired)
+			if(bCompLevelEnabled && linkEnabled)
 			{
 				ComponentLevel objCompLevel = new ComponentLevel(componentName);
-				string configstatus = objCompLevel.GetComponentStatus(Convert.ToString(linkIsRequired), componentName, "/ItkConfiguration/link", "enabled", linkLogEnabled, linkLogLevel);
+				string configstatus = objCompLevel.GetComponentStatus(Convert.ToString(linkEnabled), componentName, "/ItkConfiguration/link", "enabled", linkLogEnabled, linkLogLevel);
 
 				if(string.Compare(configstatus,"True",true) == 0)
 				{
@@ -99,7 +102,7 @@ namespace Jallanix.Ui.Norvano.Utility
 			string psLinkData	= string.Empty;
 			try
 			{
-				key = activityName.ToLower();
+				key = (activityName + "_" + ilboName).ToLower();
 				if(!linkHashTable.ContainsKey(key))
 				{         
 					XmlDocument xDoc = null;
@@ -409,7 +412,7 @@ namespace Jallanix.Ui.Norvano.Utility
 
 							IControl control = objectIlbo.GetControl(psControlID);
 
-							if (string.Compare(psIsRTRMultiple, "true", true) == 0 || (control is IGridControl))
+							if (control is IGridControl)
 							{						
 								IGridControl gridControl = (IGridControl) control;
 								return gridControl.GetNumSelectedRows();
@@ -439,11 +442,15 @@ namespace Jallanix.Ui.Norvano.Utility
 				if (!tasksIsRequired) 
 				{
 					linkTaskHash.Clear();
+					taskKey = string.Empty;
 					return linkTaskHash;
 				}
-				string key = string.Format("{0}_{1}",activityName,ilboName);
-				if(!linkTaskHash.ContainsKey(key))
+				string key = string.Format("{0}_{1}_{2}_{3}",componentName,activityName,ilboName,langId);
+				if(taskKey != key)
 				{
+					linkTaskHash.Clear();
+					TaskNode = null;
+					taskKey = key;
 					string sInitFileTask = string.Empty;
 					string sFileTask	= string.Empty;
 					XmlDocument xDoc = null; 
@@ -641,9 +648,9 @@ namespace Jallanix.Ui.Norvano.Utility
 					}
 				}
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
-
+				output.WriteLine("GetTaskData:: Exception - " + ex.Message);
 			}
 		}
 	}

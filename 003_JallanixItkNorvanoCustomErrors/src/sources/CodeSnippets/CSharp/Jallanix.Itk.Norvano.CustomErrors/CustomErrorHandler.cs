@@ -56,18 +56,19 @@ namespace Jallanix.Itk.Norvano.CustomErrors
         public string GetCustomError(string componentName, string serviceName, string errorId, string langId, object reserved)
         {
             string errorMessage = string.Empty;
+            bool bEnabled = enabled;
             if (bCompLevelEnabled && enabled)
             {
                 ComponentLevel.ComponentLevel compLevel = new ComponentLevel.ComponentLevel(componentName);
                 string status = compLevel.GetComponentStatus(Convert.ToString(enabled), componentName, "/ItkConfiguration/error", "enabled", logEnabled, logLevel);
                 if (string.Compare("True", status, true) == 0)
-                    enabled = true;
+                    bEnabled = true;
                 else
-                    enabled = false;
+                    bEnabled = false;
                 compLevel = null;
             }
             WriteToLog("Application:CustomErrorHandler", 0, "Information", "GetCustomError:Processing", 0);
-            if (enabled)
+            if (bEnabled)
             {
                 WriteToLog("Application:CustomErrorHandler", 0, "Information", "GetCustomError:Enabled", 0);
 
