@@ -109,17 +109,17 @@ public class ReportAndTaskTests : TestFolder
     public void EzReportsRuntimeRendersTheBoundDataSetsToTheResponse()
     {
         Write("itk/BasAMPlan/rptwu.rdlc", "<Report xmlns='http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition'>"
-            + "<PageWidth>11in</PageWidth><DataSets><DataSet Name='wuseg'/><DataSet Name='acseg'/></DataSets></Report>");
+            + "<PageWidth>11in</PageWidth><DataSets><DataSet Name='wuseg'/><DataSet Name='emptyseg'/><DataSet Name='acseg'/></DataSets></Report>");
         OpenRequest();
         ReportViewer viewer = new ReportViewer();
 
         new EzReportsRuntime("rptwu", Path.Combine(itkPath, "BasAMPlan"), "<VW-TD><wuseg><I2 wuno='101' wutype='Routine'/><I2 wuno='102' wutype='Defect'/></wuseg>"
-            + "<acseg><I2 ac='VT-ABC'/></acseg></VW-TD>", false, "PDF", ref viewer);
+            + "<emptyseg/><acseg><I2 ac='VT-ABC'/></acseg></VW-TD>", false, "PDF", ref viewer);
         HttpContext.Current.Response.Flush();
 
         Assert.Equal("application/pdf", HttpContext.Current.Response.ContentType);
         string[] lines = response.ToString().Split('\n');
-        Assert.Equal(new[] { "[wuseg]", "101\tRoutine", "102\tDefect", "[acseg]", "VT-ABC", "" }, new ArraySegment<string>(lines, 2, 6));
+        Assert.Equal(new[] { "[wuseg]", "101\tRoutine", "102\tDefect", "[emptyseg]", "[acseg]", "VT-ABC", "" }, new ArraySegment<string>(lines, 2, 7));
         Assert.EndsWith("/BasAMPlan/extui/Resources/images/application", lines[1]);
         Assert.StartsWith("URLPATH=http://", lines[1]);
     }

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using Jallanix.Ui.Norvano.Utility;
 using Ramco.VW.RT.Web.Controls;
@@ -105,6 +106,27 @@ public class RichControlsTests : TestFolder
         string script = (string)grid.GetContextValue("gridjs");
         Assert.Contains("{id: '2024vhrs',header: 'sum of Hours',dataIndex: '2024vhrs',align: 'left',width:60,precision:'2',", script);
         Assert.Contains("{header:\"2023\",align:\"center\",colspan:2}", script);
+    }
+
+    [Fact]
+    public void PivotTakesQuotedAndBlankValuesFourColumnLevelsAndAFilterWithNothingSelected()
+    {
+        OpenRequest("richctlconfig.xml", "<controls><control id='mlplan'><fields><i name='fleet' filter='true'/></fields><rows><i name='ac'/></rows>"
+            + "<cols><i name='fleet'/><i name='yr'/><i name='mon'/><i name='job'/></cols><data><i name='hrs' aggr='sum' cap='Hours'/></data></control></controls>");
+        Multiline grid = Grid(new Hashtable { { "a", "ac~string" }, { "b", "fleet" }, { "c", "yr" }, { "d", "mon" }, { "e", "job" }, { "f", "hrs~float" } },
+            new[] { "ac", "fleet", "yr", "mon", "job", "hrs" }, new[] { "O'Hare", "F'1", "2023", "Jan", "J1", "1" },
+            new[] { "O'Hare", "F'1", "2024", "Jan", "J2", "2" }, new[] { "O'Hare", "F'1", "2024", "Jan", "J'3", "4" }, new[] { "AC2", "F'1", "2024", "Jan", "J2", "" });
+
+        new JallanixRichControls().PopulateRichControls(screenContext, grid, "mlplan", "pivot");
+
+        DataTable data = (DataTable)grid.GetContextValue("data");
+        Assert.Equal("AC2 O'Hare 4 6", string.Join(" ", data.Rows[0]["caption"], data.Rows[1]["caption"], data.Rows[1]["F'12024JanJ'3vhrs"], data.Rows[1]["F'12024Janzvhrs"]));
+        Assert.Contains("\",colspan:8}", (string)grid.GetContextValue("gridjs"));
+
+        ((Hashtable)((Hashtable)grid.GetContextValue("distvalue"))["vfleet"])["F'1"] = false;
+        new PivotTable { Control = grid }.GenPivotTable();
+
+        Assert.Empty(((DataTable)grid.GetContextValue("data")).Rows);
     }
 
     [Fact]
@@ -213,34 +235,38 @@ public class RichControlsTests : TestFolder
     {
         string segment = "<segment name='" + name + "' chart_section='" + section + "'><dataitems>";
         foreach (string item in items)
-            segment += "<dataitem chartattribute='" + item + "' name='" + item + "'/>";
+            segment += "<dataitem chartattribute='" + item.Split('=')[0] + "' name='" + item.Split('=').Last() + "'/>";
         return segment + "</dataitems></segment>";
     }
 
-    private static string Chart(string id, string type)
+    // A chart whose service maps its data items; an item "attribute=name" maps the attribute to a data item of another name.
+    private static string Chart(string id, string type, string title = "", string[] series = null, string[] data = null)
     {
-        return "<chart chart_id='" + id + "'><config ext_chart_type='" + type + "' background_color='FFFFFF' font='Arial' font_size='10'/><services><service name='amplanfetch'><segments>"
+        return "<chart chart_id='" + id + "'><config ext_chart_type='" + type + "' background_color='FFFFFF' font='Arial' font_size='10' chart_title='" + title + "'/><services><service name='amplanfetch'><segments>"
             + ChartSegment("cfgseg", "chart_config_segment", "chart_id", "chart_title", "chart_type", "x_title", "y_title", "x_units", "y_units")
-            + ChartSegment("serseg", "chart_series_segment", "chart_id", "series_id", "series_caption")
-            + ChartSegment("datseg", "chart_data_segment", "chart_id", "x1", "y_seriesid", "y_value", "tooltip_text")
+            + ChartSegment("serseg", "chart_series_segment", series ?? new[] { "chart_id", "series_id", "series_caption" })
+            + ChartSegment("datseg", "chart_data_segment", data ?? new[] { "chart_id", "x1", "y_seriesid", "y_value", "tooltip_text" })
             + "</segments></service></services></chart>";
     }
 
     [Fact]
     public void ChartContextHoldsEachChartAndGoesToTheScreen()
     {
-        OpenRequest("ChartConfig.xml", "<charts>" + Chart("chhours", "column2d") + Chart("chtrend", "mscolumn2d") + "</charts>");
+        OpenRequest("ChartConfig.xml", "<charts>" + Chart("chhours", "column2d") + Chart("chtrend", "mscolumn2d") + Chart("chmapped", "mscolumn2d", "Planned hours",
+            new[] { "chart_id", "series_id", "series_caption=scap", "chart_axis=axis", "secondary_axis=sec" }, new[] { "chart_id", "x1=month", "y_seriesid=sid", "y_value=val", "tooltip_text=tip" }) + "</charts>");
         string outMTD = "<VW-TD><cfgseg>"
             + "<I2 chart_id='chhours' chart_title='Hours' chart_type='' x_title='Month' y_title='Hours' x_units='m' y_units='h'/>"
-            + "<I2 chart_id='chtrend' chart_title='Trend' chart_type='MSLine' x_title='Month' y_title='Tasks' x_units='m' y_units='n'/></cfgseg><serseg>"
+            + "<I2 chart_id='chtrend' chart_title='Trend' chart_type='MSLine' x_title='Month' y_title='Tasks' x_units='m' y_units='n'/>"
+            + "<I2 chart_id='chmapped' chart_title='' chart_type='' x_title='Month' y_title='Hours' x_units='m' y_units='h'/></cfgseg><serseg>"
+            + "<I2 chart_id='chmapped' axis='y' series_id='s1' scap='Planned' sec='' renderas='' series_color=''/>"
             + "<I2 chart_id='chtrend' chart_axis='y' series_id='s1' series_caption='Open' secondary_axis='' renderas='' series_color=''/>"
             + "<I2 chart_id='chtrend' chart_axis='y' series_id='s2' series_caption='Closed' secondary_axis='y' renderas='line' series_color='00FF00'/></serseg><datseg>"
             + "<I2 chart_id='chhours' x1='Jan' y_seriesid='' y_value='10' tooltip_text='Jan 10'/><I2 chart_id='chhours' x1='Feb' y_seriesid='' y_value='12' tooltip_text='Feb 12'/>"
             + "<I2 chart_id='chtrend' x1='Jan' y_seriesid='s1' y_value='3' tooltip_text='a'/><I2 chart_id='chtrend' x1='Jan' y_seriesid='s2' y_value='5' tooltip_text='b'/>"
-            + "<I2 chart_id='chtrend' x1='Feb' y_seriesid='s1' y_value='4' tooltip_text='c'/></datseg></VW-TD>";
+            + "<I2 chart_id='chtrend' x1='Feb' y_seriesid='s1' y_value='4' tooltip_text='c'/><I2 chart_id='chmapped' month='Mar' sid='s1' val='7' tip='Mar 7'/></datseg></VW-TD>";
         Chartcontrol chart = new Chartcontrol();
         Hashtable context = screenContext;
-        string[] charts = { "chhours", "chtrend" };
+        string[] charts = { "chhours", "chtrend", "chmapped" };
 
         Assert.True(chart.PopulateChartContext(ref context, outMTD, "amplanfetch", charts, ""));
         XmlDocument response = new XmlDocument();
@@ -258,5 +284,8 @@ public class RichControlsTests : TestFolder
         Assert.Equal(2, trend.SelectNodes("dataset[@seriesName='Open']/set").Count);
         Assert.Equal("S line 5", string.Join(" ", trend.SelectSingleNode("dataset[@seriesName='Closed']/@parentYAxis").Value,
             trend.SelectSingleNode("dataset[@seriesName='Closed']/@renderAs").Value, trend.SelectSingleNode("dataset[@seriesName='Closed']/set/@value").Value));
+        XmlElement mapped = (XmlElement)content.SelectSingleNode("graph[@chart_id='chmapped']");
+        Assert.Equal("Planned hours Mar <set value=\"7\" hoverText=\"Mar 7\" />", string.Join(" ", mapped.GetAttribute("caption"),
+            mapped.SelectSingleNode("categories/category/@name").Value, mapped.SelectSingleNode("dataset[@seriesName='Planned']/set").OuterXml));
     }
 }

@@ -44,11 +44,15 @@ namespace Jallanix.Ui.Norvano.Utility
         {
             return HttpUtility.JavaScriptStringEncode(value);
         }
+        private static string FilterText(string value)
+        {
+            return value.Replace("'", "''");
+        }
 
         private int genChild(string id, int lgt, int level, ref DataTable dtSummary)
         {
             string cid = "";
-            DataRow[] dr = dtSummary.Select("pid='" + id + "'");
+            DataRow[] dr = dtSummary.Select("pid='" + FilterText(id) + "'");
             foreach (DataRow r in dr)
             {
                 r.BeginEdit();
@@ -56,7 +60,7 @@ namespace Jallanix.Ui.Norvano.Utility
                 lgt++;
                 r["lgt"] = lgt.ToString();
                 cid = r["id"].ToString();
-                if (dtSummary.Select("pid='" + cid + "'").Length > 0)
+                if (dtSummary.Select("pid='" + FilterText(cid) + "'").Length > 0)
                 {
                     r["leaf"] = false;
                     lgt = genChild(cid, lgt, level + 1, ref dtSummary);
@@ -79,7 +83,7 @@ namespace Jallanix.Ui.Norvano.Utility
             int j = k + 1;
             if (ColFldList.GetLength(0) > j)
             {
-                string _filter = Filter + " and " + ColFldList[k] + " ='" + xcol[ColFldList[k]].ToString() + "'";
+                string _filter = Filter + " and " + ColFldList[k] + " ='" + FilterText(xcol[ColFldList[k]].ToString()) + "'";
                 string[] gcol;
 
                 gcol = new string[1];
@@ -157,13 +161,16 @@ namespace Jallanix.Ui.Norvano.Utility
                             if ((bool)htCriteria[scope])
                             {
                                 sbFilter.Append("'");
-                                sbFilter.Append(scope);
+                                sbFilter.Append(FilterText(scope));
                                 sbFilter.Append("',");
 
                             }
                         }
 
-                        sbFilter.Remove(sbFilter.Length - 1, 1);
+                        if (sbFilter[sbFilter.Length - 1] == ',')
+                            sbFilter.Remove(sbFilter.Length - 1, 1);
+                        else
+                            sbFilter.Append("null"); //no value selected: no row
                         sbFilter.Append(") ");
 
                     }
@@ -192,13 +199,16 @@ namespace Jallanix.Ui.Norvano.Utility
                             if ((bool)htCriteria[scope])
                             {
                                 sbFilter.Append("'");
-                                sbFilter.Append(scope);
+                                sbFilter.Append(FilterText(scope));
                                 sbFilter.Append("',");
 
                             }
                         }
 
-                        sbFilter.Remove(sbFilter.Length - 1, 1);
+                        if (sbFilter[sbFilter.Length - 1] == ',')
+                            sbFilter.Remove(sbFilter.Length - 1, 1);
+                        else
+                            sbFilter.Append("null"); //no value selected: no row
                         sbFilter.Append(") ");
 
                     }
@@ -226,7 +236,7 @@ namespace Jallanix.Ui.Norvano.Utility
                             if ((bool)htCriteria[scope])
                             {
                                 sbFilter.Append("'");
-                                sbFilter.Append(scope);
+                                sbFilter.Append(FilterText(scope));
                                 sbFilter.Append("',");
 
                             }
@@ -234,7 +244,10 @@ namespace Jallanix.Ui.Norvano.Utility
 
                         }
 
-                        sbFilter.Remove(sbFilter.Length - 1, 1);
+                        if (sbFilter[sbFilter.Length - 1] == ',')
+                            sbFilter.Remove(sbFilter.Length - 1, 1);
+                        else
+                            sbFilter.Append("null"); //no value selected: no row
                         sbFilter.Append(") ");
 
                     }
@@ -373,20 +386,20 @@ namespace Jallanix.Ui.Norvano.Utility
                 {
                     DataRow dr = (DataRow) _dr;
                     //build the filter cirteria
-                    filter = colfld[0] + "= '" + dr[0].ToString() + "'";
+                    filter = colfld[0] + "= '" + FilterText(dr[0].ToString()) + "'";
                     drx = dtColx.Select(filter, "id");
 
                     foreach (DataRow _drx in drx)
                     {
                         DataRow drz = _drx;
                         k1 = drz[colfld[0]].ToString();
-                        filter = colfld[0] + "='" + k1 + "'";
+                        filter = colfld[0] + "='" + FilterText(k1) + "'";
 
                         for (int j = 1; j < colfld.Length; j++)
                         {
                             if (!(string.IsNullOrEmpty(drz[colfld[j]].ToString()))) //bind to last level
                             {
-                                filter += " and " + colfld[j] + "='" + drz[colfld[j]].ToString() + "'";
+                                filter += " and " + colfld[j] + "='" + FilterText(drz[colfld[j]].ToString()) + "'";
                             }
 
                         }
@@ -432,7 +445,7 @@ namespace Jallanix.Ui.Norvano.Utility
                 {
                     DataRow dr = (DataRow) _dr;
                     k2 = dr[rowfld[0]].ToString();
-                    filter = rowfld[0] + "='" + k2 + "'";
+                    filter = rowfld[0] + "='" + FilterText(k2) + "'";
 
                     if (!(htCheck1.ContainsKey(k2)))
                     {
@@ -447,7 +460,7 @@ namespace Jallanix.Ui.Norvano.Utility
                     for (int j = 1; j < rowfld.Length; j++)
                     {
                         k3 += dr[j].ToString();
-                        filter += " and " + rowfld[j] + "='" + dr[j].ToString() + "'";
+                        filter += " and " + rowfld[j] + "='" + FilterText(dr[j].ToString()) + "'";
                         if (!(htCheck1.ContainsKey(k3)))
                         {
                             string[] _filter = new string[] { filter, " ", dr[j].ToString(), k3 };
@@ -532,7 +545,7 @@ namespace Jallanix.Ui.Norvano.Utility
                     drr["lgt"] = lgt.ToString();
                     filter1 = drr["id"].ToString();
 
-                    if (dtGen.Select("pid='" + filter1 + "'").Length > 0)
+                    if (dtGen.Select("pid='" + FilterText(filter1) + "'").Length > 0)
                     {
                         drr["leaf"] = false;
                         lgt = genChild(filter1, lgt, level + 1, ref dtGen);
@@ -672,11 +685,11 @@ namespace Jallanix.Ui.Norvano.Utility
                     {
                         if (_dtchild.GetAttribute("r") == "")
                         {
-                            filter = colfld[0] + " ='" + _dtchild.GetAttribute("l_0") + "'";
+                            filter = colfld[0] + " ='" + FilterText(_dtchild.GetAttribute("l_0")) + "'";
 
                             for (i = 1; i < j; i++)
                             {
-                                filter = filter + "and " + colfld[i] + " ='" + _dtchild.GetAttribute("l_" + i) + "'";
+                                filter = filter + "and " + colfld[i] + " ='" + FilterText(_dtchild.GetAttribute("l_" + i)) + "'";
                             }
 
                             string[] _dtcol = new string[] { colfld[j] };
@@ -706,7 +719,7 @@ namespace Jallanix.Ui.Norvano.Utility
                                     int kj = j + 1;
                                     if (cc > kj)
                                     {
-                                        xfilter = filter + " and " + colfld[j] + " ='" + _nxtColx[colfld[j]].ToString() + "'";
+                                        xfilter = filter + " and " + colfld[j] + " ='" + FilterText(_nxtColx[colfld[j]].ToString()) + "'";
                                         dtCol2.DefaultView.RowFilter = xfilter;
                                         string[] _flist;
                                         _flist = new string[1];
@@ -717,7 +730,7 @@ namespace Jallanix.Ui.Norvano.Utility
 
                                         foreach (DataRow _ckCol in ckCol.Rows)
                                         {
-                                            idx += getChildCount(filter, dtCol2, kj, colfld, _ckCol);
+                                            idx += getChildCount(xfilter, dtCol2, kj, colfld, _ckCol);
                                         }
 
                                         idx += ckCol.Rows.Count;

@@ -81,6 +81,8 @@ namespace Jallanix.Ui.Norvano.Utility
                 //Page Dimenssion value present in rdlc
                 if (xDomRDLC.SelectSingleNode("//rpt:Report/rpt:PageWidth", manager) != null)
                     PAGEWIDTH = xDomRDLC.SelectSingleNode("//rpt:Report/rpt:PageWidth", manager).InnerText;
+                if (xDomRDLC.SelectSingleNode("//rpt:Report/rpt:PageHeight", manager) != null)
+                    PAGEHEIGHT = xDomRDLC.SelectSingleNode("//rpt:Report/rpt:PageHeight", manager).InnerText;
                 if (xDomRDLC.SelectSingleNode("//rpt:Report/rpt:BottomMargin", manager) != null)
                     STRMARGINBOTTOM = xDomRDLC.SelectSingleNode("//rpt:Report/rpt:BottomMargin", manager).InnerText;
                 if (xDomRDLC.SelectSingleNode("//rpt:Report/rpt:TopMargin", manager) != null)
@@ -266,11 +268,12 @@ namespace Jallanix.Ui.Norvano.Utility
                 output.WriteLine("Inside Function : FormDatatable");
                 xmlNodeListAttr = ndDataset.SelectNodes("I2");
 
-                foreach (XmlAttribute xmlRowAttr in xmlNodeListAttr[0].Attributes)
-                {
-                    dataColumn = new DataColumn(xmlRowAttr.LocalName.ToString());
-                    dtInput.Columns.Add(dataColumn);
-                }
+                if (xmlNodeListAttr.Count > 0) //a dataset without rows has no columns
+                    foreach (XmlAttribute xmlRowAttr in xmlNodeListAttr[0].Attributes)
+                    {
+                        dataColumn = new DataColumn(xmlRowAttr.LocalName.ToString());
+                        dtInput.Columns.Add(dataColumn);
+                    }
                 foreach (XmlNode xmlRow in xmlNodeListAttr)
                 {
                     dRow = dtInput.NewRow();

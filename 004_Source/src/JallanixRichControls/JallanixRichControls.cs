@@ -286,7 +286,7 @@ namespace Jallanix.Ui.Norvano.Utility
 						fieldInfo = fieldtype.Split('~');
 				        fieldtype = "v"+fieldInfo[0];
 				        string val = objControl.GetControlValue(fieldInfo[0],i);				         
-				        drow[fieldtype] = val;
+				        try { drow[fieldtype] = val; } catch (ArgumentException) { drow[fieldtype] = DBNull.Value; } //blank or not of the column's type
 				        Hashtable valHt = (Hashtable) Values[fieldtype];
 				        if (!valHt.ContainsKey(val))
 				        	valHt[val] = true;
@@ -402,7 +402,7 @@ namespace Jallanix.Ui.Norvano.Utility
 			catch (System.Exception ex)
 			{
 				LogMessage(funcName,"Exception :- "+ex.Message);
-				return 0;
+				return lgt;
 			}
 		}
 	}

@@ -256,6 +256,8 @@ namespace Jallanix.Ui.Norvano.Utility
                 NodeClick=string.Empty;                 
                 ParentNodeClick=string.Empty;           
                 selected=string.Empty;                  
+                fullexpand=string.Empty;
+                CssClass=string.Empty;
 
 
                 oSplitCache = Regex.Split(oNodeDesc, "~#~");
@@ -571,6 +573,7 @@ namespace Jallanix.Ui.Norvano.Utility
                 sTreeID = sTreeControl[i];
 
                 sTreescreenContext = "ICT_ILBO_TREE_" + sILBO.ToUpper() + "_" + sTreeID.ToUpper() + "_CUR";
+                sTreescreenContext_TreeContent = string.Empty;
 
                 if (pScreenInfoNode.ParentNode.SelectSingleNode("/trqi/ctrqi/tcs/tc[@id='" + sTreeID + "']") != null)
                 {

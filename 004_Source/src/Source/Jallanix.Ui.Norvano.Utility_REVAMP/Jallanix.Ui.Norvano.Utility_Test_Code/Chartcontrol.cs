@@ -48,7 +48,7 @@ namespace Jallanix.Ui.Norvano.Utility
 				ChartCount = sChartControl.GetUpperBound(0);
 				 
 
-				if (oOutMTD == null)
+				if (string.IsNullOrEmpty(sOutMTD))
 				{
 					LogMessage(sContext,"Unable to Load Out MTD : " + sOutMTD );
 					return false;
@@ -59,7 +59,7 @@ namespace Jallanix.Ui.Norvano.Utility
 				sExec = @"/charts/chart/services/service[@name=""" + sServiceName + @"""]";
 					oChartList = oChartConfigXML.SelectNodes(sExec);
 				
-				if (oChartList == null)
+				if (oChartList.Count == 0)
 				{
 					LogMessage(sContext,"No Chart Control Mapped For the Service :-" + sServiceName);
 					return false;
@@ -86,7 +86,8 @@ namespace Jallanix.Ui.Norvano.Utility
 					}
 					
 					
-					Build_Chart(ref cContextItemsChart, oOutMTD, oChartSeg, oChartConfigXML, sServiceName, sChartControl, oSegments, sChartType);
+					if (!Build_Chart(ref cContextItemsChart, oOutMTD, oChartSeg, oChartConfigXML, sServiceName, sChartControl, oSegments, sChartType))
+						return false;
 				}
 				
 				return true;
@@ -253,7 +254,8 @@ namespace Jallanix.Ui.Norvano.Utility
 
 					}
 					XmlNode oChild = oConfigXML.SelectSingleNode(sChartConfigPath);
-					sTagValue = oChild.Attributes.GetNamedItem(sTagName).Value.Trim();
+					sTagValue = oChild.Attributes.GetNamedItem(sAttribute).Value.Trim();
+					sReturnValue = sTagValue;
 
 				}
 				catch(Exception ex)
@@ -422,7 +424,8 @@ namespace Jallanix.Ui.Norvano.Utility
 						}
 					}
 					//Start processing Config Segment
-					ProcessConfigSeg(oOutMTD,oChartConfig,ref objXmlChartDoc,sServiceName,sConfigSegment,sChartID,sChartType);
+					if (!ProcessConfigSeg(oOutMTD,oChartConfig,ref objXmlChartDoc,sServiceName,sConfigSegment,sChartID,sChartType))
+						return false;
 					//End processing Config Segment
 
 					//Creating Y Series
@@ -430,13 +433,15 @@ namespace Jallanix.Ui.Norvano.Utility
 						sChart_Type != "column2d" && sChart_Type != "column3d" && sChart_Type != "doughnut2d" &&
 						sChart_Type != "doughnut3d" && sChart_Type != "line" && sChart_Type != "pie2d" && sChart_Type != "funnel")
 					{
-						ProcessSeriesSeg(oOutMTD,oChartConfig,ref objXmlChartDoc,sServiceName,sSeriesSegment,sChartID,sChartType,sChart_Type);
+						if (!ProcessSeriesSeg(oOutMTD,oChartConfig,ref objXmlChartDoc,sServiceName,sSeriesSegment,sChartID,sChartType,sChart_Type))
+							return false;
 		
 					}
 					
 					
 					//Start Processing Data Seg
-					ProcessDataSeg(oOutMTD,oChartConfig,ref objXmlChartDoc,sServiceName,sDataSegment,sChartID,sChartType,sChart_Type);
+					if (!ProcessDataSeg(oOutMTD,oChartConfig,ref objXmlChartDoc,sServiceName,sDataSegment,sChartID,sChartType,sChart_Type))
+						return false;
 					//End Processing Data Seg
 					cContextItemsChart[sKey] = objXmlChartDoc.OuterXml;
 
@@ -461,11 +466,11 @@ namespace Jallanix.Ui.Norvano.Utility
 
 				string sContext = "ProcessDataSeg";
 				string s_ChartID_Val  = null;
-				string s_XSeriesData = null;
-				string s_YSeriesID = null;
-				string s_YValue = null;
+				string s_XSeriesData = "x1";
+				string s_YSeriesID = "y_seriesid";
+				string s_YValue = "y_value";
 				string s_YEValue = null;
-				string s_ToolTip = null;
+				string s_ToolTip = "tooltip_text";
 				
 				string xmldataItem = null;
 
@@ -534,10 +539,10 @@ namespace Jallanix.Ui.Norvano.Utility
 
 				string s_ChartID = string.Empty;
 				string s_ChartID_Val = string.Empty;
-				string s_ChartAxis = string.Empty;
+				string s_ChartAxis = "chart_axis";
 				string s_RenderAs = string.Empty;
-				string s_SecondaryAxis = string.Empty;
-				string s_SeriesCaption = string.Empty;
+				string s_SecondaryAxis = "secondary_axis";
+				string s_SeriesCaption = "series_caption";
 				string s_SeriesID = string.Empty;
 				string s_SeriesUnit = string.Empty;
 				string s_Color = string.Empty;
@@ -670,10 +675,10 @@ namespace Jallanix.Ui.Norvano.Utility
 				oOutNodeList = oOutMTD.SelectNodes(sExec);
 				foreach(XmlNode oOutNode in oOutNodeList)
 				{
-					sYSeriesID = oOutNode.Attributes.GetNamedItem("y_seriesid").Value.Trim();
-					sXSeriesData = oOutNode.Attributes.GetNamedItem("x1").Value.Trim();
-					sYValue = oOutNode.Attributes.GetNamedItem("y_value").Value.Trim();
-					sHoverText = oOutNode.Attributes.GetNamedItem("tooltip_text").Value.Trim();
+					sYSeriesID = oOutNode.Attributes.GetNamedItem(s_YSeriesID).Value.Trim();
+					sXSeriesData = oOutNode.Attributes.GetNamedItem(s_XSeriesData).Value.Trim();
+					sYValue = oOutNode.Attributes.GetNamedItem(s_YValue).Value.Trim();
+					sHoverText = oOutNode.Attributes.GetNamedItem(s_ToolTip).Value.Trim();
 					if (sChart_Type != "pie3d" && sChart_Type != "area2d" && sChart_Type != "bar2d" &&
 						sChart_Type != "column2d" && sChart_Type != "column3d" && sChart_Type != "doughnut2d" &&
 						sChart_Type != "doughnut3d" && sChart_Type != "line" && sChart_Type != "pie2d" && sChart_Type != "funnel")
@@ -746,7 +751,7 @@ namespace Jallanix.Ui.Norvano.Utility
 
 
 
-				sExec = @"/VW-TD/" + sSegmentName + @"/I2[@chart_id='" + sChartID + @"' and @chart_axis='y']";
+				sExec = @"/VW-TD/" + sSegmentName + @"/I2[@chart_id='" + sChartID + @"' and @" + s_ChartAxis + @"='y']";
 				oOutNodeList = oOutMTD.SelectNodes(sExec);
 					
 				
@@ -758,8 +763,8 @@ namespace Jallanix.Ui.Norvano.Utility
 				foreach(XmlNode oOutNode in oOutNodeList)
 				{
 					sSeriesID = oOutNode.Attributes.GetNamedItem("series_id").Value.Trim();
-					sSeriesCaption = oOutNode.Attributes.GetNamedItem("series_caption").Value.Trim();
-					sSecondaryAxis = oOutNode.Attributes.GetNamedItem("secondary_axis").Value.Trim().ToLower();
+					sSeriesCaption = oOutNode.Attributes.GetNamedItem(s_SeriesCaption).Value.Trim();
+					sSecondaryAxis = oOutNode.Attributes.GetNamedItem(s_SecondaryAxis).Value.Trim().ToLower();
 					sRenderAs = oOutNode.Attributes.GetNamedItem("renderas").Value.Trim().ToLower();
 					sSeriesColor = oOutNode.Attributes.GetNamedItem("series_color").Value.Trim().ToLower();
 
