@@ -192,9 +192,6 @@ namespace amplanmntacplan
 				if (this.bActEx)
 					objActEx.Constructor_After_AddViewInfo(ref this.htContextItems);
 
-				if (this.bActEx)
-					objActEx.Constructor_After_InitializeControls(ref this.htContextItems);
-
 				//Set context attributes
 				SetContextValue("ICT_COMPONENTNAME", "BasAMPlan");
 				SetContextValue("ICT_COMPONENTDESCRIPTION", "Aircraft Maintenance Planning");
@@ -203,6 +200,9 @@ namespace amplanmntacplan
 				SetContextValue("ICT_ILBOCODE", "amplanmntacplanent");
 				SetContextValue("ICT_ILBODESCRIPTION", "Review Fleet Maintenance Plan");
 				InitializeControls();
+
+				if (this.bActEx)
+					objActEx.Constructor_After_InitializeControls(ref this.htContextItems);
 			
 				//Call AE method: Constructor_End
 				if (this.bActEx)

@@ -96,11 +96,6 @@ namespace amplanmntacplan
                     this.objActEx.Constructor_After_AddViewInfo(ref this.htContextItems);
                 }
 
-                if (this.bActEx)
-                {
-                    this.objActEx.Constructor_After_InitializeControls(ref this.htContextItems);
-                }
-
                 this.SetContextValue("ICT_COMPONENTNAME", "BasAMPlan");
                 this.SetContextValue("ICT_COMPONENTDESCRIPTION", "Aircraft Maintenance Planning");
                 this.SetContextValue("ICT_ACTIVITYNAME", "amplanmntacplan");
@@ -109,6 +104,11 @@ namespace amplanmntacplan
                 this.SetContextValue("ICT_ILBODESCRIPTION", "Release Package");
 
                 InitializeControls();
+
+                if (this.bActEx)
+                {
+                    this.objActEx.Constructor_After_InitializeControls(ref this.htContextItems);
+                }
 
                 if (this.bActEx)
                 {

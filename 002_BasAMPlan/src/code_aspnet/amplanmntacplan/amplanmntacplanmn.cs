@@ -589,9 +589,6 @@ namespace amplanmntacplan
                 //This method after the after the AddViewInfo method in the ILBO Constructor
                 if (bActEx) objActEx.Constructor_After_AddViewInfo(ref htContextItems);
 
-                //IF Call-out dll exists, execute its Constructor_After_InitializeControls method; 
-                if (bActEx) objActEx.Constructor_After_InitializeControls(ref htContextItems);
-
                 SetContextValue("ICT_COMPONENTNAME", "BasAMPlan");
                 SetContextValue("ICT_COMPONENTDESCRIPTION", "Aircraft Maintenance Planning");
                 SetContextValue("ICT_ACTIVITYNAME", "amplanmntacplan");
@@ -601,6 +598,9 @@ namespace amplanmntacplan
 
                 // Call InitializeControls method
                 InitializeControls();
+
+                //IF Call-out dll exists, execute its Constructor_After_InitializeControls method; 
+                if (bActEx) objActEx.Constructor_After_InitializeControls(ref htContextItems);
                  
                 //IF Call-out dll exists, execute its Constructor_End method; 
                 //This method after the after the InitializeControls method in the ILBO Constructor

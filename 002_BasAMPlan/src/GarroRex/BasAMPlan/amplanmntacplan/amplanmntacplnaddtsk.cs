@@ -153,7 +153,6 @@ namespace amplanmntacplan
 				AddViewInfo();
 				
                 if(bActEx){objActEx.Constructor_After_AddViewInfo(ref htContextItems);}
-                if(bActEx){objActEx.Constructor_After_InitializeControls(ref htContextItems);}
 			
 				SetContextValue("ICT_COMPONENTNAME",  "BasAMPlan"); 
 				SetContextValue("ICT_COMPONENTDESCRIPTION",  "Aircraft Maintenance Planning"); 
@@ -163,6 +162,7 @@ namespace amplanmntacplan
 				SetContextValue("ICT_ILBODESCRIPTION",  "Edit Package / Task Information"); 
 
 				InitializeControls();
+                if(bActEx){objActEx.Constructor_After_InitializeControls(ref htContextItems);}
 
 				if(bActEx){objActEx.Constructor_End(ref htContextItems);}
 			}catch (Exception Ex){throw new Exception(Ex.Message,Ex);}
