@@ -17,9 +17,7 @@ namespace amplanmntacplan
             {	
 				if(bActEx) { objActEx.GetScreenData_Start(ref sTabName, ref nodeScreenInfo, ref htContextItems); }
                 
-				bool bSucceeded;
-				XmlDocument m_xmlInput = nodeScreenInfo.OwnerDocument;
-                XmlDocument m_xmlOutput = new XmlDocument();
+				XmlDocument docScreenInfo = nodeScreenInfo.OwnerDocument;
                 XmlElement ii;
 
                 IContext context;
@@ -29,7 +27,7 @@ namespace amplanmntacplan
                 context = SessionManager.GetContextObject();
                 authActivities = SessionManager.GetAuthorizedInfoObject();
 
-                ii = m_xmlInput.CreateElement("ii");
+                ii = docScreenInfo.CreateElement("ii");
                 nodeScreenInfo.AppendChild(ii);
                 ii.SetAttribute("dst", "0");
                 context.SetContextValue("SCT_SETPAGE_STATUS", "0");
@@ -39,7 +37,7 @@ namespace amplanmntacplan
                     ii.SetAttribute("at", (string)GetContextValue("ICT_ACTIVE_TAB"));
                     if (((string)context.GetContextValue("SCT_LASTTASK_TYPE") == "HELP") && (GetContextValue("ICT_PARENTILBO") != null))
                     {
-                        if (((object)context.GetContextValue("ICT_HELPTASK_TYPE")) == null)
+                        if (context.GetContextValue("ICT_HELPTASK_TYPE") == null)
                         {
                             SetContextValue("ICT_HELPTASK_TYPE", context.GetContextValue("SCT_LASTTASK_TYPE"));
                         }
@@ -65,8 +63,8 @@ namespace amplanmntacplan
                             int len = ilboTaskIDs.Length;
                             for (int i = 1; i < len; i++)
                             {
-								m_conitk_select_link.AddListItem("itk_select_link_hv",(long) i, ilboTaskIDs[i].ToString());
-                                m_conitk_select_link.AddListItem("itk_select_link", (long)i, htIlboTasks[ilboTaskIDs[i]].ToString());
+								m_conitk_select_link.AddListItem("itk_select_link_hv", i, ilboTaskIDs[i]);
+                                m_conitk_select_link.AddListItem("itk_select_link", i, htIlboTasks[ilboTaskIDs[i]].ToString());
                             }
                         }
 						XmlNode oDlinkNode = oDlink.GetIlboTaskData("BasAMPlan","amplanmntacplan","amplanmntacplanent",context.GetContextValue("SCT_LOGINLANGID").ToString(),String.Empty);
@@ -79,73 +77,73 @@ namespace amplanmntacplan
                     }
                 }
 
-                XmlElement eleAuthorization = m_xmlInput.CreateElement("dti");
+                XmlElement eleAuthorization = docScreenInfo.CreateElement("dti");
                 nodeScreenInfo.AppendChild(eleAuthorization);
                 if(!authActivities.IsNavigationAuthorized("amplanmntacplan","AcVwAcInfo"))
                 {
-                    XmlElement eleAuthorizedTask223 = m_xmlInput.CreateElement("t");
+                    XmlElement eleAuthorizedTask223 = docScreenInfo.CreateElement("t");
                     eleAuthorizedTask223.SetAttribute("n","AMPlanMntAcPlanLnk2");
                     eleAuthorization.AppendChild(eleAuthorizedTask223);
                 }
                 if(!authActivities.IsNavigationAuthorized("amplanmntacplan","AMPlansysWCLoad"))
                 {
-                    XmlElement eleAuthorizedTask242 = m_xmlInput.CreateElement("t");
+                    XmlElement eleAuthorizedTask242 = docScreenInfo.CreateElement("t");
                     eleAuthorizedTask242.SetAttribute("n","AMPlanMntActPlanLnk14");
                     eleAuthorization.AppendChild(eleAuthorizedTask242);
                 }
                 if(!authActivities.IsNavigationAuthorized("amplanmntacplan","ChkPrtAvl"))
                 {
-                    XmlElement eleAuthorizedTask110 = m_xmlInput.CreateElement("t");
+                    XmlElement eleAuthorizedTask110 = docScreenInfo.CreateElement("t");
                     eleAuthorizedTask110.SetAttribute("n","BANmainscAMPla2Lk");
                     eleAuthorization.AppendChild(eleAuthorizedTask110);
                 }
                 if(!authActivities.IsNavigationAuthorized("amplanmntacplan","CplMntDiscInfo"))
                 {
-                    XmlElement eleAuthorizedTask111 = m_xmlInput.CreateElement("t");
+                    XmlElement eleAuthorizedTask111 = docScreenInfo.CreateElement("t");
                     eleAuthorizedTask111.SetAttribute("n","BANmainscAMPla4Lk");
                     eleAuthorization.AppendChild(eleAuthorizedTask111);
                 }
                 if(!authActivities.IsNavigationAuthorized("amplanmntacplan","TskMntTskRel"))
                 {
-                    XmlElement eleAuthorizedTask112 = m_xmlInput.CreateElement("t");
+                    XmlElement eleAuthorizedTask112 = docScreenInfo.CreateElement("t");
                     eleAuthorizedTask112.SetAttribute("n","BANmainscAMPla5Lk");
                     eleAuthorization.AppendChild(eleAuthorizedTask112);
                 }
                 if(!authActivities.IsNavigationAuthorized("amplanmntacplan","MpVwMpComDetInq"))
                 {
-                    XmlElement eleAuthorizedTask113 = m_xmlInput.CreateElement("t");
+                    XmlElement eleAuthorizedTask113 = docScreenInfo.CreateElement("t");
                     eleAuthorizedTask113.SetAttribute("n","BANmainscAMPla6Lk");
                     eleAuthorization.AppendChild(eleAuthorizedTask113);
                 }
                 if(!authActivities.IsNavigationAuthorized("amplanmntacplan","CplVwAsn"))
                 {
-                    XmlElement eleAuthorizedTask114 = m_xmlInput.CreateElement("t");
+                    XmlElement eleAuthorizedTask114 = docScreenInfo.CreateElement("t");
                     eleAuthorizedTask114.SetAttribute("n","BANmainscAMPla8Lk");
                     eleAuthorization.AppendChild(eleAuthorizedTask114);
                 }
                 if(!authActivities.IsNavigationAuthorized("amplanmntacplan","WcVwWcAtt"))
                 {
-                    XmlElement eleAuthorizedTask115 = m_xmlInput.CreateElement("t");
+                    XmlElement eleAuthorizedTask115 = docScreenInfo.CreateElement("t");
                     eleAuthorizedTask115.SetAttribute("n","BANmainscAMPla9Lk");
                     eleAuthorization.AppendChild(eleAuthorizedTask115);
                 }
                 if(!authActivities.IsNavigationAuthorized("amplanmntacplan","CplMntRcmpl"))
                 {
-                    XmlElement eleAuthorizedTask116 = m_xmlInput.CreateElement("t");
+                    XmlElement eleAuthorizedTask116 = docScreenInfo.CreateElement("t");
                     eleAuthorizedTask116.SetAttribute("n","BANmainscAMPlnMLk");
                     eleAuthorization.AppendChild(eleAuthorizedTask116);
                 }
                 if(!authActivities.IsNavigationAuthorized("amplanmntacplan","CplVwDefReq"))
                 {
-                    XmlElement eleAuthorizedTask117 = m_xmlInput.CreateElement("t");
+                    XmlElement eleAuthorizedTask117 = docScreenInfo.CreateElement("t");
                     eleAuthorizedTask117.SetAttribute("n","BANmainscInqSTELk");
                     eleAuthorization.AppendChild(eleAuthorizedTask117);
                 }
 
-                XmlElement ci = m_xmlInput.CreateElement("ci");
+                XmlElement ci = docScreenInfo.CreateElement("ci");
                 nodeScreenInfo.AppendChild(ci);
 
-                bSucceeded = ctrlState.UpdateTaskDataState("amplanmntacplanent",sTabName,String.Empty,"USER",ref nodeScreenInfo);
+                ctrlState.UpdateTaskDataState("amplanmntacplanent",sTabName,String.Empty,"USER",ref nodeScreenInfo);
 
                 if (sTabName == string.Empty)
                 {
@@ -261,10 +259,10 @@ namespace amplanmntacplan
 
 					//to get Multilanguage support content.
 						String sMLXml=String.Empty;
-						Jallanix.Ui.Norvano.Utility.MLLaunchState objValue = new Jallanix.Ui.Norvano.Utility.MLLaunchState();
-						sMLXml=objValue.GetLaunchContent("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", sTabName, null);
-						objValue.Clear();
-						objValue=null;
+						Jallanix.Ui.Norvano.Utility.MLLaunchState oLaunchState = new Jallanix.Ui.Norvano.Utility.MLLaunchState();
+						sMLXml=oLaunchState.GetLaunchContent("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", sTabName, null);
+						oLaunchState.Clear();
+						oLaunchState=null;
 						if(string.IsNullOrEmpty(sMLXml))
 						{
 							//Default LaunchContent

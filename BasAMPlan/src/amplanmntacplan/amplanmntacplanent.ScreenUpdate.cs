@@ -74,9 +74,6 @@ namespace amplanmntacplan
 
 				XmlNode childnode;
 				XmlNode contnode;
-				ISessionManager m_SessionManager = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
-				IContext m_context = m_SessionManager.GetContextObject();
-				string sCurrentTask = (string)m_context.GetContextValue("SCT_CURRENT_TASK");
 				if(sTabName==string.Empty)
 				{
 					if(bActEx)
@@ -440,8 +437,8 @@ namespace amplanmntacplan
 				try
 				{
 					IDataBroker db;
-					ISessionManager m_SessionManager = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
-					 db = m_SessionManager.GetDataBroker();
+					ISessionManager objSessionManager = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
+					 db = objSessionManager.GetDataBroker();
 					db.Transfer(TransferDirection.In,"amplanmntacplan","amplanmntacplanent");
 
 				} 
@@ -476,9 +473,6 @@ namespace amplanmntacplan
 					objActEx.PreProcess2_Start(ref htContextItems );
 				} 
 				
-				IDataBroker db;
-				ISessionManager m_SessionManager = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
-				 db = m_SessionManager.GetDataBroker();
 
 				bRetVal=ExecuteService("ampl_sumplan_ser_ini"); 
 				if(bActEx)

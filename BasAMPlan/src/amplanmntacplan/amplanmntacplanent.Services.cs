@@ -15,8 +15,7 @@ namespace amplanmntacplan
 			ISessionManager objSessionManager;
 			string XmlOutput = null;
 			bool blnSuccess = true;
-			string sLure = null;
-			string sModeFlag = string.Empty;
+			string sTaskName = null;
 			
 			try 
 			{
@@ -30,7 +29,7 @@ namespace amplanmntacplan
 				
 				if(sServiceName.ToLower() == "ampl_discinfo_lnk_ser".ToLower())
 				{
-					sLure = "banmainscampla4lk";
+					sTaskName = "banmainscampla4lk";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_discinfo_lnk_ser", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("mseg", "2", true, FlowAttribute.None, false);
 					objServiceExecutor.SetServiceDataSource("lineno", FlowAttribute.None, "amplanmntacplanent", "mlwumlt", "1", string.Empty);
@@ -39,8 +38,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with1 = ctrlState;
-						bool _with2 = _with1.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -50,7 +48,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_frcwu_plnmat_lnk_ser".ToLower())
 				{
-					sLure = "banmainscamplanlk";
+					sTaskName = "banmainscamplanlk";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_frcwu_plnmat_lnk_ser", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_mlsltmlt_mseg", "2", true, FlowAttribute.SendToBackend, false);
 					objServiceExecutor.SetServiceDataSource("lineno1", FlowAttribute.SendToBackend, "amplanmntacplanent", "mlslotmlt", "1", string.Empty);
@@ -97,8 +95,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with3 = ctrlState;
-						bool _with4 = _with3.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -108,7 +105,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_reqdefrl_lnk_ser".ToLower())
 				{
-					sLure = "banmainscampla7lk";
+					sTaskName = "banmainscampla7lk";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_reqdefrl_lnk_ser", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_chkprt_slt_mseg", "2", true, FlowAttribute.None, false);
 					objServiceExecutor.SetServiceDataSource("lineno", FlowAttribute.None, "amplanmntacplanent", "mlslotmlt", "1", string.Empty);
@@ -122,8 +119,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with5 = ctrlState;
-						bool _with6 = _with5.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -133,7 +129,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_asgn_tsk_ser".ToLower())
 				{
-					sLure = "banmainscamplcptr";
+					sTaskName = "banmainscamplcptr";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_asgn_tsk_ser", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_mlslotmlt_mseg", "2", true, FlowAttribute.SendToBackend, false);
 					objServiceExecutor.SetServiceDataSource("lineno1", FlowAttribute.SendToBackend, "amplanmntacplanent", "mlslotmlt", "1", string.Empty);
@@ -211,8 +207,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with7 = ctrlState;
-						bool _with8 = _with7.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -222,7 +217,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_chkprt_lnk_ser".ToLower())
 				{
-					sLure = "banmainscampla2lk";
+					sTaskName = "banmainscampla2lk";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_chkprt_lnk_ser", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_chkprt_slt_mseg", "2", true, FlowAttribute.None, false);
 					objServiceExecutor.SetServiceDataSource("lineno", FlowAttribute.None, "amplanmntacplanent", "mlslotmlt", "1", string.Empty);
@@ -241,8 +236,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with9 = ctrlState;
-						bool _with10 = _with9.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -252,7 +246,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_progload_ser_fet".ToLower())
 				{
-					sLure = "banmainscproglotr";
+					sTaskName = "banmainscproglotr";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_progload_ser_fet", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_sumplan_progload_sseg", "2", false, FlowAttribute.None, false);
 					objServiceExecutor.SetServiceDataSource("group1lineno", FlowAttribute.None, "amplanmntacplanent", "hdngplineno1", "hdngplineno1", string.Empty);
@@ -264,8 +258,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with11 = ctrlState;
-						bool _with12 = _with11.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -275,7 +268,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_prtpkgtskcard_ser".ToLower())
 				{
-					sLure = "banmainscamplnttr";
+					sTaskName = "banmainscamplnttr";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_prtpkgtskcard_ser", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_sumplan_mrseg", "2", true, FlowAttribute.SendToBackend, false);
 					objServiceExecutor.SetServiceDataSource("lineno1", FlowAttribute.SendToBackend, "amplanmntacplanent", "mlslotmlt", "1", string.Empty);
@@ -289,8 +282,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with13 = ctrlState;
-						bool _with14 = _with13.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -300,7 +292,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_ser_fet".ToLower())
 				{
-					sLure = "amplanmntacplanfth";
+					sTaskName = "amplanmntacplanfth";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_ser_fet", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("le__hdrseg", "3", false, FlowAttribute.Required, false);
 					objServiceExecutor.SetServiceDataSource("itk_date_01", FlowAttribute.Required, "amplanmntacplanent", "itk_date_01", "itk_date_01", string.Empty);
@@ -357,8 +349,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with17 = ctrlState;
-						bool _with18 = _with17.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, "tskstdscreeninit", m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, "tskstdscreeninit", m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -368,7 +359,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_ser_get".ToLower())
 				{
-					sLure = "banmainscampla3tr";
+					sTaskName = "banmainscampla3tr";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_ser_get", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("le__hdrseg", "3", false, FlowAttribute.Required, false);
 					objServiceExecutor.SetServiceDataSource("itk_date_01", FlowAttribute.Required, "amplanmntacplanent", "itk_date_01", "itk_date_01", string.Empty);
@@ -423,8 +414,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with19 = ctrlState;
-						bool _with20 = _with19.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -434,7 +424,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_ser_ini".ToLower())
 				{
-					sLure = "amplanmntacplanini";
+					sTaskName = "amplanmntacplanini";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_ser_ini", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("addsrch_mseg", "1", true, FlowAttribute.SendToBackend, true);
 					objServiceExecutor.SetServiceDataSource("designparamcode06", FlowAttribute.SendToBackend, "amplanmntacplanent", "cmbdispopt1", "hdesignparamcode06", string.Empty);
@@ -468,8 +458,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with23 = ctrlState;
-						bool _with24 = _with23.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, "tskstdscreeninit", m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, "tskstdscreeninit", m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -479,7 +468,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_ser_sub".ToLower())
 				{
-					sLure = "amplanmntacplansub";
+					sTaskName = "amplanmntacplansub";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_ser_sub", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_mlslotmlt_mseg", "2", true, FlowAttribute.SendToBackend, false);
 					objServiceExecutor.SetServiceDataSource("lineno1", FlowAttribute.SendToBackend, "amplanmntacplanent", "mlslotmlt", "1", string.Empty);
@@ -586,8 +575,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with25 = ctrlState;
-						bool _with26 = _with25.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -597,7 +585,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_slprgload_ser_fet".ToLower())
 				{
-					sLure = "banmainscproglatr";
+					sTaskName = "banmainscproglatr";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_slprgload_ser_fet", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_sumplan_slprgload_sseg", "2", false, FlowAttribute.None, false);
 					objServiceExecutor.SetServiceDataSource("grpname", FlowAttribute.None, "amplanmntacplanent", "hdngpnumber", "hdngpnumber", string.Empty);
@@ -608,8 +596,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with27 = ctrlState;
-						bool _with28 = _with27.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -619,7 +606,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_tran1_ser".ToLower())
 				{
-					sLure = "banmainsccrtpcktr";
+					sTaskName = "banmainsccrtpcktr";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_tran1_ser", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_mlslotmlt_mseg", "2", true, FlowAttribute.SendToBackend, false);
 					objServiceExecutor.SetServiceDataSource("lineno1", FlowAttribute.SendToBackend, "amplanmntacplanent", "mlslotmlt", "1", string.Empty);
@@ -683,8 +670,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with29 = ctrlState;
-						bool _with30 = _with29.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -694,7 +680,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_tran2_ser".ToLower())
 				{
-					sLure = "banmainscamplattr";
+					sTaskName = "banmainscamplattr";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_tran2_ser", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_mlsltmlt_mseg", "2", true, FlowAttribute.SendToBackend, false);
 					objServiceExecutor.SetServiceDataSource("lineno1", FlowAttribute.SendToBackend, "amplanmntacplanent", "mlslotmlt", "1", string.Empty);
@@ -741,8 +727,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with31 = ctrlState;
-						bool _with32 = _with31.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -752,7 +737,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_tran3_ser".ToLower())
 				{
-					sLure = "banmainscamplamtr";
+					sTaskName = "banmainscamplamtr";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_tran3_ser", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_mlsltmlt_mseg", "2", true, FlowAttribute.SendToBackend, false);
 					objServiceExecutor.SetServiceDataSource("lineno1", FlowAttribute.SendToBackend, "amplanmntacplanent", "mlslotmlt", "1", string.Empty);
@@ -809,8 +794,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with33 = ctrlState;
-						bool _with34 = _with33.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -820,7 +804,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_tran4_ser".ToLower())
 				{
-					sLure = "banmainscamplactr";
+					sTaskName = "banmainscamplactr";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_tran4_ser", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_sumplan_tran1_sseg", "2", false, FlowAttribute.None, false);
 					objServiceExecutor.SetServiceDataSource("addsrchon2vl", FlowAttribute.None, "amplanmntacplanent", "dspaddsrchon2vl", "dspaddsrchon2vl", string.Empty);
@@ -838,8 +822,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with35 = ctrlState;
-						bool _with36 = _with35.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -849,7 +832,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_tran5_ser".ToLower())
 				{
-					sLure = "banmainscamplaptr";
+					sTaskName = "banmainscamplaptr";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_tran5_ser", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_sumplan_tran5_sseg", "2", false, FlowAttribute.Required, false);
 					objServiceExecutor.SetServiceDataSource("addsrchon2vl", FlowAttribute.None, "amplanmntacplanent", "dspaddsrchon2vl", "dspaddsrchon2vl", string.Empty);
@@ -871,8 +854,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with37 = ctrlState;
-						bool _with38 = _with37.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -882,7 +864,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "ampl_sumplan_tran6_ser".ToLower())
 				{
-					sLure = "banmainscampla1tr";
+					sTaskName = "banmainscampla1tr";
 					objServiceExecutor.SetExecutionContext("basamplan", "ampl_sumplan_tran6_ser", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("ampl_mlwudtl_mseg", "2", true, FlowAttribute.SendToBackend, false);
 					objServiceExecutor.SetServiceDataSource("lineno3", FlowAttribute.SendToBackend, "amplanmntacplanent", "mlwumlt", "1", string.Empty);
@@ -897,8 +879,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with39 = ctrlState;
-						bool _with40 = _with39.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {
@@ -908,7 +889,7 @@ namespace amplanmntacplan
 				}
 				else if(sServiceName.ToLower() == "amplan_msp_intg_lnkser".ToLower())
 				{
-					sLure = "banmainscamplmntr";
+					sTaskName = "banmainscamplmntr";
 					objServiceExecutor.SetExecutionContext("basamplan", "amplan_msp_intg_lnkser", "amplanmntacplan", "amplanmntacplanent");
 					objServiceExecutor.SetSegmentContext("amplan_msp_intg_lnkmseg", "2", true, FlowAttribute.None, false);
 					objServiceExecutor.SetServiceDataSource("pckgno", FlowAttribute.None, "amplanmntacplanent", "mlslotmlt", "11", string.Empty);
@@ -926,8 +907,7 @@ namespace amplanmntacplan
 					blnSuccess = objServiceExecutor.ExecuteService();
 					XmlOutput = objServiceExecutor.GetLastOutMTD();
 					if ((blnSuccess == true)) {
-						var _with41 = ctrlState;
-						bool _with42 = _with41.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sLure, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
+						ctrlState.ProcessState("BasAMPlan", "amplanmntacplan", "amplanmntacplanent", XmlOutput, sServiceName, sTaskName, m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol"));
 					}
 					
 					if(bActEx) {

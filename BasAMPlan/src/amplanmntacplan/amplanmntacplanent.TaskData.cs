@@ -12,9 +12,6 @@ namespace amplanmntacplan
    
 		public void GetTaskData(string sTabName, string sTaskName, XmlNode nodeScreenInfo) 
 		{
-			string lsDataField = string.Empty;
-			XmlDocument XmldocData = new XmlDocument();
-			bool bCompleteStateLoaded;
 			
 			try
 			{
@@ -22,12 +19,10 @@ namespace amplanmntacplan
 				{
 					objActEx.GetTaskData_Start(ref sTabName, ref sTaskName, ref nodeScreenInfo) ;
 				}
-				ISessionManager sessMgr = (ISessionManager)(HttpContext.Current.Session["SessionManager"]);
-				IContext ctxLocal = sessMgr.GetContextObject();
 				XmlDocument xmlExtDoc = nodeScreenInfo.OwnerDocument;
 				XmlElement eleNdScrInfo = xmlExtDoc.CreateElement("ci");
 				nodeScreenInfo.AppendChild(eleNdScrInfo);
-				bCompleteStateLoaded = ctrlState.UpdateTaskDataState("amplanmntacplanent", sTabName,  sTaskName,  "USER", ref nodeScreenInfo);
+				ctrlState.UpdateTaskDataState("amplanmntacplanent", sTabName,  sTaskName,  "USER", ref nodeScreenInfo);
 				sTabName.ToLower();
 				switch(sTabName)
 				{

@@ -567,12 +567,12 @@ namespace amplanmntacplan
 					default:
 						if (hasControlExtensions)
 						{
-							controlExtensions.SetCEDataItem((IILBO)this, "amplanmntacplan", "amplanmntacplanmn", sLinkID, sDataItemName, nInstance, sValue);
+							controlExtensions.SetCEDataItem(this, "amplanmntacplan", "amplanmntacplanmn", sLinkID, sDataItemName, nInstance, sValue);
 						}
 
 						if (bLink)
 						{
-							oDlink.SetDynamicLinkDataItem((IILBO)this, "amplanmntacplan", "amplanmntacplanmn", sLinkID, sDataItemName, nInstance, sValue);
+							oDlink.SetDynamicLinkDataItem(this, "amplanmntacplan", "amplanmntacplanmn", sLinkID, sDataItemName, nInstance, sValue);
 						}
 
 						break;

@@ -21,9 +21,7 @@ namespace amplanmntacplan
                 {
                     objActEx.GetScreenData_Start(ref sTabName, ref nodeScreenInfo, ref htContextItems);
                 }
-				bool blDataState;
 				XmlDocument docScreenInfo = nodeScreenInfo.OwnerDocument;
-				XmlDocument tempdoc=new XmlDocument();
 				
 
 				
@@ -73,8 +71,8 @@ namespace amplanmntacplan
 						int iLength=keys.Length;
 						for(int i=1;i<iLength;i++)
 						{
-							m_conitk_select_link.AddListItem("itk_select_link_hv",i,keys[i].ToString()); 
-							m_conitk_select_link.AddListItem("itk_select_link",i,tasks[keys[i].ToString()].ToString()); 
+							m_conitk_select_link.AddListItem("itk_select_link_hv",i,keys[i]); 
+							m_conitk_select_link.AddListItem("itk_select_link",i,tasks[keys[i]].ToString()); 
 						}
 					}
 					XmlNode taskNode=oDlink.GetIlboTaskData("BasAMPlan","amplanmntacplan","amplanmntacplanmn",((ctxContext.GetContextValue("SCT_LOGINLANGID")).ToString()),string.Empty);
@@ -170,7 +168,7 @@ namespace amplanmntacplan
 				
                 XmlElement node =docScreenInfo.CreateElement("ci");
 			    nodeScreenInfo.AppendChild(node);
-                blDataState =  ctrlState.UpdateTaskDataState("amplanmntacplanmn", sTabName,"", "USER", ref nodeScreenInfo);
+                ctrlState.UpdateTaskDataState("amplanmntacplanmn", sTabName,"", "USER", ref nodeScreenInfo);
 			    if(sTabName.ToLower() == string.Empty)
 			    {
 					nodeScreenNode.SetAttribute("fc",((string)(GetContextValue("ICT_FOCUSCONTROL"))));

@@ -17,9 +17,6 @@ public void UpdateScreenData(string sTabName, XmlNode nodeScreenInfo)
         if (bActEx) objActEx.UpdateScreenData_Start(ref sTabName, ref nodeScreenInfo, ref htContextItems);
                 
                 XmlNode nodeR;
-                ISessionManager sesss = (ISessionManager)HttpContext.Current.Session["SessionManager"];
-				IContext rts = sesss.GetContextObject();
-				string s2 = (string)rts.GetContextValue("SCT_CURRENT_TASK");
                 
                 
                 switch (sTabName)

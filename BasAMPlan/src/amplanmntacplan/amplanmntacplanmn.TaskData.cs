@@ -14,16 +14,11 @@ namespace amplanmntacplan
 	{
 		public void GetTaskData(String sTabName, String sTaskName, XmlNode nodeScreenInfo)
 		{
-			String strFrmDte = String.Empty;
-			XmlDocument xDoc = new XmlDocument();
-			bool bload;
 			ISessionManager iSession;
 			IContext objContext;
-			IServiceExecutor objServiceExecutor;
 			
 			XmlDocument xdData;
 			XmlElement xeStateControl;
-			String sDiffTimeData;			
 			try
 			{
 				if (bActEx)
@@ -35,7 +30,7 @@ namespace amplanmntacplan
 				xdData= nodeScreenInfo.OwnerDocument;
 				xeStateControl = xdData.CreateElement("ci");
 				nodeScreenInfo.AppendChild(xeStateControl);
-				bload = ctrlState.UpdateTaskDataState("amplanmntacplanmn", sTabName, sTaskName, "USER", ref nodeScreenInfo);
+				ctrlState.UpdateTaskDataState("amplanmntacplanmn", sTabName, sTaskName, "USER", ref nodeScreenInfo);
 				sTabName.ToLower();
             if (sTabName == string.Empty)
             { 
