@@ -1,5 +1,4 @@
 using System;
-using Jallanix.Itk.Norvano.ComponentLevel;
 using System.Xml.XPath;
 using System.Diagnostics;
 using System.Xml;
