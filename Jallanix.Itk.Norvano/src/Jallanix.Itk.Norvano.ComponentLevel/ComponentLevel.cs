@@ -19,8 +19,7 @@ namespace Jallanix.Itk.Norvano.ComponentLevel
             progFilesPath = Environment.GetEnvironmentVariable("_ITKPATH_");
             if (string.IsNullOrEmpty(progFilesPath))
                 progFilesPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\VirtualWorks\\IIS\\";
-            string component = componentName.ToLower();
-            componentConfig = string.Format(@"{0}\_ITK_\{1}\{1}_itkstatus.config", progFilesPath, component);
+            componentConfig = string.Format(@"{0}\_ITK_\{1}\{1}_itkstatus.config", progFilesPath, componentName.ToLower());
         }
 
         /// <summary>
