@@ -2025,7 +2025,7 @@ namespace amplanmntacplan
 
                     if ((string)oContext.GetContextValue("SCT_LASTTASK_TYPE") == "HELP" && GetContextValue("ICT_PARENTILBO") != null)
                     {
-                        if ((object)oContext.GetContextValue("ICT_HELPTASK_TYPE") == null)
+                        if (oContext.GetContextValue("ICT_HELPTASK_TYPE") == null)
                         {
                             SetContextValue("ICT_HELPTASK_TYPE", oContext.GetContextValue("SCT_LASTTASK_TYPE"));
                         }

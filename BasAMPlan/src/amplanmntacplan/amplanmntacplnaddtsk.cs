@@ -495,8 +495,8 @@ namespace amplanmntacplan
 			{
 				if(bActEx){objActEx.GetDataItem_Start(ref sLinkID,ref sDataItemName,ref nInstance,ref htContextItems);}
                 
-				if (bCE){return oCE.GetCEDataItem((IILBO)this, "amplanmntacplan", "amplanmntacplnaddtsk", sLinkID, sDataItemName, nInstance);} 
-				if (bLink){return oDlink.GetDynamicLinkDataItem((IILBO)this, "amplanmntacplan", "amplanmntacplnaddtsk", sLinkID, sDataItemName, nInstance);} return string.Empty;
+				if (bCE){return oCE.GetCEDataItem(this, "amplanmntacplan", "amplanmntacplnaddtsk", sLinkID, sDataItemName, nInstance);} 
+				if (bLink){return oDlink.GetDynamicLinkDataItem(this, "amplanmntacplan", "amplanmntacplnaddtsk", sLinkID, sDataItemName, nInstance);} return string.Empty;
 			}
 			catch(Exception Ex){if(bActEx){objActEx.GetDataItem_ErrHdlr(ref sLinkID,ref sDataItemName,ref nInstance,ref htContextItems,ref Ex);}FillMessageObject("amplanmntacplnaddtsk : GetDataItem(sLinkID = " + "\"" + sLinkID + "\"" + ", sDataItemName = "+"\""+sDataItemName+"\""+", nInstance = "+nInstance+")","ILBO0005",Ex.Message);throw new Exception(Ex.Message,Ex);}
 		}
@@ -509,8 +509,8 @@ namespace amplanmntacplan
 			{
 				if(bActEx){objActEx.GetDataItemInstances_Start(ref sLinkID,ref sDataItemName,ref htContextItems);}
                 
-				if (bCE){return oCE.GetCEDataItemIntstances((IILBO)this, "amplanmntacplan", "amplanmntacplnaddtsk", sLinkID, sDataItemName);} 
-				if (bLink){return oDlink.GetDynamicLinkDataItemIntstances((IILBO)this, "amplanmntacplan", "amplanmntacplnaddtsk", sLinkID, sDataItemName);}  return 0;
+				if (bCE){return oCE.GetCEDataItemIntstances(this, "amplanmntacplan", "amplanmntacplnaddtsk", sLinkID, sDataItemName);} 
+				if (bLink){return oDlink.GetDynamicLinkDataItemIntstances(this, "amplanmntacplan", "amplanmntacplnaddtsk", sLinkID, sDataItemName);}  return 0;
 			}
 			catch(Exception Ex){FillMessageObject("amplanmntacplnaddtsk : GetDataItemInstances(sLinkID = " + "\"" + sLinkID + "\"" + ", sDataItemName = "+"\""+sDataItemName+"\""+")","ILBO0006",Ex.Message);throw new Exception(Ex.Message,Ex);}
 		}
@@ -523,8 +523,8 @@ namespace amplanmntacplan
 			{
 				if(bActEx){objActEx.SetDataItem_Start(ref sLinkID,ref sDataItemName,ref nInstance,ref sValue,ref htContextItems);}
                 
-				if (bCE){oCE.SetCEDataItem((IILBO)this, "amplanmntacplan", "amplanmntacplnaddtsk", sLinkID, sDataItemName, nInstance, sValue);}
-				if (bLink){oDlink.SetDynamicLinkDataItem((IILBO)this, "amplanmntacplan", "amplanmntacplnaddtsk", sLinkID, sDataItemName, nInstance, sValue);}
+				if (bCE){oCE.SetCEDataItem(this, "amplanmntacplan", "amplanmntacplnaddtsk", sLinkID, sDataItemName, nInstance, sValue);}
+				if (bLink){oDlink.SetDynamicLinkDataItem(this, "amplanmntacplan", "amplanmntacplnaddtsk", sLinkID, sDataItemName, nInstance, sValue);}
 			}
 			catch(Exception Ex){FillMessageObject("amplanmntacplnaddtsk : SetDataItem(sLinkID = " + "\"" + sLinkID + "\"" + ", sDataItemName = "+"\""+sDataItemName+"\""+", nInstance = "+nInstance+", sValue = "+"\""+sValue+"\""+")","ILBO0007",Ex.Message);throw new Exception(Ex.Message,Ex);}
 		}
@@ -1076,7 +1076,7 @@ namespace amplanmntacplan
 				else { throw new Exception("Invalid TabName"); } 
 				
 				if(bActEx){objActEx.GetTaskData_End(ref sTabName,ref sTaskName,ref nodeScreenInfo);} 
-				if (bCE) oCE.GetTaskData((IILBO)this, sTabName, sTaskName, vi);if(bLink){oDlink.GetTaskData((IILBO)this,sTabName,sTaskName,vi);}
+				if (bCE) oCE.GetTaskData(this, sTabName, sTaskName, vi);if(bLink){oDlink.GetTaskData(this,sTabName,sTaskName,vi);}
 			}
 			catch(Exception Ex){if(bActEx){objActEx.GetTaskData_ErrHdlr(ref sTabName,ref sTaskName,ref nodeScreenInfo,ref Ex);}FillMessageObject("amplanmntacplnaddtsk : GetTaskData(sTabName = "+"\""+sTabName+"\""+", sTaskName = "+"\""+sTaskName+"\""+",  nodeScreenInfo = "+"\""+nodeScreenInfo.OuterXml+"\""+" )","ILBO0017",Ex.Message);throw new Exception(Ex.Message,Ex);}
 		}

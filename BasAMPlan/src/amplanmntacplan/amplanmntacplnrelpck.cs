@@ -1078,7 +1078,7 @@ namespace amplanmntacplan
 
                     if (null != oDlink)
                     {
-                        System.Collections.Hashtable htIlboTasks = oDlink.GetIlboTasks("BasAMPlan", "amplanmntacplan", "amplanmntacplnrelpck", ((object)context.GetContextValue("SCT_LOGINLANGID")).ToString(), string.Empty);
+                        System.Collections.Hashtable htIlboTasks = oDlink.GetIlboTasks("BasAMPlan", "amplanmntacplan", "amplanmntacplnrelpck", context.GetContextValue("SCT_LOGINLANGID").ToString(), string.Empty);
                         if (null != htIlboTasks && htIlboTasks.Count > 0)
                         {
                             string[] sarrKeys = new string[htIlboTasks.Count + 1];
@@ -1091,7 +1091,7 @@ namespace amplanmntacplan
                             }
                         }
 
-                        System.Xml.XmlNode nodeDLinkTasks = oDlink.GetIlboTaskData("BasAMPlan", "amplanmntacplan", "amplanmntacplnrelpck", ((object)context.GetContextValue("SCT_LOGINLANGID")).ToString(), string.Empty);
+                        System.Xml.XmlNode nodeDLinkTasks = oDlink.GetIlboTaskData("BasAMPlan", "amplanmntacplan", "amplanmntacplnrelpck", context.GetContextValue("SCT_LOGINLANGID").ToString(), string.Empty);
                         if (null != nodeDLinkTasks)
                         {
                             System.Xml.XmlElement dlink = nodeScreenInfo.OwnerDocument.CreateElement("dlink");
