@@ -962,10 +962,10 @@ namespace amplanmntacplan
 						
 						// Glossary Content Read
 						string sGlossaryContents=string.Empty;
-						Jallanix.Ui.Norvano.Utility.Glossary oltg=new Jallanix.Ui.Norvano.Utility.Glossary();
+						Jallanix.Ui.Norvano.Utility.Glossary oGlossary=new Jallanix.Ui.Norvano.Utility.Glossary();
 
-						sGlossaryContents=oltg.GetGlossaryContent("BasAMPlan","amplanmntacplan","amplanmntacplnaddtsk",sTabName,(string)oCont.GetContextValue("SCT_LOGINLANGID"),null);
-						oltg.Clear();
+						sGlossaryContents=oGlossary.GetGlossaryContent("BasAMPlan","amplanmntacplan","amplanmntacplnaddtsk",sTabName,(string)oCont.GetContextValue("SCT_LOGINLANGID"),null);
+						oGlossary.Clear();
                         
 						if (!string.IsNullOrEmpty(sGlossaryContents)){ oInsertNode = nodeScreenInfo.OwnerDocument.CreateElement("glossary");oInsertNode.InnerXml = sGlossaryContents;nodeScreenInfo.AppendChild(oInsertNode);}
 
