@@ -1902,11 +1902,9 @@ namespace amplanmntacplan
 
 		public bool PreProcess3()
 		{
-			bool bReturn = false;
 			try
 			{
-                bReturn = true;
-				return bReturn;
+				return true;
 			}
 			catch (Exception ex)
 			{
