@@ -1526,8 +1526,6 @@ namespace amplanmntacplan
 			
 			try
 			{
-                long nInstance;
-                bool bErrorFlag = false;
                 
                 ISessionManager oSessionManager1 = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
                 IDataBroker oDataBroker = oSessionManager1.GetDataBroker();
@@ -1885,7 +1883,6 @@ namespace amplanmntacplan
 				
 		public bool PreProcess2()
 		{
-            bool bReturn = false;
 			try
 			{
                 ISessionManager oSessionManager1 = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
@@ -1987,11 +1984,7 @@ namespace amplanmntacplan
             XmlDocument myDoc;
             XmlElement parentEl;
             XmlElement headerInfoEl;
-            XmlElement DataTableEl;
-            XmlElement dataTableObjEl;
             XmlElement colInfoEl;
-            XmlNode childEl, colEl;
-            long pe, rc, lc;
             
             try
             {
@@ -2204,7 +2197,6 @@ namespace amplanmntacplan
 		    XmlDocument inputXmlDoc = new XmlDocument();
 		    ISessionManager oSessionManager1;
             IContext oContext;
-            IServiceExecutor oServiceExecutor;        
 			           
             try
             {            
@@ -2212,7 +2204,6 @@ namespace amplanmntacplan
                 oContext = oSessionManager1.GetContextObject();
                 XmlDocument myDoc;
                 XmlElement colInfoEl;
-                string sNodeVal;
                 myDoc = nodeScreenInfo.OwnerDocument;
                 colInfoEl = myDoc.CreateElement("ci");
                 nodeScreenInfo.AppendChild(colInfoEl);
@@ -2260,10 +2251,6 @@ namespace amplanmntacplan
 
         public bool ExecuteService(string sServiceName)
         {
-            string sInputXML = null;
-            bool bRsltFlag = true;
-            string sOutputXML = null;
-            string sTmpInput = "";
 
             try
             {

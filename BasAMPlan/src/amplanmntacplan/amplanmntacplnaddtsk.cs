@@ -838,8 +838,7 @@ namespace amplanmntacplan
 		{
 			bool bResults;
 			XmlDocument doc , docScreen;
-			XmlElement vi,ii,ci,li;
-            XmlNode node;
+			XmlElement vi,ii,li;
 			try
 			{			
 				if(bActEx){objActEx.GetScreenData_Start(ref sTabName,ref nodeScreenInfo,ref htContextItems);}
@@ -989,7 +988,6 @@ namespace amplanmntacplan
 		#region Get Task Data
 		public void GetTaskData(string sTabName, string sTaskName, XmlNode nodeScreenInfo)
 		{
-			string sData;
             string strCtrldata=string.Empty;
 			bool bResults;
 			XmlDocument doc = new XmlDocument(); 
@@ -997,7 +995,6 @@ namespace amplanmntacplan
 			XmlElement vi;
 			ISessionManager oSessMgr;
 			IContext oCont;
-			IServiceExecutor exec;
 			try
 			{
 				if(bActEx){objActEx.GetTaskData_Start(ref sTabName,ref sTaskName,ref nodeScreenInfo);}
@@ -1105,7 +1102,6 @@ namespace amplanmntacplan
 			string sMTD=null;
 			bool bResults=true;
 			string sProcessTask=null;
-			string sContextInfo="";
 			try 
 			{
 				if(bActEx){objActEx.ExecuteService_Start(ref sServiceName);}

@@ -1214,7 +1214,6 @@ namespace amplanmntacplan
 
         public void GetTaskData(string sTabName, string sTaskName, XmlNode nodeScreenInfo)
         {
-            string cTask;
             string stBro = string.Empty;
             XmlDocument xmldoc = new XmlDocument();
             bool blnScreenInfo;
@@ -1227,7 +1226,6 @@ namespace amplanmntacplan
 
                 ISessionManager SessionManager;
                 IContext context;
-                IServiceExecutor service;
                 SessionManager = (ISessionManager)HttpContext.Current.Session["SessionManager"];
                 context = SessionManager.GetContextObject();
 
@@ -1353,7 +1351,6 @@ namespace amplanmntacplan
             string strLastOutput = null;
             Boolean blnSet = true;
             string sCurrentTask = null;
-            string sAssignTask = "";
 
             try
             {
