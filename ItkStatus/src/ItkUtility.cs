@@ -829,8 +829,6 @@ public class ItkUtility
             Console.WriteLine("Implementation Toolkit Utility Version 1.0.0.00. \nfor Norvano VirtualWorks(R) .Net product");
             Console.WriteLine("Copyright (C) Norvano Systems Ltd. 2007. All rights reserved.");
 
-            long lArgLength = args.Length;
-
             if (args.Length > 0)
             {
                 object[] arParam = null;
@@ -863,7 +861,7 @@ public class ItkUtility
                     path1 = "/pi/prci/prc/ci/c";
 
 
-                    string[] sFiles = Directory.GetFiles(Convert.ToString(Environment.CurrentDirectory) + "\\..\\".ToString(), "*_components.xml");
+                    string[] sFiles = Directory.GetFiles(Environment.CurrentDirectory + "\\..\\", "*_components.xml");
                     if (sFiles.Length > 0)
                     {
                         sFile = sFiles[0];
@@ -882,7 +880,7 @@ public class ItkUtility
                 for (int iCount1 = 0; iCount1 < iCount; iCount1++)
                 {
                     if (objItkUtility.bAllComponent)
-                        objItkUtility.SetConfigFileName(nodeList.Item(iCount1).Attributes["n"].Value.ToString());
+                        objItkUtility.SetConfigFileName(nodeList.Item(iCount1).Attributes["n"].Value);
 
                     if (1 == args.Length)
                     {
