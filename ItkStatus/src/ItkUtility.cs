@@ -176,13 +176,13 @@ public class ItkUtility
                         string sApp = "False";
                         string sSys = "False";
                         string sGrc = "False";
-                        string sIntLevel = "0";
+                        string sInitLevel = "0";
 
-                        sIntLevel = eleConfig.ChildNodes[2].Attributes["initlevel"].Value;
-                        if (string.Compare(sIntLevel, "4", true) == 0) { sApp = "True"; sSys = "True"; sGrc = "True"; }
-                        else if (string.Compare(sIntLevel, "1", true) == 0) { sApp = "True"; }
-                        else if (string.Compare(sIntLevel, "2", true) == 0) { sSys = "True"; }
-                        else if (string.Compare(sIntLevel, "3", true) == 0) { sGrc = "True"; }
+                        sInitLevel = eleConfig.ChildNodes[2].Attributes["initlevel"].Value;
+                        if (string.Compare(sInitLevel, "4", true) == 0) { sApp = "True"; sSys = "True"; sGrc = "True"; }
+                        else if (string.Compare(sInitLevel, "1", true) == 0) { sApp = "True"; }
+                        else if (string.Compare(sInitLevel, "2", true) == 0) { sSys = "True"; }
+                        else if (string.Compare(sInitLevel, "3", true) == 0) { sGrc = "True"; }
 
                         Console.WriteLine("\tQueue: Application Queue: {0}, System Queue: {1}, Grc Queue: {2}", sApp, sSys, sGrc);
                     }
@@ -855,10 +855,10 @@ public class ItkUtility
                 XmlNodeList nodeList = null;
                 if (objItkUtility.bAllComponent)
                 {
-                    string path1 = string.Empty;
+                    string xpath = string.Empty;
                     string sFile = string.Empty;
                     doc = new XmlDocument();
-                    path1 = "/pi/prci/prc/ci/c";
+                    xpath = "/pi/prci/prc/ci/c";
 
 
                     string[] sFiles = Directory.GetFiles(Environment.CurrentDirectory + "\\..\\", "*_components.xml");
@@ -866,7 +866,7 @@ public class ItkUtility
                     {
                         sFile = sFiles[0];
                         doc.Load(sFile);
-                        nodeList = doc.SelectNodes(path1);
+                        nodeList = doc.SelectNodes(xpath);
                         iCount = nodeList.Count;
                     }
                     else
@@ -877,10 +877,10 @@ public class ItkUtility
                 }
                 else iCount = 1;
 
-                for (int iCount1 = 0; iCount1 < iCount; iCount1++)
+                for (int iIndex = 0; iIndex < iCount; iIndex++)
                 {
                     if (objItkUtility.bAllComponent)
-                        objItkUtility.SetConfigFileName(nodeList.Item(iCount1).Attributes["n"].Value);
+                        objItkUtility.SetConfigFileName(nodeList.Item(iIndex).Attributes["n"].Value);
 
                     if (1 == args.Length)
                     {
