@@ -834,7 +834,7 @@ public class ItkUtility
                 object[] arParam = null;
 
                 objItkUtility.WriteToLog(args);
-                objItkUtility.GetLogFileName(args);
+                objItkUtility.GetConfigFileName(args);
 
                 if (objItkUtility.bAllComponent || objItkUtility.bCompLevel)
                 {
@@ -872,7 +872,7 @@ public class ItkUtility
                     else
                     {
                         iCount = 1;
-                        objItkUtility.GetLogFileName(sFiles);
+                        objItkUtility.GetConfigFileName(sFiles);
                     }
                 }
                 else iCount = 1;
@@ -1029,7 +1029,7 @@ public class ItkUtility
         }//end try-catch structure
     }
 
-    public bool GetLogFileName(string[] args)
+    public bool GetConfigFileName(string[] args)
     {
         try
         {
