@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Xml;
-using System.Collections.Generic;
-using Microsoft.Win32;
 
 /**
  * Class provides implentation toolkit configuration utility for the VirtualWorks(R) Server .NET product.
