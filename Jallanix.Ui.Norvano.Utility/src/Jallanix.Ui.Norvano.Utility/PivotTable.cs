@@ -113,7 +113,7 @@ namespace Jallanix.Ui.Norvano.Utility
             int i;
             
 
-            XmlElement rows, cols, fields, xn;
+            XmlElement rows, cols, fields;
 
             XmlNodeList dtchild;
             XmlNodeList levelNodes;
@@ -142,12 +142,9 @@ namespace Jallanix.Ui.Norvano.Utility
 
                 if (cnds.Count > 0)
                 {
-                    XmlElement xnScope;
                     Hashtable htCriteria;
-                    string scope;
-                    foreach (XmlElement _xnScope in cnds)
+                    foreach (XmlElement xnScope in cnds)
                     {
-                        xnScope = _xnScope;
                         k = "v" + xnScope.GetAttribute("name");
                         htCriteria = (Hashtable)htDistValue[k];
 
@@ -155,9 +152,8 @@ namespace Jallanix.Ui.Norvano.Utility
                             sbFilter.Append(" and ");
                         sbFilter.Append(k);
                         sbFilter.Append(" in(");
-                        foreach (object _scope in htCriteria.Keys)
+                        foreach (string scope in htCriteria.Keys)
                         {
-                            scope = (string)_scope;
                             if ((bool)htCriteria[scope])
                             {
                                 sbFilter.Append("'");
@@ -180,12 +176,9 @@ namespace Jallanix.Ui.Norvano.Utility
                 cnds = rows.SelectNodes("i[@filter='true']");
                 if (cnds.Count > 0)
                 {
-                    XmlElement xnScope;
                     Hashtable htCriteria;
-                    string scope;
-                      foreach(object _xnScope in cnds)  
+                      foreach(XmlElement xnScope in cnds)  
                     {
-                        xnScope = (XmlElement)_xnScope;
                         k = "v" + xnScope.GetAttribute("name");
                         htCriteria = (Hashtable)htDistValue[k];
 
@@ -193,9 +186,8 @@ namespace Jallanix.Ui.Norvano.Utility
                             sbFilter.Append(" and ");
                         sbFilter.Append(k);
                         sbFilter.Append(" in(");
-                        foreach (object _scope in htCriteria.Keys)
+                        foreach (string scope in htCriteria.Keys)
                         {
-                            scope = (string)_scope;
                             if ((bool)htCriteria[scope])
                             {
                                 sbFilter.Append("'");
@@ -217,12 +209,9 @@ namespace Jallanix.Ui.Norvano.Utility
                 cnds = cols.SelectNodes("i[@filter='true']");
                 if (cnds.Count > 0)
                 {
-                    XmlElement xnScope;
                     Hashtable htCriteria;
-                    string scope;
-                    foreach(object _xnScope in cnds) 
+                    foreach(XmlElement xnScope in cnds) 
                     {
-                        xnScope = (XmlElement)_xnScope;
                         k = "v" + xnScope.GetAttribute("name");
                         htCriteria = (Hashtable)htDistValue[k];
 
@@ -230,9 +219,8 @@ namespace Jallanix.Ui.Norvano.Utility
                             sbFilter.Append(" and ");
                         sbFilter.Append(k);
                         sbFilter.Append(" in(");
-                        foreach (object _scope in htCriteria.Keys)
+                        foreach (string scope in htCriteria.Keys)
                         {
-                            scope = (string)_scope;
                             if ((bool)htCriteria[scope])
                             {
                                 sbFilter.Append("'");
@@ -280,9 +268,8 @@ namespace Jallanix.Ui.Norvano.Utility
                 int idx = 0;
                 key[idx] = _dtSummary.Columns["_rowid"];
 
-                foreach (object _xn in rows.ChildNodes)
+                foreach (XmlElement xn in rows.ChildNodes)
                 {
-                    xn = (XmlElement)_xn;
                     rowfld[i] = "v" + xn.GetAttribute("name");
                     fldlist[idx] = rowfld[i];
 
@@ -291,9 +278,8 @@ namespace Jallanix.Ui.Norvano.Utility
                     idx++;
                 }
                 i = 0;
-                foreach (object _xn in cols.ChildNodes)
+                foreach (XmlElement xn in cols.ChildNodes)
                 {
-                    xn = (XmlElement)_xn;
                     // store the name of the column
                     colfld[i] = "v" + xn.GetAttribute("name");
                     fldlist[idx] = colfld[i];
@@ -382,16 +368,14 @@ namespace Jallanix.Ui.Norvano.Utility
                 string k1 = "";
 
 
-                foreach (object _dr in xtColx.Rows)
+                foreach (DataRow dr in xtColx.Rows)
                 {
-                    DataRow dr = (DataRow) _dr;
                     //build the filter cirteria
                     filter = colfld[0] + "= '" + FilterText(dr[0].ToString()) + "'";
                     drx = dtColx.Select(filter, "id");
 
-                    foreach (DataRow _drx in drx)
+                    foreach (DataRow drz in drx)
                     {
-                        DataRow drz = _drx;
                         k1 = drz[colfld[0]].ToString();
                         filter = colfld[0] + "='" + FilterText(k1) + "'";
 
@@ -441,9 +425,8 @@ namespace Jallanix.Ui.Norvano.Utility
                 string prid = "";
 
                 Hashtable htCheck1 = new Hashtable();
-                foreach (object _dr in dtCol.Rows)
+                foreach (DataRow dr in dtCol.Rows)
                 {
-                    DataRow dr = (DataRow) _dr;
                     k2 = dr[rowfld[0]].ToString();
                     filter = rowfld[0] + "='" + FilterText(k2) + "'";
 
