@@ -255,7 +255,7 @@ namespace Jallanix.Ui.Norvano.Utility
                 string[] rowfld = new string[rc];
                 string[] colfld = new string[cc];
                 string[] fldlist = new string[rc + cc];
-                string filterx = "";
+                string sortOrder = "";
                 DataRow[] drx = null;
 
 
@@ -289,10 +289,10 @@ namespace Jallanix.Ui.Norvano.Utility
                 }
 
                 //remove duplicate row
-                filterx = string.Join(", ", fldlist);
+                sortOrder = string.Join(", ", fldlist);
 
 
-                _dtSummary.DefaultView.Sort = filterx;
+                _dtSummary.DefaultView.Sort = sortOrder;
                 DataTable dtRow = _dtSummary.DefaultView.ToTable(true, fldlist);
                 DataTable dtCol = dtRow.DefaultView.ToTable(true, rowfld);
                 DataTable dtColx = dtRow.DefaultView.ToTable(true, colfld);
