@@ -129,7 +129,7 @@ namespace Jallanix.Ui.Norvano.Utility
 			string selected = string.Empty;                        
 			string CssClass = string.Empty;  
             string sContext = string.Empty;
-            string sContextIncr = string.Empty;
+            string sContextCur = string.Empty;
             string sILBO = string.Empty;
             XmlNode oRoot = null;
 
@@ -141,7 +141,7 @@ namespace Jallanix.Ui.Norvano.Utility
             
             sILBO = cContextItemsTree["ICT_ILBOCODE"].ToString();
             sContext = "ICT_ILBO_TREE_" + sILBO.ToUpper() + "_" + sTreeID.ToUpper();
-            sContextIncr = "ICT_ILBO_TREE_" + sILBO.ToUpper() + "_" + sTreeID.ToUpper() + "_CUR";
+            sContextCur = "ICT_ILBO_TREE_" + sILBO.ToUpper() + "_" + sTreeID.ToUpper() + "_CUR";
 
             sQuery_Data_TcNode = "/VW-TD/tree_data_segment/I2[@jallanix_tree_id='" + sTreeID + "' and @jallanix_parentnode_id='Root']";
             oRoot = oOutMTD.SelectSingleNode(sQuery_Data_TcNode);
@@ -179,9 +179,9 @@ namespace Jallanix.Ui.Norvano.Utility
                 {
                     cContextItemsTree.Remove(sContext);
                 }
-                if (cContextItemsTree.ContainsKey(sContextIncr).ToString() == "True")
+                if (cContextItemsTree.ContainsKey(sContextCur).ToString() == "True")
                 {
-                    cContextItemsTree.Remove(sContextIncr);
+                    cContextItemsTree.Remove(sContextCur);
                 }
                 sContextValue = "";
             }
@@ -610,7 +610,7 @@ namespace Jallanix.Ui.Norvano.Utility
             string sFUNC = "UpdateTreeContext";
 
 			XmlNode oNci = null;
-            XmlElement oOldChildNode = null;
+            XmlElement oTreeContentNode = null;
             XmlElement oTreeContent = null;
             XmlNodeList oChildNodeList = null;
             XmlDocument oOldXML = new XmlDocument();
@@ -729,8 +729,8 @@ namespace Jallanix.Ui.Norvano.Utility
                     oNci = oScreenInfoNodeOwnerDocument.CreateElement("nci");
                     pScreenInfoNode.AppendChild(oNci);
                 }
-                oOldChildNode = oScreenInfoNodeOwnerDocument.CreateElement("_treecontent_");
-                oNci.AppendChild(oOldChildNode);
+                oTreeContentNode = oScreenInfoNodeOwnerDocument.CreateElement("_treecontent_");
+                oNci.AppendChild(oTreeContentNode);
 
                 for (int j = 0; j <= sTreeControl.GetUpperBound(0); j++)
                 {
@@ -750,7 +750,7 @@ namespace Jallanix.Ui.Norvano.Utility
 
                         }
 
-                        oOldChildNode.InnerXml = oOldChildNode.InnerXml + sContextValue;
+                        oTreeContentNode.InnerXml = oTreeContentNode.InnerXml + sContextValue;
                     }
             
                 }
