@@ -451,9 +451,6 @@ namespace Jallanix.Ui.Norvano.Utility
                 sAttributeAlias[1] = "opimg";
                 for (i = 0; i <= sAttributeName.GetUpperBound(0); i++)
                 {
-                    sAttributeName[i] = sAttributeName[i];
-                    sAttributeAlias[i] = sAttributeAlias[i];
-
                     oConfigI_NodeList = null;
                     sConfig_AttributeValue = string.Empty;
 
