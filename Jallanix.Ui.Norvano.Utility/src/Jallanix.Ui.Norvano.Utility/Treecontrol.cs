@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text.RegularExpressions;
 using System.Xml;
-using Microsoft.Reporting.WebForms;
 using System.IO;
 using System.Diagnostics;
 using System.Web;
