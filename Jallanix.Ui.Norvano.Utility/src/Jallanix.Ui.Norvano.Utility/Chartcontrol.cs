@@ -818,13 +818,13 @@ namespace Jallanix.Ui.Norvano.Utility
 
 			public string LogMessage(string sContext, string sMessage)
 			{
-				string sLogLevel = @"C:\temp\debug.cfg";
+				string sFilePath = @"C:\temp\debug.cfg";
 				output.WriteLine(sContext + " : " + sMessage);
-				if (File.Exists(sLogLevel))
+				if (File.Exists(sFilePath))
 				{
 					try
 					{
-						StreamWriter sw = new StreamWriter(sLogLevel, true);
+						StreamWriter sw = new StreamWriter(sFilePath, true);
 						sw.WriteLine(sContext + " : " + sMessage);						
 						sw.Close();
 					}
