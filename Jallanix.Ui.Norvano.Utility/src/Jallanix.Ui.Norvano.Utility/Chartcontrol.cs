@@ -668,7 +668,7 @@ namespace Jallanix.Ui.Norvano.Utility
 					sChart_Type != "doughnut3d" && sChart_Type != "line" && sChart_Type != "pie2d" && sChart_Type != "funnel")
 				{
 						sExec = @"/graph[@chart_id='" + sChartID + @"']/categories";
-						objCategoryNode = (XmlElement)oChartXML.SelectSingleNode(sExec);
+						objCategoryNode = oChartXML.SelectSingleNode(sExec);
 				}
 				
 				sExec = @"/VW-TD/" + sDataSeg + @"/I2[@chart_id='" + sChartID + @"']";
@@ -685,7 +685,7 @@ namespace Jallanix.Ui.Norvano.Utility
 					{
 						sSeriesName = HashYSeries[sYSeriesID].ToString();
 						sExec = @"/graph[@chart_id=""" + sChartID + @"""]/dataset[@seriesName='" + sSeriesName + @"']";
-						objGraphNode = (XmlElement)oChartXML.SelectSingleNode(sExec);
+						objGraphNode = oChartXML.SelectSingleNode(sExec);
 
 						objYSet = oChartXML.CreateElement("set");
 						objYSet.SetAttribute("value",sYValue);
@@ -710,7 +710,7 @@ namespace Jallanix.Ui.Norvano.Utility
 					else
 					{
 						sExec = @"/graph[@chart_id=""" + sChartID + @"""]";
-						objGraphNode = (XmlElement)oChartXML.SelectSingleNode(sExec);
+						objGraphNode = oChartXML.SelectSingleNode(sExec);
 
 						objXSet = oChartXML.CreateElement("set");
 						objXSet.SetAttribute("name",sXSeriesData);
