@@ -28,7 +28,7 @@ namespace Jallanix.Ui.Norvano.Utility
             }
             catch (Exception e)
             {
-                output.WriteLine("ERROR:::" + e.Message.ToString());
+                output.WriteLine("ERROR:::" + e.Message);
                 throw new Exception(e.Message, e);
             }
         }
@@ -159,7 +159,7 @@ namespace Jallanix.Ui.Norvano.Utility
                     output.WriteLine("Rendering Report...");
 
                     if (strReportType == "PDF")
-                        byteRVW = rptvwrRVW.LocalReport.Render(strReportType, xDomCompleteXML.OuterXml.ToString(), out mimeType, out strEncoding, out strExtension, out strStreams, out wrningRVW);
+                        byteRVW = rptvwrRVW.LocalReport.Render(strReportType, xDomCompleteXML.OuterXml, out mimeType, out strEncoding, out strExtension, out strStreams, out wrningRVW);
                     else if (strReportType == "EXCEL")
                         byteRVW = rptvwrRVW.LocalReport.Render(strReportType, null, out mimeType, out strEncoding, out strExtension, out strStreams, out wrningRVW);
 
@@ -175,7 +175,7 @@ namespace Jallanix.Ui.Norvano.Utility
             }
             catch (Exception exp)
             {
-                output.WriteLine("ERROR:::" + exp.Message.ToString());
+                output.WriteLine("ERROR:::" + exp.Message);
                 throw new Exception(exp.Message, exp);
             }
         }
@@ -209,7 +209,7 @@ namespace Jallanix.Ui.Norvano.Utility
             }
             catch (Exception e)
             {
-                output.WriteLine("ERROR:::" + e.Message.ToString());
+                output.WriteLine("ERROR:::" + e.Message);
                 throw new Exception(e.Message, e);
             }
         }
@@ -237,7 +237,7 @@ namespace Jallanix.Ui.Norvano.Utility
 
                 foreach (XmlNode ndDataset in XMLNodeList)
                 {
-                    strAttDatasetName = ndDataset.Attributes.GetNamedItem("Name").Value.ToString();
+                    strAttDatasetName = ndDataset.Attributes.GetNamedItem("Name").Value;
                     output.WriteLine("Calling Function : FormDatatable");
                     dtInMTD = FormDatatable(xDomInMTD.SelectSingleNode("//VW-TD/" + strAttDatasetName));
                     objRptDataSource = new ReportDataSource(strAttDatasetName, dtInMTD);
@@ -248,7 +248,7 @@ namespace Jallanix.Ui.Norvano.Utility
             }
             catch (Exception e)
             {
-                output.WriteLine("ERROR:::" + e.Message.ToString());
+                output.WriteLine("ERROR:::" + e.Message);
                 throw new Exception(e.Message, e);
             }
         }
@@ -271,7 +271,7 @@ namespace Jallanix.Ui.Norvano.Utility
                 if (xmlNodeListAttr.Count > 0) //a dataset without rows has no columns
                     foreach (XmlAttribute xmlRowAttr in xmlNodeListAttr[0].Attributes)
                     {
-                        dataColumn = new DataColumn(xmlRowAttr.LocalName.ToString());
+                        dataColumn = new DataColumn(xmlRowAttr.LocalName);
                         dtInput.Columns.Add(dataColumn);
                     }
                 foreach (XmlNode xmlRow in xmlNodeListAttr)
@@ -279,7 +279,7 @@ namespace Jallanix.Ui.Norvano.Utility
                     dRow = dtInput.NewRow();
                     foreach (XmlAttribute xmlRowAttr in xmlRow.Attributes)
                     {
-                        dRow[xmlRowAttr.LocalName] = xmlRowAttr.Value.ToString();
+                        dRow[xmlRowAttr.LocalName] = xmlRowAttr.Value;
                     }
                     dtInput.Rows.Add(dRow);
                 }
@@ -287,7 +287,7 @@ namespace Jallanix.Ui.Norvano.Utility
             }
             catch (Exception e)
             {
-                output.WriteLine("ERROR:::" + e.Message.ToString());
+                output.WriteLine("ERROR:::" + e.Message);
                 throw new Exception(e.Message, e);
             }
             return dtInput;
