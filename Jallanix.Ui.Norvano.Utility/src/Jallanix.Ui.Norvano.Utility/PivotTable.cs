@@ -664,15 +664,15 @@ namespace Jallanix.Ui.Norvano.Utility
 
                     levelNodes = xDoc.SelectNodes("data/i[@level='" + Convert.ToString(j - 1).Trim() + "']/i");
 
-                    foreach (XmlElement _dtchild in levelNodes)
+                    foreach (XmlElement headerCell in levelNodes)
                     {
-                        if (_dtchild.GetAttribute("r") == "")
+                        if (headerCell.GetAttribute("r") == "")
                         {
-                            filter = colfld[0] + " ='" + FilterText(_dtchild.GetAttribute("l_0")) + "'";
+                            filter = colfld[0] + " ='" + FilterText(headerCell.GetAttribute("l_0")) + "'";
 
                             for (i = 1; i < j; i++)
                             {
-                                filter = filter + "and " + colfld[i] + " ='" + FilterText(_dtchild.GetAttribute("l_" + i)) + "'";
+                                filter = filter + "and " + colfld[i] + " ='" + FilterText(headerCell.GetAttribute("l_" + i)) + "'";
                             }
 
                             string[] _dtcol = new string[] { colfld[j] };
@@ -692,7 +692,7 @@ namespace Jallanix.Ui.Norvano.Utility
                                     element2.SetAttribute("id", _nxtColx[colfld[j]].ToString());
 
                                     for (i = 0; i < j; i++)
-                                        element2.SetAttribute("l_" + i, _dtchild.GetAttribute("l_" + i));
+                                        element2.SetAttribute("l_" + i, headerCell.GetAttribute("l_" + i));
 
                                     element2.SetAttribute("l_" + j, _nxtColx[colfld[j]].ToString());
                                     cn = dtchild.Count.ToString();
@@ -737,7 +737,7 @@ namespace Jallanix.Ui.Norvano.Utility
                             element.AppendChild(element2);
 
                             cn = Convert.ToString(dtchild.Count * idx + dtchild.Count);
-                            _dtchild.SetAttribute("colspan", cn);
+                            headerCell.SetAttribute("colspan", cn);
 
 
                         }
@@ -761,20 +761,20 @@ namespace Jallanix.Ui.Norvano.Utility
                 {
                     sb.Append("       [");
                     levelNodes = xDoc.SelectNodes("data/i[@level='" + Convert.ToString(j).Trim() + "']/i");
-                    foreach (XmlElement _dtchild in levelNodes)
+                    foreach (XmlElement headerCell in levelNodes)
                     {
 
-                        if (_dtchild.GetAttribute("title") == "")
+                        if (headerCell.GetAttribute("title") == "")
                             sb.Append("            {header:\"\",");
                         else
-                            sb.Append("            {header:\"" + JsText(HttpUtility.HtmlEncode(_dtchild.GetAttribute("title"))) + "\",");
+                            sb.Append("            {header:\"" + JsText(HttpUtility.HtmlEncode(headerCell.GetAttribute("title"))) + "\",");
 
                         sb.Append("align:\"center\",");
-                        if (_dtchild.GetAttribute("colspan") != "")
-                            sb.Append("colspan:" + _dtchild.GetAttribute("colspan") + ",");
+                        if (headerCell.GetAttribute("colspan") != "")
+                            sb.Append("colspan:" + headerCell.GetAttribute("colspan") + ",");
 
-                        if (_dtchild.GetAttribute("rowspan") != "")
-                            sb.Append("rowspan:" + _dtchild.GetAttribute("rowspan") + ",");
+                        if (headerCell.GetAttribute("rowspan") != "")
+                            sb.Append("rowspan:" + headerCell.GetAttribute("rowspan") + ",");
 
                         sb.Remove(sb.Length - 1, 1);
                         sb.Append("},");
