@@ -58,23 +58,23 @@ namespace Jallanix.Ui.Norvano.Utility
 
                     if (ItkStatus != null)
                     {
-                        XPathNavigator ILBOStatus = ItkStatus.SelectSingleNode("link");
+                        XPathNavigator linkStatus = ItkStatus.SelectSingleNode("link");
 
                         // check if component status is enabled
-                        if (ILBOStatus != null)
+                        if (linkStatus != null)
                         {
-                            if (string.Compare(ILBOStatus.GetAttribute("enabled", string.Empty), "True", true) == 0)
+                            if (string.Compare(linkStatus.GetAttribute("enabled", string.Empty), "True", true) == 0)
                                 enabled = linkEnabled = true;
-                            if (string.Compare(ILBOStatus.GetAttribute("log", string.Empty), "True", true) == 0)
+                            if (string.Compare(linkStatus.GetAttribute("log", string.Empty), "True", true) == 0)
                                 logEnabled = true;
-                            logLevel = ILBOStatus.GetAttribute("loglevel", string.Empty);
+                            logLevel = linkStatus.GetAttribute("loglevel", string.Empty);
                         }
 
-                        XPathNavigator componentLevelILBOStatus = XNav.SelectSingleNode("/ItkConfiguration/componentlevel");
+                        XPathNavigator componentLevelStatus = XNav.SelectSingleNode("/ItkConfiguration/componentlevel");
 
-                        if (componentLevelILBOStatus != null)
+                        if (componentLevelStatus != null)
                         {
-                            if (string.Compare(componentLevelILBOStatus.GetAttribute("enabled", string.Empty), "True", true) == 0)
+                            if (string.Compare(componentLevelStatus.GetAttribute("enabled", string.Empty), "True", true) == 0)
                                 bCompLevelEnabled = true;
                         }
                     }
