@@ -26,11 +26,11 @@ namespace Jallanix.Ui.Norvano.Utility
             if (string.IsNullOrEmpty(progFilesPath))
                 progFilesPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + @"\VirtualWorks\IIS\";
 
-            string itkConfigFilePathImld = "";
-            itkConfigFilePathImld = progFilesPath + @"\_ITK_\itkstatus.config";
+            string itkConfigFilePath = "";
+            itkConfigFilePath = progFilesPath + @"\_ITK_\itkstatus.config";
             try
             {
-                XPathDocument xDoc = new XPathDocument(itkConfigFilePathImld);
+                XPathDocument xDoc = new XPathDocument(itkConfigFilePath);
                 XPathNavigator XNav = xDoc.CreateNavigator();
                 if (XNav != null)
                 {
@@ -38,22 +38,22 @@ namespace Jallanix.Ui.Norvano.Utility
 
                     if (ItkStatus != null)
                     {
-                        XPathNavigator ILBOStatus = ItkStatus.SelectSingleNode("glossary");
+                        XPathNavigator glossaryStatus = ItkStatus.SelectSingleNode("glossary");
 
                         // check if component status is enabled
-                        if (ILBOStatus != null)
+                        if (glossaryStatus != null)
                         {
-                            if (string.Compare(ILBOStatus.GetAttribute("enabled", string.Empty), "True", true) == 0)
+                            if (string.Compare(glossaryStatus.GetAttribute("enabled", string.Empty), "True", true) == 0)
                                 enabled = true;
-                            if (string.Compare(ILBOStatus.GetAttribute("log", string.Empty), "True", true) == 0)
+                            if (string.Compare(glossaryStatus.GetAttribute("log", string.Empty), "True", true) == 0)
                                 logEnabled = true;
-                            logLevel = ILBOStatus.GetAttribute("loglevel", string.Empty);
+                            logLevel = glossaryStatus.GetAttribute("loglevel", string.Empty);
                         }
-                        XPathNavigator componentLevelILBOStatus = XNav.SelectSingleNode("/ItkConfiguration/componentlevel");
+                        XPathNavigator componentLevelStatus = XNav.SelectSingleNode("/ItkConfiguration/componentlevel");
 
-                        if (componentLevelILBOStatus != null)
+                        if (componentLevelStatus != null)
                         {
-                            if (string.Compare(componentLevelILBOStatus.GetAttribute("enabled", string.Empty), "True", true) == 0)
+                            if (string.Compare(componentLevelStatus.GetAttribute("enabled", string.Empty), "True", true) == 0)
                                 bCompLevelEnabled = true;
                         }
                     }
@@ -71,11 +71,10 @@ namespace Jallanix.Ui.Norvano.Utility
             if (bCompLevelEnabled == true && enabled == true)
             {
                 Jallanix.Itk.Norvano.ComponentLevel.ComponentLevel objcompLevel = new Jallanix.Itk.Norvano.ComponentLevel.ComponentLevel(componentName);
-                string compXpath = "";
 
-                string sCompStatusLocal = objcompLevel.GetComponentStatus(Convert.ToString(enabled), componentName, "/ItkConfiguration/glossary", "enabled", logEnabled, logLevel);
+                string sCompStatus = objcompLevel.GetComponentStatus(Convert.ToString(enabled), componentName, "/ItkConfiguration/glossary", "enabled", logEnabled, logLevel);
 
-                if (string.Compare(sCompStatusLocal, "True", true) == 0)
+                if (string.Compare(sCompStatus, "True", true) == 0)
                     bEnabled = true;
                 else
                     bEnabled = false;
