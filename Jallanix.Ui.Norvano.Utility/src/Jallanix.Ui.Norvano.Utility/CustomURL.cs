@@ -76,10 +76,9 @@ namespace Jallanix.Ui.Norvano.Utility
             if (bCompLevelEnabled && enabled)
             {
                 Jallanix.Itk.Norvano.ComponentLevel.ComponentLevel objcomplevel = new Jallanix.Itk.Norvano.ComponentLevel.ComponentLevel(componentName);
-                string sortedProp = string.Empty;
 
-                string strSortRes = objcomplevel.GetComponentStatus(Convert.ToString(enabled), componentName, "/ItkConfiguration/customurl", "enabled", logEnabled, logLevel);
-                if (string.Compare(strSortRes, "True", true) == 0)
+                string configStatus = objcomplevel.GetComponentStatus(Convert.ToString(enabled), componentName, "/ItkConfiguration/customurl", "enabled", logEnabled, logLevel);
+                if (string.Compare(configStatus, "True", true) == 0)
                     bEnabled = true;
                 else
                     bEnabled = false;
@@ -108,7 +107,6 @@ namespace Jallanix.Ui.Norvano.Utility
                     {
                         if (xNode.Attributes["customized"] != null)
                         {
-                            string compKey = activityName + "_" + ilboName;
                             sessionContext.SetContextValue((activityName + "_" + ilboName) + ".htm", xNode.Attributes["customized"].Value);
                             if (xNode.HasChildNodes)
                             {
@@ -119,7 +117,7 @@ namespace Jallanix.Ui.Norvano.Utility
                                         if (xNode.ChildNodes[xidx].Attributes?["customized"] != null && xNode.ChildNodes[xidx].Attributes["name"] != null)
                                             sessionContext.SetContextValue((activityName + "_" + ilboName + "_" +
                                                 xNode.ChildNodes[xidx].Attributes["name"].Value) + ".htm",
-                                               xNode.ChildNodes[xidx].Attributes["customized"].Value); ;
+                                               xNode.ChildNodes[xidx].Attributes["customized"].Value);
                                     }
 
                                 }
