@@ -43,24 +43,24 @@ namespace Jallanix.Ui.Norvano.Utility
 
                 if (Navigator != null)
                 {
-                    XPathNavigator XPathNavigator1 = Navigator.SelectSingleNode("/ItkConfiguration/state");
+                    XPathNavigator stateStatus = Navigator.SelectSingleNode("/ItkConfiguration/state");
 
-                    if (XPathNavigator1 != null)
+                    if (stateStatus != null)
                     {
-                        if (string.Compare(XPathNavigator1.GetAttribute("enabled", String.Empty), "True", true) == 0)
+                        if (string.Compare(stateStatus.GetAttribute("enabled", String.Empty), "True", true) == 0)
                             enabled = stateEnabled = true;
 
-                        if (string.Compare(XPathNavigator1.GetAttribute("log", String.Empty), "True", true) == 0)
+                        if (string.Compare(stateStatus.GetAttribute("log", String.Empty), "True", true) == 0)
                             stateLogEnabled = true;
 
-                        stateLogLevel = XPathNavigator1.GetAttribute("loglevel", String.Empty);
+                        stateLogLevel = stateStatus.GetAttribute("loglevel", String.Empty);
                     }
 
-                    XPathNavigator XPathNavigator2 = Navigator.SelectSingleNode("/ItkConfiguration/componentlevel");
+                    XPathNavigator componentLevelStatus = Navigator.SelectSingleNode("/ItkConfiguration/componentlevel");
 
-                    if (XPathNavigator2 != null)
+                    if (componentLevelStatus != null)
                     {
-                        if (string.Compare(XPathNavigator2.GetAttribute("enabled", String.Empty), "True", true) == 0)
+                        if (string.Compare(componentLevelStatus.GetAttribute("enabled", String.Empty), "True", true) == 0)
                             bCompLevelEnabled = true;
                     }
                 }
@@ -86,10 +86,9 @@ namespace Jallanix.Ui.Norvano.Utility
             if (bCompLevelEnabled && stateEnabled)
             {
                 Jallanix.Itk.Norvano.ComponentLevel.ComponentLevel objcomplevel = new Jallanix.Itk.Norvano.ComponentLevel.ComponentLevel(componentName);
-                string sortedProp = string.Empty;
 
-                string strSortRes = objcomplevel.GetComponentStatus(Convert.ToString(stateEnabled), componentName, "/ItkConfiguration/state", "enabled", stateLogEnabled, stateLogLevel);
-                if (string.Compare(strSortRes, "True", true) == 0)
+                string configStatus = objcomplevel.GetComponentStatus(Convert.ToString(stateEnabled), componentName, "/ItkConfiguration/state", "enabled", stateLogEnabled, stateLogLevel);
+                if (string.Compare(configStatus, "True", true) == 0)
                     enabled = true;
                 else
                     enabled = false;
