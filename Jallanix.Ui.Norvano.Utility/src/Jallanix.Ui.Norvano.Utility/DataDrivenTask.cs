@@ -102,20 +102,20 @@ namespace Jallanix.Ui.Norvano.Utility
 					WriteToLog("DataDrivenTask",0,"Succeeded","PopulateItkDataDrivenTask::DataDrivenTask xml loaded",0);
 					if(dataDriventask.DocumentElement != null)
 					{
-						XmlNodeList list1 = dataDriventask.SelectNodes("/ddt/ts/t");
-						foreach(XmlElement node1 in list1)
+						XmlNodeList taskNodes = dataDriventask.SelectNodes("/ddt/ts/t");
+						foreach(XmlElement taskNode in taskNodes)
 						{
-							sTaskName = node1.GetAttribute("n");//Task for page level events
-							sControlID = node1.GetAttribute("cid");
-							sVarobjname = node1.GetAttribute("vn");
+							sTaskName = taskNode.GetAttribute("n");//Task for page level events
+							sControlID = taskNode.GetAttribute("cid");
+							sVarobjname = taskNode.GetAttribute("vn");
 							oTaskControl[sTaskName] = string.Format("{0}{1}{2}",sControlID,"~~",sVarobjname);
 						}							
 
-						XmlNodeList list = dataDriventask.SelectNodes("/ddt/us/u");
-						foreach(XmlElement node in list)
+						XmlNodeList usageNodes = dataDriventask.SelectNodes("/ddt/us/u");
+						foreach(XmlElement usageNode in usageNodes)
 						{
-							sKeyEventName = node.GetAttribute("n");// Control aware events
-							sTaskName = node.GetAttribute("tn");
+							sKeyEventName = usageNode.GetAttribute("n");// Control aware events
+							sTaskName = usageNode.GetAttribute("tn");
 							oDataDrivenTask[sKeyEventName] = sTaskName;
 						}
 					}
@@ -200,24 +200,24 @@ namespace Jallanix.Ui.Norvano.Utility
 		/// </summary>
 		private string GetUsageID(IILBO oILBO,string sControlID,string sViewname)
 		{
-			string sController = string.Empty;
+			string sControlType = string.Empty;
 			string sUsageID = string.Empty;
             try
 			{
 				long lCurrentRow;
-				IControl Payload = oILBO.GetControl(sControlID);
+				IControl control = oILBO.GetControl(sControlID);
 				
-				sController = (string) ((IContext)Payload).GetContextValue("CCT_CTROLTYPE");
-				if(sController == "rsgrid")
+				sControlType = (string) ((IContext)control).GetContextValue("CCT_CTROLTYPE");
+				if(sControlType == "rsgrid")
 				{
-					long.TryParse((string)((IContext)Payload).GetContextValue("CCT_CURRENTROW"),out lCurrentRow);
-					IGridControl Payload1 = (IGridControl)oILBO.GetControl(sControlID);
+					long.TryParse((string)((IContext)control).GetContextValue("CCT_CURRENTROW"),out lCurrentRow);
+					IGridControl gridControl = (IGridControl)oILBO.GetControl(sControlID);
 					
-					sUsageID = ((IControl)Payload1).GetControlValue(sViewname,lCurrentRow).ToLower();	
+					sUsageID = ((IControl)gridControl).GetControlValue(sViewname,lCurrentRow).ToLower();	
 				}
 				else
 				{
-					sUsageID = Payload.GetControlValue(sViewname).ToLower();						
+					sUsageID = control.GetControlValue(sViewname).ToLower();						
 				}
 			}
 			catch(Exception ex)
