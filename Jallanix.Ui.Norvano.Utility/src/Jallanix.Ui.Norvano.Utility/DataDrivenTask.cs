@@ -213,7 +213,7 @@ namespace Jallanix.Ui.Norvano.Utility
 					long.TryParse((string)((IContext)control).GetContextValue("CCT_CURRENTROW"),out lCurrentRow);
 					IGridControl gridControl = (IGridControl)oILBO.GetControl(sControlID);
 					
-					sUsageID = ((IControl)gridControl).GetControlValue(sViewname,lCurrentRow).ToLower();	
+					sUsageID = gridControl.GetControlValue(sViewname,lCurrentRow).ToLower();	
 				}
 				else
 				{
