@@ -42,7 +42,7 @@ namespace Jallanix.Ui.Norvano.Utility
                 else
                 {
                     string enumFilePathForDlink = @"{0}\_ITK_\{1}\DLink\{2}_{3}_enum";
-                    enumFilePathForDlink = string.Format(enumFilePathForDlink, programFilesPath, componentName, activityName.ToString(), ilboName.ToString());
+                    enumFilePathForDlink = string.Format(enumFilePathForDlink, programFilesPath, componentName, activityName, ilboName);
                     if (string.IsNullOrEmpty(langId) || string.Compare(langId, "1", true) == 0)
                     {
                         enumFilePathForDlink = enumFilePathForDlink + ".xml";
