@@ -34,10 +34,10 @@ namespace Jallanix.Ui.Norvano.Utility
                 if (string.IsNullOrEmpty(viewName))
                     viewName = controlName;
                 viewName = viewName.ToLower();
-                string insName = string.Format("{0}_{1}_{2}_{3}_{4}{5}", componentName, activityName, ilboName, langId, controlName, viewName);
-                if (this.ListHashTable.ContainsKey(insName))
+                string listKey = string.Format("{0}_{1}_{2}_{3}_{4}{5}", componentName, activityName, ilboName, langId, controlName, viewName);
+                if (this.ListHashTable.ContainsKey(listKey))
                 {
-                    return (Hashtable)this.ListHashTable[insName];
+                    return (Hashtable)this.ListHashTable[listKey];
                 }
                 else
                 {
@@ -64,7 +64,7 @@ namespace Jallanix.Ui.Norvano.Utility
                         //Control Values from grid
                         string configPath = "/config/controls/" + controlName + "/view[@vname='" + viewName + "']";
                         XmlNode node = enumDocForDlink.SelectSingleNode(configPath);
-                        WriteToLog("Web:ItkEnumControls", 0L, "Succeeded", "Enum configuration loaded fro the key " + insName, 0);
+                        WriteToLog("Web:ItkEnumControls", 0L, "Succeeded", "Enum configuration loaded fro the key " + listKey, 0);
 
                         if (node != null)
                         {
@@ -82,7 +82,7 @@ namespace Jallanix.Ui.Norvano.Utility
                             }
                         }
 
-                        ListHashTable[insName] = controlValueListHashTable;
+                        ListHashTable[listKey] = controlValueListHashTable;
                         return controlValueListHashTable;
                     }
 
