@@ -50,22 +50,22 @@ namespace Jallanix.Ui.Norvano.Utility
                     //Log message
                     WriteToLog("Web:Cvs", 0, "Information", "GetCvsContent::Reading Cvs data from the xml file - " + actualFilePath, 0);
 
-                    XmlDocument slocDocument = new XmlDocument();
-                    slocDocument.XmlResolver = null;
+                    XmlDocument cvsDocument = new XmlDocument();
+                    cvsDocument.XmlResolver = null;
 
                     try
                     {
                         if (!IsWithinFolder(progFilesPath, actualFilePath))
                             throw new ArgumentException("Cvs file path is outside the installation folder.");
 
-                        slocDocument.Load(actualFilePath);
+                        cvsDocument.Load(actualFilePath);
 
                         //Log message
                         WriteToLog("Web:Cvs", 0, "Succeeded", "GetCvsContent::Cvs data loaded", 0);
 
-                        if (slocDocument.DocumentElement != null)
+                        if (cvsDocument.DocumentElement != null)
                         {
-                            return slocDocument.DocumentElement.InnerXml;
+                            return cvsDocument.DocumentElement.InnerXml;
                         }
                     }
                     catch (Exception ex)
