@@ -38,17 +38,17 @@ namespace Jallanix.Ui.Norvano.Utility
 
 					if (itkConfigXML != null)
 					{
-						XPathNavigator cntrl = itkConfigXML.SelectSingleNode("ml");
+						XPathNavigator mlStatus = itkConfigXML.SelectSingleNode("ml");
 
-						if (cntrl != null)
+						if (mlStatus != null)
 						{
-							if (string.Compare(cntrl.GetAttribute("enabled", string.Empty), "True", true) != 0)
+							if (string.Compare(mlStatus.GetAttribute("enabled", string.Empty), "True", true) != 0)
 								enabled = false;
 
-							if (string.Compare(cntrl.GetAttribute("log", string.Empty), "True", true) == 0)
+							if (string.Compare(mlStatus.GetAttribute("log", string.Empty), "True", true) == 0)
 								logEnabled = true;
 
-							logLevel = cntrl.GetAttribute("loglevel", string.Empty);
+							logLevel = mlStatus.GetAttribute("loglevel", string.Empty);
 						}
 					}
 				}
@@ -70,14 +70,14 @@ namespace Jallanix.Ui.Norvano.Utility
 				//Log message
 				WriteToLog("Web:MLState", 0, "Information", "GetLaunchContent::Enabled", 0);
 
-				string ilboData = string.Format("{0}_{1}", (ilboName ?? string.Empty).ToLower(), (tabName ?? string.Empty).ToLower());
+				string stateKey = string.Format("{0}_{1}", (ilboName ?? string.Empty).ToLower(), (tabName ?? string.Empty).ToLower());
 
-				if (stateXmlContent.ContainsKey(ilboData))
+				if (stateXmlContent.ContainsKey(stateKey))
 				{
-					return stateXmlContent[ilboData].ToString();
+					return stateXmlContent[stateKey].ToString();
 				}
 
-				stateXmlContent[ilboData] = string.Empty;
+				stateXmlContent[stateKey] = string.Empty;
 
 				if (!string.IsNullOrEmpty(componentName) && !string.IsNullOrEmpty(activityName) && !string.IsNullOrEmpty(ilboName))
 				{
@@ -91,26 +91,26 @@ namespace Jallanix.Ui.Norvano.Utility
 					//Log message
 					WriteToLog("Web:MLState", 0, "Information", "GetLaunchState::Reading state data from the xml file - " + actualFilePath, 0);
 					
-					XmlDocument slocDocument = new XmlDocument();
-					slocDocument.XmlResolver = null;
+					XmlDocument stateDocument = new XmlDocument();
+					stateDocument.XmlResolver = null;
 
 					try
 					{
 						if (!IsWithinFolder(string.Format("{0}\\_ITK_", progFilesPath), actualFilePath))
 							throw new ArgumentException("State file path is outside the configuration folder.");
 
-						slocDocument.Load(actualFilePath);
+						stateDocument.Load(actualFilePath);
 
 						//Log message
 						WriteToLog("Web:MLState", 0, "Succeeded", "GetLaunchContent::State data loaded", 0);
 
-						if (slocDocument.DocumentElement != null)
+						if (stateDocument.DocumentElement != null)
 						{
-							XmlNode slocNode = slocDocument.DocumentElement.SelectSingleNode("st");
+							XmlNode stateNode = stateDocument.DocumentElement.SelectSingleNode("st");
 
-							if (slocNode != null)
+							if (stateNode != null)
 							{
-								stateXmlContent[ilboData] = slocNode.InnerXml;
+								stateXmlContent[stateKey] = stateNode.InnerXml;
 
 								//Log message
 								WriteToLog("Web:MLState", 0, "Succeeded", "GetLaunchContent::State data populated", 0);
@@ -135,7 +135,7 @@ namespace Jallanix.Ui.Norvano.Utility
 					
 				}
 				
-				return stateXmlContent[ilboData].ToString();
+				return stateXmlContent[stateKey].ToString();
 				
 			}
 			else
