@@ -411,7 +411,7 @@ namespace Jallanix.Ui.Norvano.Utility
 			bool existingTab = false;
 
     		XmlDocument xmlDocument = new System.Xml.XmlDocument();
-    		XmlElement sNode;
+    		XmlElement pageElement;
 
 			ISessionManager objSessionMgr = (ISessionManager)HttpContext.Current.Session["SessionManager"];
 
@@ -445,17 +445,17 @@ namespace Jallanix.Ui.Norvano.Utility
 					{
 						for(int ictr = 0, jctr = pageNodeList.Count; ictr < jctr ; ictr++)
 						{
-                            sNode = (XmlElement)pageNodeList.Item(ictr);
-							string tabId = sNode.Attributes["name"].Value.Trim();
+                            pageElement = (XmlElement)pageNodeList.Item(ictr);
+							string tabId = pageElement.Attributes["name"].Value.Trim();
 							
 							if(tabId == tabName)
 							{
-								sNode.SetAttribute("focus", "y");
+								pageElement.SetAttribute("focus", "y");
 								existingTab = true;
 							}
 							else
 							{
-								sNode.SetAttribute("focus", "n");
+								pageElement.SetAttribute("focus", "n");
 							}
 						}
 
@@ -464,10 +464,10 @@ namespace Jallanix.Ui.Norvano.Utility
 						{
 							XmlElement  pagesNode =(XmlElement)xmlDocument.SelectSingleNode("/state/pages");
 							if (pagesNode == null) pagesNode = (XmlElement)xmlDocument.DocumentElement.AppendChild(xmlDocument.CreateElement("pages"));
-							sNode = xmlDocument.CreateElement("page");
-							sNode.SetAttribute("name", tabName);
-							sNode.SetAttribute("focus", "y");
-							pagesNode.AppendChild(sNode);
+							pageElement = xmlDocument.CreateElement("page");
+							pageElement.SetAttribute("name", tabName);
+							pageElement.SetAttribute("focus", "y");
+							pagesNode.AppendChild(pageElement);
 						}
 					}
 				}
