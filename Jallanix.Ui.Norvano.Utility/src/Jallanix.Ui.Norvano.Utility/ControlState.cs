@@ -3,8 +3,6 @@ using System;
 using System.Web;
 using System.Xml;
 using System.Xml.XPath;
-using System.Web.UI;
-using System.Web.UI.WebControls;
 using System.Collections;
 using Ramco.VW.RT.Web.Core;
 

@@ -1,6 +1,5 @@
 #region UsingClauses
 using System;
-using System.Web;
 using System.Xml;
 using System.Xml.XPath;
 using System.Diagnostics;

@@ -1,9 +1,6 @@
 using System;
-using System.Data.SqlClient;
 using System.IO;
-using System.Web;
 using System.Xml;
-using System.Xml.XPath;
 using System.Diagnostics;
 namespace Jallanix.Ui.Norvano.Utility
 {

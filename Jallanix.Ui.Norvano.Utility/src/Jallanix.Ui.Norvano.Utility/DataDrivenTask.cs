@@ -4,13 +4,10 @@ using System.Diagnostics;
 using System.Xml.XPath;
 using System.Collections;
 using System.Web;
-using System.Web.UI;
-using System.Web.UI.WebControls;
 using System.Text.RegularExpressions;
 
 using Ramco.VW.RT.Web.Core;
 using Ramco.VW.RT.Web.Controls;
-using Jallanix.Itk.Norvano.ComponentLevel;
 
 
 namespace Jallanix.Ui.Norvano.Utility 

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Collections;
-using System.Resources;
 using System.Xml;
 using System.Xml.XPath;
 using Ramco.VW.RT.Web.Core;

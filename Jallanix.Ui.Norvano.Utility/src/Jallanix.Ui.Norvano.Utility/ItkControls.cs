@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Xml;
-using System.Xml.XPath;
 using System.Collections;
 
 namespace Jallanix.Ui.Norvano.Utility

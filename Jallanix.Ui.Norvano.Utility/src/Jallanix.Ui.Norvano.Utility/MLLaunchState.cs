@@ -1,13 +1,9 @@
 using System;
-using System.Data.SqlClient;
 using System.IO;
-using System.Web;
 using System.Xml;
 using System.Xml.XPath;
 using System.Collections;
 using System.Diagnostics;
-using Ramco.VW.RT.Web.Core;
-using Ramco.VW.RT.Web.Controls;
 namespace Jallanix.Ui.Norvano.Utility
 {
 	public class MLLaunchState
