@@ -48,6 +48,14 @@ namespace Jallanix.Ui.Norvano.Utility
         {
             return value.Replace("'", "''");
         }
+        //Ends the quoted values of an in(...) list; with no value selected the list is null and matches no row
+        private static void EndValueList(StringBuilder sbFilter)
+        {
+            if (sbFilter[sbFilter.Length - 1] == ',')
+                sbFilter.Remove(sbFilter.Length - 1, 1);
+            else
+                sbFilter.Append("null");
+        }
 
         private int genChild(string id, int lgt, int level, ref DataTable dtSummary)
         {
@@ -163,10 +171,7 @@ namespace Jallanix.Ui.Norvano.Utility
                             }
                         }
 
-                        if (sbFilter[sbFilter.Length - 1] == ',')
-                            sbFilter.Remove(sbFilter.Length - 1, 1);
-                        else
-                            sbFilter.Append("null"); //no value selected: no row
+                        EndValueList(sbFilter);
                         sbFilter.Append(") ");
 
                     }
@@ -197,10 +202,7 @@ namespace Jallanix.Ui.Norvano.Utility
                             }
                         }
 
-                        if (sbFilter[sbFilter.Length - 1] == ',')
-                            sbFilter.Remove(sbFilter.Length - 1, 1);
-                        else
-                            sbFilter.Append("null"); //no value selected: no row
+                        EndValueList(sbFilter);
                         sbFilter.Append(") ");
 
                     }
@@ -232,10 +234,7 @@ namespace Jallanix.Ui.Norvano.Utility
 
                         }
 
-                        if (sbFilter[sbFilter.Length - 1] == ',')
-                            sbFilter.Remove(sbFilter.Length - 1, 1);
-                        else
-                            sbFilter.Append("null"); //no value selected: no row
+                        EndValueList(sbFilter);
                         sbFilter.Append(") ");
 
                     }
